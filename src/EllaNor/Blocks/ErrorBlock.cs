@@ -1,0 +1,12 @@
+using EllaNor.Busses;
+using EllaNor.Objects;
+
+namespace EllaNor.Blocks
+{
+    /// <summary>
+    /// Block for logging CAN errors; removing it clears LogErrors.
+    /// </summary>
+    public class ErrorBlock : BaseBlock
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using Be.Windows.Forms;
+using System.Windows.Forms;
+
+namespace EllaNor.Objects
+{
+    public class DataGridViewHexCell : System.Windows.Forms.DataGridViewTextBoxCell
+    {
+        public DataGridViewHexCell() : base() { }
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            HexEditingControl ctl;
+            ctl = this.DataGridView.EditingControl as HexEditingControl;
+            ctl.InitValue(this.Value);
+        }
+
+        public override System.Type EditType
+        {
+            get
+            {
+                return typeof(HexEditingControl);
+            }
+        }
+
+        public override System.Type ValueType
+        {
+            get
+            {
+                return typeof(HexBox);
+            }
+        }
+
+        public override object DefaultNewRowValue
+        {
+            get { return new byte[8]; }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EllaNor.Objects
+{
+    public partial class Project
+    {
+    }
+}

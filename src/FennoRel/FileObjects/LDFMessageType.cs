@@ -1,0 +1,13 @@
+using FennoRel.Helpers;
+using MDF4xx.Helpers;
+
+namespace FennoRel.FileObjects
+{
+	#region enums
+	/// <summary>
+	/// Byte-backed with the single member Lin, which is 0.
+	/// </summary>
+	public enum LDFMessageType : byte
+	{ Lin }
+	#endregion
+}

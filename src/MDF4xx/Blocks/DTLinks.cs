@@ -1,0 +1,13 @@
+namespace MDF4xx.Blocks
+{
+	#region block definitions
+
+	/// <summary>
+	/// No links are named, so linkcount is 0.
+	/// </summary>
+	internal enum DTLinks
+	{
+		linkcount
+	};
+	#endregion
+}

@@ -1,0 +1,16 @@
+using MDF4xx.Helpers;
+
+namespace MDF4xx.Blocks
+{
+	#region block definitions
+
+	/// <summary>
+	/// No links are named, so linkcount is 0.
+	/// </summary>
+	internal enum DZLinks
+	{
+		linkcount
+	};
+	#endregion
+
+}

@@ -1,0 +1,19 @@
+using MDF4xx.Helpers;
+
+using TaskScheduling;
+
+namespace MDF4xx.Blocks
+{
+	#region block definitions
+	/// <summary>
+	/// Links in listed order; linkcount is 2.
+	/// </summary>
+	internal enum SRLinks
+	{
+		sr_sr_next,
+		sr_data,
+		linkcount
+	};
+
+	#endregion
+}
