@@ -1,6 +1,3 @@
-using FennoRel.Helpers;
-using MDF4xx.Helpers;
-
 namespace FennoRel.FileObjects
 {
 	#region enums

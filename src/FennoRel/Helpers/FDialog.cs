@@ -1,14 +1,3 @@
-using System.CodeDom;
-using System.Windows.Forms;
-using FennoRel.FileObjects;
-using EllaNor.xmlObjects;
-using System.Xml.XPath;
-using static EllaNor.xmlObjects.binConfig_P1;
-using Licensing.Base;
-using Licensing.Objects;
-using Licensing;
-using Licensing.Products;
-
 namespace FennoRel.Helpers
 {
 	/// <summary>

@@ -1,4 +1,3 @@
-using Licensing.Com;
 using Licensing.Objects;
 using System;
 using System.IO;

@@ -1,12 +1,3 @@
-using System.Security.Cryptography.X509Certificates;
-using System.Windows.Forms;
-using System.Xml.Serialization;
-using FennoRel.Helpers;
-using Licensing.Encrypt;
-using Licensing.Objects;
-using Licensing.Products;
-using Licensing.Properties;
-
 namespace Licensing.Base
 {
     /// <summary>

@@ -61,7 +61,7 @@ namespace Licensing.Products {
 					new ProductDescriptor(ProductType.ModuleAnalyserBRATAVIKPlus, 63158, "Module Analyser BRATAVIK Plus")
 				}, ProductType.Unknown),
 
-				new GroupDescriptor(GroupType.ModuleAnalyserJohnWelvelia, new ProductDescriptor[] {
+				new GroupDescriptor(GroupType.ModuleAnalyserRallaRia, new ProductDescriptor[] {
 					new ProductDescriptor(ProductType.ModuleAnalyserBRATAVIKPlus, 1501, "Module Analyser John Welvelia Plus")
 				}, ProductType.Unknown),
 

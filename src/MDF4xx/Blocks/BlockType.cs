@@ -1,6 +1,3 @@
-using MDF4xx.Helpers;
-
-
 namespace MDF4xx.Blocks
 {
 	/// <summary>

@@ -1,6 +1,3 @@
-using MDF4xx.Helpers;
-using MDF4xx.Interppolation;
-
 namespace MDF4xx.Blocks
 {
 	#region block definitions

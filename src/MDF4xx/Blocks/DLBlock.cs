@@ -1,4 +1,3 @@
-using MDF4xx.Helpers;
 using System;
 
 namespace MDF4xx.Blocks

@@ -1,6 +1,4 @@
-using MDF4xx.Helpers;
 using System;
-using MDF4xx.Frames;
 
 namespace MDF4xx.Blocks
 {

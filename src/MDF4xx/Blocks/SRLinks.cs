@@ -1,7 +1,3 @@
-using MDF4xx.Helpers;
-
-using TaskScheduling;
-
 namespace MDF4xx.Blocks
 {
 	#region block definitions

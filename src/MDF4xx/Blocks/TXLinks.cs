@@ -1,5 +1,3 @@
-using MDF4xx.Helpers;
-
 namespace MDF4xx.Blocks
 {
 	#region block definitions

@@ -1,16 +1,3 @@
-using FennoRel.Helpers;
-using FennoRel.Interfaces;
-using LogView.TextFormat;
-using rexdesk.Schemas.generic;
-using rexdesk.Schemas.MEAS_Application;
-using RXD.Base.FrameCollectors;
-using RXD.Blocks;
-using RXD.DataRecords;
-using RXD.Objects;
-using RXD.Objects.DRO;
-using System;
-using System.IO;
-
 namespace RXD.Base
 {
     /// <summary>

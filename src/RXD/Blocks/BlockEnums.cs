@@ -1,7 +1,3 @@
-using RXD.Base;
-using System.Xml.Linq;
-
-
 namespace RXD.Blocks
 {
     internal enum ArithmeticType : byte

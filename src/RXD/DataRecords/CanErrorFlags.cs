@@ -1,6 +1,3 @@
-using RXD.Base;
-using RXD.Objects;
-
 namespace RXD.DataRecords
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using RXD.Base;
-using RXD.Objects;
 using System;
 
 namespace RXD.DataRecords

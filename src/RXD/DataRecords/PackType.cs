@@ -1,7 +1,3 @@
-using RXD.Base;
-using RXD.Objects;
-using System.Runtime.CompilerServices;
-
 namespace RXD.DataRecords
 {
     /// <summary>

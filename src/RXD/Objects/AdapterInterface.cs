@@ -1,9 +1,3 @@
-using rexdesk.Schemas.generic;
-using RXD.Base;
-using RXD.DataRecords;
-using RXD.Objects;
-using RXD.Objects.ODR.RXDataBlocks;
-
 namespace RXD.Objects
 {
     internal interface IRecordTimeAdapter
