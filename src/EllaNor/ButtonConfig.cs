@@ -1,8 +1,5 @@
 using EllaNor.Blocks;
 using EllaNor.Busses;
-using EllaNor.Defaults;
-using EllaNor.Messages;
-using EllaNor.Workspace;
 using Syncfusion.Windows.Forms;
 using System.Drawing;
 using System.Windows.Forms;

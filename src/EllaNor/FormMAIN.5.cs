@@ -3,7 +3,6 @@ using System;
 using System.Linq.Expressions;
 using EllaNor.Objects;
 using EllaNor.Forms;
-using FennoRel.Base;
 using Dalnono.Objects;
 using Licensing.Products;
 

@@ -9,10 +9,7 @@ using System.Windows.Forms;
 using RXD.Base;
 
 using Syncfusion;
-using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Diagram.Base;
-using Syncfusion.Diagram;
 
 using EllaNor.Busses;
 using EllaNor.Blocks;
@@ -22,9 +19,6 @@ using FennoRel.Objects;
 using FennoRel.Helpers;
 using FennoRel.FileObjects;
 
-using CS_CAN;
-using CS_UdsCan;
-using CS_UdsLGPack;
 using EllaNor.xmlObjects;
 using USBDll;
 using System.Timers;
@@ -121,7 +115,7 @@ namespace EllaNor
                             ModelFile = ModuleXml.ReadFile(f);
                             // The CAN bus named in the module file must already exist in the
                             // project; if it does not, this module file is skipped.
-                            Bus module = Globals.MainProject.GetBus(BusType.CAN,
+                            Bus module = Globals.MainProject.GetBus(BusType.Can,
                                 ModelFile.Config.CanBus);
                             if (module == null) continue;
                             OutputMessageListHelper.LoadCfgMessagesFromModuleXml((module as CANBus).SingleEventMsgs, ModelFile);

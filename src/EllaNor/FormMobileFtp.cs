@@ -11,8 +11,6 @@ using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Chart;
 using Syncfusion.Drawing;
 using EllaNor.Objects;
-using AsyncUsbCF.Blocks;
-using AsyncUsbCF.Objects;
 #endregion
 
 namespace EllaNor

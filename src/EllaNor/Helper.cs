@@ -1,9 +1,6 @@
-using Dalnono.Base;
-using FennoRel.Base.Data;
 using FennoRel.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using EllaNor.Base;
 
 namespace EllaNor
 {

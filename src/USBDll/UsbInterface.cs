@@ -73,7 +73,7 @@ namespace USBDll
             return USBDllComm.GetActiveConfigurationInfo(out name, out guid, out size);
         }
 
-        public EllaNor.Interfaces.ConfigureResult Reconfigure(string fileName)
+        public ConfigureResult Reconfigure(string fileName)
         {
             return USBDllComm.Reconfigure(fileName);
         }

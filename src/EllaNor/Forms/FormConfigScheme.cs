@@ -1,12 +1,9 @@
-using Be.Windows.Forms;
 using FennoRel.Helpers;
 using EllaNor.Blocks;
 using EllaNor.Busses;
-using EllaNor.Controls.Layout;
 using EllaNor.Objects;
 using EllaNor.PopupForms;
 using EllaNor.xmlObjects;
-using Parquet.Schema;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;
@@ -1251,7 +1248,7 @@ namespace EllaNor.Forms
             // DefaultHeight matches MinimumSize, so a section never shrinks below its default of
             // 180 pixels.
             mainTx.DefaultHeight = 180;
-            mainTx.AddBusPanel(CreateBusPanel("Output", Globals.MainProject.GetBus(BusType.Output, 0), false));
+            mainTx.AddBusPanel(CreateBusPanel("Output", Globals.MainProject.GetBus(BusType.Custom, 0), false));
 
 
             mainTx.MouseEnter += new EventHandler(LayoutPanel_MouseEnter);

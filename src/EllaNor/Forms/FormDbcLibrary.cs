@@ -32,7 +32,7 @@ namespace EllaNor.Forms
         public FormDbcLibrary()
         {
             InitializeComponent();
-            IxlaTia.ThemeUpdate(this);
+            DalnonoThemeHelper.ThemeUpdate(this);
             UpdateColumns();
             Globals.UpdateOnHint(this);
             // The tree carries the object-to-node map in its Tag so code holding only the tree can

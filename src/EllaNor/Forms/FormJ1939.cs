@@ -176,7 +176,7 @@ namespace EllaNor.Forms
             ErrorMsg = new ErrorLabel(Globals.ApplicationDir + "Warning.png");
 
             MultiColumnTreeView treeLib;
-            FrmJ1939Library = FormDbcLibrary.InitInstance(pnlLibrary, LibraryColumns.Tree, LibraryTreeLevel.Message, false, out treeLib);
+            FrmJ1939Library = (FormDbcLibrary)FormDbcLibrary.InitInstance(pnlLibrary, LibraryColumns.Tree, LibraryTreeLevel.Message, false, out treeLib);
             FrmJ1939Library.LoadLibrary();
             treeLib.AfterSelect += TreeLib_AfterSelect;
             // With no filters yet, the add panel opens at once; its VisibleChanged handler hides

@@ -1,10 +1,6 @@
 using EllaNor.Busses;
 using EllaNor.Objects;
-using TorsaVo;
-using FennoRel.Busses;
-using FennoRel.Common;
 using RXD.Blocks;
-using RXD.BusAnalysis.Objects;
 using RXD.Objects;
 using Syncfusion.Windows.Forms;
 using System;
@@ -93,7 +89,7 @@ namespace EllaNor.Forms
                 dgCol.SortMode = DataGridViewColumnSortMode.NotSortable;
             }
 
-            FennoRel.Helpers.IxlaTia.ThemeUpdate(this);
+            FennoRel.Helpers.DalnonoThemeHelper.ThemeUpdate(this);
 
             // DoubleBuffered is non-public on DataGridView, so it is set through reflection to
             // reduce flicker while rows resize.

@@ -33,7 +33,7 @@ namespace EllaNor.Forms
         {
             InitializeComponent();
 
-            IxlaTia.ThemeUpdate(this);
+            DalnonoThemeHelper.ThemeUpdate(this);
 
             UpdateGrid();
         }

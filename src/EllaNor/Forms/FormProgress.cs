@@ -53,7 +53,7 @@ namespace EllaNor.Forms
         public FormProgress()
         {
             InitializeComponent();
-            IxlaTia.ThemeUpdate(this);
+            DalnonoThemeHelper.ThemeUpdate(this);
 
             isCanceled = false;
             // The dialog opens minimized when the main form is minimized, and minimizing the

@@ -3,7 +3,6 @@ using FennoRel.FileObjects;
 using FennoRel.Generic;
 using RXD.Base;
 using RXD.Blocks;
-using RXD.Extensions;
 using System;
 using System.Linq;
 
@@ -109,9 +108,9 @@ namespace EllaNor.Helpers
             // This rebuilds the four message types from two stored values: IsExtended picks
             // Extended or Standard, and CANFD_Option equal to CAN picks the classic type over the
             // FD one. Any other option, including BRS, counts as FD.
-            msg.CanMsgType = (binMsg[BinCanMessage.BinProp.IsExtended]) ? ((binMsg[BinCanMessage.BinProp.CANFD_Option]== CanFDMessageType.CAN)  ? DBCMessageType.Extended: (DBCMessageType.CanFDExtended)) : ((binMsg[BinCanMessage.BinProp.CANFD_Option] == CanFDMessageType.CAN) ? DBCMessageType.Standard : (DBCMessageType.CanFDStandard));
+            msg.CanMsgType = (binMsg[BinCanMessage.BinProp.IsExtended]) ? ((binMsg[BinCanMessage.BinProp.CANFD_Option]== CanFDMessageType.NORMAL_CAN)  ? DBCMessageType.Extended: (DBCMessageType.CanFDExtended)) : ((binMsg[BinCanMessage.BinProp.CANFD_Option] == CanFDMessageType.NORMAL_CAN) ? DBCMessageType.Standard : (DBCMessageType.CanFDStandard));
             // BRS is only recovered here; writing relies on CanFDOption already carrying it.
-            msg.BRS = (binMsg[BinCanMessage.BinProp.CANFD_Option] == CanFDMessageType.CANFDBRS);
+            msg.BRS = (binMsg[BinCanMessage.BinProp.CANFD_Option] == CanFDMessageType.FD_FAST_CAN);
             msg.DLC = binMsg[BinCanMessage.BinProp.DLC];
             msg.Data = binMsg[BinCanMessage.BinProp.DefaultHex];
             msg.Period = binMsg[BinCanMessage.BinProp.Period];

@@ -1,4 +1,3 @@
-using EllaNor.Communication;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 

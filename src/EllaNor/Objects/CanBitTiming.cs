@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using EllaNor.Parser.Exceptions;
-using EllaNor.Parser.XMLBase;
+using static EllaNor.Parser.XMLBase;
 
 namespace EllaNor.Objects
 {

@@ -1,4 +1,3 @@
-using Be.Windows.Forms;
 using System.Windows.Forms;
 
 namespace EllaNor.Objects
@@ -27,7 +26,7 @@ namespace EllaNor.Objects
         {
             get
             {
-                return typeof(HexBox);
+                return typeof(string);
             }
         }
 

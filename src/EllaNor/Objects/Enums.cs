@@ -55,4 +55,13 @@ namespace EllaNor.Objects
         Normal,
         Galrevio,
     }
+
+    /// <summary>
+    /// Values of LinBus.MasterMode.
+    /// </summary>
+    public static class LinMasterType
+    {
+        public const byte Slave = 0;
+        public const byte Master = 1;
+    }
 }

@@ -6,7 +6,6 @@ using EllaNor.xmlObjects;
 using FennoRel.FileObjects;
 using FennoRel.Generic;
 using FennoRel.Helpers;
-using FennoRel.native;
 using RXD.Base;
 using RXD.Blocks;
 using System;
@@ -15,6 +14,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using BlockType = RXD.Blocks.BlockType;
+using SignalInputType = RXD.Blocks.SignalInputType;
 
 namespace EllaNor.Objects
 {
@@ -165,7 +166,7 @@ namespace EllaNor.Objects
         {
             for (int i = 0; i < Project.Triggers.Count; i++)
             {
-                if (Project.Triggers[i].Action == OnTrigger.StartLog)
+                if (Project.Triggers[i].Action == TriggerAction.StartLogging)
                 {
                     return Project.Triggers[i].CreateNewFile;
                 }
@@ -1089,7 +1090,7 @@ namespace EllaNor.Objects
                 #endregion
                 // There is one Enable and one Disable slot on the SD interface. With several
                 // triggers of the same action, the last one wins.
-                if (trgObj.Action == OnTrigger.StartLog)
+                if (trgObj.Action == TriggerAction.StartLogging)
                     binSD[BinSDInterface.BinProp.EnableUID] = trigger.header.uniqueid;
                 else
                     binSD[BinSDInterface.BinProp.DisableUID] = trigger.header.uniqueid;
@@ -1097,7 +1098,7 @@ namespace EllaNor.Objects
                 // The LED block is exported after its input UID has been set from this trigger.
                 if (trgObj.Led.UseLed)
                 {
-                    if (trgObj.Action == OnTrigger.StartLog)
+                    if (trgObj.Action == TriggerAction.StartLogging)
                         trgObj.Led.InputUIDActive = trigger.header.uniqueid;
                     else
                         trgObj.Led.InputUIDDeactive = trigger.header.uniqueid;
@@ -1428,7 +1429,7 @@ namespace EllaNor.Objects
         {
             // A missing bus gives null here; the null-conditional checks then make the result
             // false.
-            CANBus canBus = Project.GetBus(BusType.CAN, canIndex) as CANBus;
+            CANBus canBus = Project.GetBus(BusType.Can, canIndex) as CANBus;
             if (canBus?.SingleEventMsgs.Count > 0 || canBus?.RepeatEventMsgs.Count > 0)
                 return true;
             else

@@ -1,4 +1,3 @@
-using EllaNor.Models;
 using FennoRel;
 using FennoRel.FileObjects;
 using RXD;
@@ -66,7 +65,7 @@ namespace EllaNor.Objects
                 {
 				Busses.CANBus CANBus = Busses[CanNum] as Busses.CANBus;
 
-                    CANBus.IsCanFD = (BinCANInterface[BinCanInterface.BinProp.Type] == CanType.CANFD);
+                    CANBus.IsCanFD = (BinCANInterface[BinCanInterface.BinProp.Type] == CanType.CAN_FD);
                     CANBus.IsCanFDNonIso = BinCANInterface[BinCanInterface.BinProp.CANFDNonISO];
                     CANBus.SilentMode = BinCANInterface[BinCanInterface.BinProp.SilentMode];
                     CANBus.AutoDetect = BinCANInterface[BinCanInterface.BinProp.Autodetect];
@@ -123,7 +122,7 @@ namespace EllaNor.Objects
                 // Messages with a start ident of 0 or below are skipped, which also keeps out the
                 // log-all ranges handled later, as are J1939 messages.
                 if (BinMessage[BinCanMessage.BinProp.MessageIdentStart] <= 0 || (bool)BinMessage[BinCanMessage.BinProp.isJ1939]) continue;
-                if (BinMessage[BinCanMessage.BinProp.Direction] == DirectionType.Transmit && !linkedMessages.Contains(BinMessage.header.uniqueid)) //Only Tx and not a trigger for other messages
+                if (BinMessage[BinCanMessage.BinProp.Direction] == DirectionType.Input && !linkedMessages.Contains(BinMessage.header.uniqueid)) //Only inputs and not a trigger for other messages
                 {
                     DbcMessage dbcMessage = new DbcMessage();
                     dbcMessage.FromRxd(BinMessage);

@@ -1,6 +1,4 @@
 using EllaNor.Busses;
-using EllaNor.Utilities;
-using EllaNor.Utilities.Serialization;
 using FennoRel.FileObjects;
 using RXD.Base;
 using RXD.Blocks;

@@ -4,6 +4,7 @@ using System.Linq;
 using EllaNor.Blocks;
 using EllaNor.Busses;
 using EllaNor.Helpers;
+using EllaNor.xmlObjects;
 using FennoRel.FileObjects;
 using RXD.Base;
 using RXD.Blocks;
@@ -85,7 +86,7 @@ namespace EllaNor.Objects
 		public void ReadPeriodicMsgs(BinRXD rxd)
 		{
 			OutputMessage mbase;
-			var custbus = (CustomBus)Busses.Where(xo => xo.BusType == BusType.Custom).FirstOrDefault();
+			var custbus = (CustomBus)Busses.Where(xo => xo.Type == BusType.Custom).FirstOrDefault();
 			if (custbus == null) {
 				custbus = new CustomBus();
 				Busses.Add(custbus);
@@ -113,7 +114,7 @@ namespace EllaNor.Objects
 
 				custbus.CanMessages.Add(mbase);
 
-				byte chan = DetectBusChannel(rxd, msg[BinCanMessage.BinProp.InterfaceUID]);
+				byte chan = rxd.DetectBusChannel(msg[BinCanMessage.BinProp.InterfaceUID]);
 				// A channel index beyond the bus count leaves all four CAN flags cleared.
 				if (chan < Busses.Count) {
 					if (chan == 0) mbase.Can0 = true;

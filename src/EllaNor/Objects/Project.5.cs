@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using EllaNor.xmlObjects;
 using EllaNor.Blocks;
 using EllaNor.Busses;
-using EllaNor.Nodes;
 using FennoRel;
 using FennoRel.FileObjects;
-using Syncfusion.Windows.Forms.Diagram;
 using RXD.Blocks;
 using RXD.Base;
 using BlockType = RXD.Blocks.BlockType;
@@ -45,7 +43,7 @@ namespace EllaNor.Objects
                     if (cs != null && cs.Count > 0)
                     {
                         var m = rxd[(cs[0].Value as BinCanSignal)[BinCanSignal.BinProp.MessageUID]];
-                        if ((m as BinCanMessage)[BinCanMessage.BinProp.Direction] != DirectionType.Sending)
+                        if ((m as BinCanMessage)[BinCanMessage.BinProp.Direction] != DirectionType.OutputEvent)
                             continue;
                     }
                 }
@@ -68,7 +66,7 @@ namespace EllaNor.Objects
 
                 // The interface UID from the message is turned into a bus channel number before
                 // being stored on the param.
-                byte interface_uid = DetectBusChannel(rxd, bcm[BinCanMessage.BinProp.InterfaceUID]);
+                byte interface_uid = rxd.DetectBusChannel(bcm[BinCanMessage.BinProp.InterfaceUID]);
 
                 //Get in-message
                 var inMsg = rxd[bcm[BinCanMessage.BinProp.TriggeringMessageUniqueID]] as BinCanMessage;

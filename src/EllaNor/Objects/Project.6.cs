@@ -3,17 +3,12 @@ using System.Linq;
 using System.Windows.Forms;
 
 using EllaNor.Blocks;
-using EllaNor.Projects;
-using Syncfusion.Diagram;
+using BlockType = EllaNor.Blocks.BlockType;
 using System.Data;
 using EllaNor.Busses;
-using EllaNor.Dialogs;
 using RXD.Blocks;
-using RXD.Helper;
 using System.Diagnostics.Eventing;
-using EllaNor.Components;
 using System.Security.AccessControl;
-using EllaNor.Actions;
 using System.Linq.Expressions;
 using Syncfusion.Windows.Forms;
 using System.Drawing.Printing;
@@ -62,7 +57,7 @@ namespace EllaNor.Objects
             var receivedMessages = rxd.Where(x => x.Value is BinCanMessage)
                 .Where(ml => (ml.Value as BinCanMessage)[BinCanMessage.BinProp.MessageIdentStart] != 0
                     && (ml.Value as BinCanMessage)[BinCanMessage.BinProp.MessageIdentEnd] != uint.MaxValue
-                    && (ml.Value as BinCanMessage)[BinCanMessage.BinProp.Direction] == DirectionType.Received);
+                    && (ml.Value as BinCanMessage)[BinCanMessage.BinProp.Direction] == DirectionType.Input);
             // The filters only apply to messages we receive, not ones we transmit.
             // In order to build the exclude list, we therefore find which messages do not respond to other messages, and which other
             // messages are not triggered by signals contained in those responses.
@@ -77,7 +72,7 @@ namespace EllaNor.Objects
             // its own.
             var remainingMessages = receivedMessages.Where(m => !excludedMessages.Any(u => u == m.Value.header.uniqueid)).Select(m => m.Value).ToList();
             var transmittedMessages = rxd.Where(x => x.Value is BinCanMessage)
-                .Where(ml => (ml.Value as BinCanMessage)[BinCanMessage.BinProp.Direction] == DirectionType.Transmitted
+                .Where(ml => (ml.Value as BinCanMessage)[BinCanMessage.BinProp.Direction] == DirectionType.OutputEvent
                     && (ml.Value as BinCanMessage)[BinCanMessage.BinProp.ResponseUID] > 0);
             // Finally remove anything responded to by transmitted messages.
             for (int idx = remainingMessages.Count - 1; idx >= 0; idx--)
@@ -92,7 +87,7 @@ namespace EllaNor.Objects
             {
                 // DetectBusChannel can return an index past the configured busses; such messages
                 // are skipped rather than indexed out of range.
-                byte idx = DetectBusChannel(rxd, binMsg[BinCanMessage.BinProp.InterfaceUID]);
+                byte idx = rxd.DetectBusChannel(binMsg[BinCanMessage.BinProp.InterfaceUID]);
                 if (idx < Busses.Count)
                 {
                     if (binMsg[BinCanMessage.BinProp.isJ1939])

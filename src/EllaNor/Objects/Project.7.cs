@@ -7,9 +7,7 @@ using System.Xml.Xsl;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Parquet;
 using System.Xml.XPath;
-using System.Text.Json;
 using GroBuf;
 
 namespace EllaNor.Objects

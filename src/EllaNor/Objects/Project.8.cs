@@ -6,24 +6,15 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using EllaNor.Blocks;
-using EllaNor.Controls;
-using Sm.Win32.Native;
 using RXD.Base;
 using RXD.Blocks;
-using static EllaNor.Busses.RecordsSettings;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 using static EllaNor.Busses.ChannelBus;
 
 namespace EllaNor.Objects
 {
-    public class Project 
+    public partial class Project 
     {
-        public string Name { get; set; }
-        public string ProjectDir { get; }
-        public List<Bus> Busses { get; set; }
-        public Library Library { get; set; }
-        public ReferenceCollection BusChannelsConfig { get; set; }
-        public List<Trigger> Triggers { get; set; }
         private void ReadGNSSBlock(BinRXD rxd)
         {
             // GNSS messages are only read when at least one is present; the first channel bus then

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RXD.Helpers;
 using FennoRel.Objects;
 using FennoRel.FileObjects;
 using EllaNor.Blocks;
@@ -17,7 +16,7 @@ namespace EllaNor.Objects
         {
             // Only transmit messages that expect a response (ResponseUID above 0) count as
             // diagnostic requests.
-            var diagMsgs = rxd.Where(x => x.Value is RXD.Blocks.BinCanMessage && (x.Value as RXD.Blocks.BinCanMessage)[RXD.Blocks.BinCanMessage.BinProp.Direction] == RXD.Blocks.DirectionType.Tx && (x.Value as RXD.Blocks.BinCanMessage)[RXD.Blocks.BinCanMessage.BinProp.ResponseUID] > 0).Select(x => x.Value).ToList();
+            var diagMsgs = rxd.Where(x => x.Value is RXD.Blocks.BinCanMessage && (x.Value as RXD.Blocks.BinCanMessage)[RXD.Blocks.BinCanMessage.BinProp.Direction] == RXD.Blocks.DirectionType.OutputEvent && (x.Value as RXD.Blocks.BinCanMessage)[RXD.Blocks.BinCanMessage.BinProp.ResponseUID] > 0).Select(x => x.Value).ToList();
 
             // Busses 0 to 3 are checked, and any missing CAN bus is created so it can receive
             // messages.

@@ -47,7 +47,7 @@ namespace EllaNor.Objects
             {
                 if (trigger.Condition != null)
                 {
-                    if (trigger.Condition.Type == TriggerType.ByCANMessageName)
+                    if (trigger.Condition.Type == TriggerType.ByParameter)
                     {
                         foreach (var message in dbc.Messages)
                         {

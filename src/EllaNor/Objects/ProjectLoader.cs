@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 
-using EllaNor.DataStore;
 using EllaNor.Blocks;
 using RXD.Base;
 using RXD.Blocks;

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using static FennoRel.Generic.Security;
 
 namespace EllaNor.Objects
 {
@@ -236,7 +235,7 @@ namespace EllaNor.Objects
             cmd[BinConfigMobile.BinProp.User] = (string)User;
             cmd[BinConfigMobile.BinProp.UserSize] = User.Length;
 
-            cmd.external.AddProperty("UsePIN", typeof(bool), null);            
+            cmd.external.AddProperty("UsePIN", typeof(bool));            
             cmd.external["UsePIN"] = false; //none physical pin code No pin is passed
 
             // Only RealTimeSource 2 writes NtpServer into the shared config block. Any other value

@@ -1,4 +1,3 @@
-using EllaNor.Schemas;
 using RXD.Blocks;
 using System;
 

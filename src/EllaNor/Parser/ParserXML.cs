@@ -252,7 +252,7 @@ namespace EllaNor.Parser
                     {
                         file = bus.File(fileIdx);
                         // ignore dbc or fibex files with NONE type
-                        if ((byte)file.FileType == (byte)FileType.NONE)
+                        if ((byte)file.FileType == (byte)FileType.None)
                             continue;
                         // Any type other than DBC is written as a FIBEX element. Load reads back
                         // only DBC elements from an interface.
@@ -262,7 +262,7 @@ namespace EllaNor.Parser
                     }
                     // A plain CAN bus saves slot 0 with the second phase name. Load ignores the
                     // phase for CAN and always reads into slot 0.
-                    if (bus.BusType == BusType.CAN && bus.BitTiming.UseBitTiming)
+                    if (bus.BusType == BusType.Can && bus.BitTiming.UseBitTiming)
                     {
                         commonNode = XmlDocument.CreateElement("BIT-TIMING");
                         AddAttr(commonNode, "phase", BitTimingPhaseName[1]);
@@ -616,7 +616,7 @@ namespace EllaNor.Parser
                     {
                         // A CAN bus reads every BIT-TIMING element into slot 0, so the last one
                         // wins.
-                        if ((byte)bus.BusType == (byte)BusType.CAN)
+                        if ((byte)bus.BusType == (byte)BusType.Can)
                         {
                             LoadBitTiming(ndChild, ref bus.BitTiming.BitTimingArr[0], ref bus.BitTiming);
                         }
@@ -717,7 +717,7 @@ namespace EllaNor.Parser
                     // The search is limited to messages, so a signal uid cannot resolve to a bus
                     // or trigger that has the same number.
                     HashSet<ObjectType> filter = new HashSet<ObjectType>();
-                    filter.Add(ObjectType.Message);
+                    filter.Add(ObjectType.InputMessage);
                     message = (gfMessage)xmlProject.FindObject(msgUID, filter);
 
                     // Signals whose message was dropped or never written are skipped.

@@ -1,7 +1,6 @@
 using EllaNor.Busses;
 using EllaNor.Forms;
 using EllaNor.Objects;
-using EllaNor.Selectors;
 using EllaNor.xmlObjects;
 using FennoRel.FileObjects;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;

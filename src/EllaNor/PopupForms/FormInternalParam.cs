@@ -44,7 +44,7 @@ namespace EllaNor.PopupForms
             }
 
             // Add objects to internal bus
-            ((Globals.CurrentBus as EllaNor.Busses.CustomBus).AddInternalParams());
+            (Globals.CurrentBus as EllaNor.Busses.CustomBus).AddInternalParams();
 
             // The list must be filled before this loop, which gives each parameter consecutive
             // identifiers. With Tx 0x201, parameters 0, 1, 2 get 0x201, 0x202, 0x203, and Rx works

@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
-using SocketTest.Heidenhain;
 using System.Timers;
 using System.Data;
 using Font = System.Drawing.Font;
@@ -180,7 +179,7 @@ namespace EllaNor.RexSocket
             // for the reply or timeout.
             Task.Run(async () =>
             {
-                return await socket.SendCmd(new CmdStruct(PlcDataSource.RexData_Start_Stop, (int)RetentionStatus.STOP));
+                return await socket.SendCmd(RexCmds.STOP_SEND_DATA.ToBytes());
             }).Result.ToArray();
         }
 

@@ -4,7 +4,6 @@ using FennoRel.FileObjects;
 using System.Diagnostics.Eventing.Reader;
 using FennoRel;
 using FennoRel.Helpers;
-using EllaNor.DataRecords;
 using RXD.DataRecords;
 using EllaNor.xmlObjects;
 using System.ComponentModel;

@@ -400,7 +400,7 @@ namespace EllaNor.xmlObjects
             // Only CAN bus objects are searched. An InterfaceUID that matches none is written as
             // interface 0.
             HashSet<ObjectType> searchTypes = new HashSet<ObjectType>();
-            searchTypes.Add(ObjectType.BUSCAN);
+            searchTypes.Add(ObjectType.Bus);
             BaseNode node = Root.FindObject(InterfaceUID, searchTypes);
             binErr.InterfaceID = 0;
             if (node != null)

@@ -48,7 +48,7 @@ namespace EllaNor.xmlObjects
         }
         
         /// <summary>
-        /// Disabled triggers never count as a use of the message.
+        /// A message is in use when any trigger names it.
         /// </summary>
         private bool TriggerUse(gfMessage gfMessage)
         {
@@ -59,7 +59,7 @@ namespace EllaNor.xmlObjects
             while (i < this.TriggerList.Count)
             {
                 gfTrigger = this.TriggerList[i];
-                if (gfTrigger.Type != TriggerType.Disable & gfTrigger.MessageUID == gfMessage.UID)
+                if (gfTrigger.MessageUID == gfMessage.UID)
                 {
                     result = true;
                     return result;
@@ -268,7 +268,7 @@ namespace EllaNor.xmlObjects
                 result = null;
                 return result;
             }
-            if (ObjType.Contains(ObjectType.Bus) || ObjType.Contains(ObjectType.Message) || ObjType.Contains(ObjectType.Signal))
+            if (ObjType.Contains(ObjectType.Bus) || ObjType.Contains(ObjectType.InputMessage) || ObjType.Contains(ObjectType.InputSignal))
             {
                 i = 0;
                 while (i < BusList.Count)
@@ -283,12 +283,12 @@ namespace EllaNor.xmlObjects
                     while (j < gfBus.MessageCount)
                     {
                         gfMessage = gfBus.Message(j);
-                        if (ObjType.Contains(ObjectType.Message) & gfMessage.UID == uid)
+                        if (ObjType.Contains(ObjectType.InputMessage) & gfMessage.UID == uid)
                         {
                             result = gfMessage;
                             return result;
                         }
-                        if (ObjType.Contains(ObjectType.Signal))
+                        if (ObjType.Contains(ObjectType.InputSignal))
                         {
                             k = 0;
                             while (k < gfMessage.SignalCount)

@@ -200,7 +200,7 @@ namespace EllaNor.xmlObjects
             config.hdr.ID = 4; config.hdr.Version = 1; config.hdr.Size = (ushort)Size;
             // Signals of outbound messages take their input from a common source; all others from
             // their message.
-            if (Parent.Direction == GForceType.btOut)
+            if (Parent.Direction == MessageDirection.Output)
                 config.InputType = SignalInputType.Common;
             else
                 config.InputType = SignalInputType.Message;

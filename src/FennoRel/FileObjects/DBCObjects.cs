@@ -1,23 +1,5 @@
-using FMT_Records;
-using FennoRel.Helpers;
-using FennoRel.Interfaces;
-using KaitaiStream;
-using LogView;
-using MatlabFile;
-using MDF4xx.Helpers;
-using rexdesk.Config;
-using rexdesk.Schemas.generic;
-using RXD.Blocks;
-using RXD.Objects;
 using System;
 using System.Collections.Generic;
-using System.IO.Compression;
-using System.Resources;
-using System.Runtime.Remoting.Messaging;
-using System.Windows.Forms;
-using System.Xml.Serialization;
-using System.Xml.XPath;
-using static EllaNor.xmlObjects.binConfig_P1;
 
 namespace FennoRel.FileObjects
 {

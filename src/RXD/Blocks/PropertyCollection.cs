@@ -73,7 +73,7 @@ namespace RXD.Blocks
             if (ContainsKey(propName) == false)
                 this.Add(new PropertyData(propName, propType, DefaultValue: DefaultValue));
         }
-        internal void AddProperty(Enum propEnum, Type propType, dynamic DefaultValue = null) => this.AddProperty(propEnum.ToString(), propType, DefaultValue);
+        internal void AddProperty(Enum propEnum, Type propType, dynamic DefaultValue = null) => this.AddProperty(propEnum.ToString(), propType, DefaultValue: DefaultValue);
         internal void AddProperty(string propName, Type propType, ushort propSubElementCount, dynamic DefaultValue = null)
         {
             if (ContainsKey(propName) == false)

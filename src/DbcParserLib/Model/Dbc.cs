@@ -1,0 +1,9 @@
+namespace DbcParserLib.Model
+{
+    /// <summary>
+    /// A parsed DBC file.
+    /// </summary>
+    public class Dbc
+    {
+    }
+}

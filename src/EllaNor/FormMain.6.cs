@@ -1,0 +1,341 @@
+using EllaNor.Forms;
+using EllaNor.Objects;
+using EllaNor.TutorialForms;
+using FennoRel.Helpers;
+using RXD.Base;
+using Syncfusion.Windows.Forms;
+using Syncfusion.Windows.Forms.Tools;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace EllaNor
+{
+    public partial class FormMain : MetroForm
+    {
+        /// <summary>
+        /// The text of the status bar's hint label.
+        /// </summary>
+        internal string Hint
+        {
+            set { lblHint.Text = value; }
+        }
+
+        private static string LayoutsDir
+        {
+            get { return Path.Combine(Globals.IniFilesDir, "Layouts"); }
+        }
+
+        #region Panels
+        private void CreateProjectsForm()
+        {
+            var frm = new FormProjects();
+            if (!ShowDockForm(frm))
+                return;
+            dockingManager1.DockControl(frm, this, DockingStyle.Left, Globals.AppSettings.ProjectWindowWidth);
+            frm.Show();
+        }
+
+        private void CreateLibraryForm()
+        {
+            Globals.FormLibrary = new FormDbcLibrary();
+            if (!ShowDockForm(Globals.FormLibrary))
+                return;
+            dockingManager1.DockControl(Globals.FormLibrary, this, DockingStyle.Right, 350);
+            Globals.FormLibrary.Show();
+        }
+
+        /// <summary>
+        /// The open form of that type, also among the docked panels; null when there is none. With
+        /// show, a hidden docked panel that is found is shown again.
+        /// </summary>
+        public T HasFormOfType<T>(bool show = false) where T : Form
+        {
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(x => !x.IsDisposed)
+                ?? dockingManager1.ControlsArray.OfType<T>().FirstOrDefault(x => !x.IsDisposed);
+            if (form != null && show && dockingManager1.ControlsArray.Contains(form))
+                dockingManager1.SetDockVisibility(form, true);
+            return form;
+        }
+
+        /// <summary>
+        /// Closes the editors that work on the open project; the panels stay.
+        /// </summary>
+        private void CloseOpenedForms()
+        {
+            Control[] panels = { this, Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary, Globals.FrmSummary };
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                if (!panels.Contains(form) && !(form is FormLoggerSD))
+                    form.Close();
+        }
+        #endregion
+
+        #region Project
+        /// <summary>
+        /// An empty project with the standard bus set.
+        /// </summary>
+        public void StartNewProject()
+        {
+            if (Globals.FrmConfig == null || Globals.FrmConfig.IsDisposed)
+                CreateConfigManager(false);
+            CloseOpenedForms();
+            Globals.FrmConfig.NewProject();
+            Globals.FrmConfig.Show();
+            Globals.FormLibrary?.LoadLibrary();
+            dlgSaveProject.FileName = "";
+            UpdateCaption();
+            Globals.ProjectSaved = true;
+            Globals.ProjectUploaded = false;
+            Globals.ShowSummary();
+        }
+
+        /// <summary>
+        /// Asks whether to save the changes; Yes saves. Returns the answer.
+        /// </summary>
+        public DialogResult ShowSaveDialog()
+        {
+            DialogResult result = MessageBox.Show("Do you want to save the changes to the current project?", "Save", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (result == DialogResult.Yes)
+                btnSave_Click(this, EventArgs.Empty);
+            return result;
+        }
+
+        /// <summary>
+        /// Reads the name and GUID of the logger's configuration; with load, the configuration itself
+        /// is downloaded and opened as the project.
+        /// </summary>
+        public void GetActiveConfig(bool load)
+        {
+            if (!ActiveRex.Interface.Connected)
+                return;
+            if (ActiveRex.Interface.GetActiveConfigurationInfo(out string name, out Guid guid, out uint size))
+            {
+                ActiveRex.ActiveConfiguration = name;
+                ActiveRex.ActiveGUID = guid;
+            }
+            if (!load)
+                return;
+
+            string fileName = Path.Combine(PathHelper.TempPath, (ActiveRex.ActiveConfiguration == "" ? "Logger" : ActiveRex.ActiveConfiguration) + BinRXD.BinExtension);
+            if (ActiveRex.Interface.GetActiveConfiguration(fileName) != 0 || !DoOpenProject(fileName))
+            {
+                MessageBox.Show("The configuration could not be read from the logger.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            Globals.ProjectUploaded = true;
+            Globals.ShowSummary();
+        }
+        #endregion
+
+        #region Layout
+        /// <summary>
+        /// The Layout menu: one item a saved layout.
+        /// </summary>
+        private void FillLayoutMenu()
+        {
+            layoutToolStripMenuItem.DropDownItems.Clear();
+            if (!Directory.Exists(LayoutsDir))
+                return;
+            foreach (string file in Directory.GetFiles(LayoutsDir, "*.xml").OrderBy(x => x))
+            {
+                string layout = file;
+                layoutToolStripMenuItem.DropDownItems.Add(Path.GetFileNameWithoutExtension(file), null, (s, e) => LoadLayoutScreen(layout));
+            }
+        }
+
+        private void SaveScreenFile(string fileName)
+        {
+        }
+
+        private void LoadLayoutScreen(string fileName)
+        {
+        }
+        #endregion
+
+        #region Menu and toolbar
+        private void fileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // File > Recent Files: one item a recently opened or saved file.
+            tsmiRecentFiles.DropDownItems.Clear();
+            foreach (string file in RecentFilesList)
+            {
+                string recent = file;
+                tsmiRecentFiles.DropDownItems.Add(recent, null, (s, a) =>
+                {
+                    if (!Globals.ProjectSaved && ShowSaveDialog() == DialogResult.Cancel)
+                        return;
+                    if (DoOpenProject(recent))
+                    {
+                        dlgSaveProject.FileName = recent;
+                        AddRecentFile(recent);
+                        Globals.ShowSummary();
+                        Globals.ProjectSaved = true;
+                    }
+                });
+            }
+            tsmiRecentFiles.Enabled = RecentFilesList.Count > 0;
+        }
+
+        private void saveProjectAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            btnSaveProject_Click(sender, e);
+        }
+
+        private void btnSaveConfig_Click(object sender, EventArgs e)
+        {
+            SaveXml("");
+        }
+
+        private void exportConfigurationToRXCToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (dlgSaveRxc.ShowDialog() != DialogResult.OK)
+                return;
+            string fileName = dlgSaveRxc.FileName;
+            ManageRDXProject.Project = Globals.MainProject;
+            ManageRDXProject.FromProjectToRXD(ref fileName, true);
+        }
+
+        /// <summary>
+        /// Shows the Configuration panel, building it again when it was closed.
+        /// </summary>
+        private void btnConfiguration_Click(object sender, EventArgs e)
+        {
+            if (Globals.FrmConfig == null || Globals.FrmConfig.IsDisposed)
+            {
+                CreateConfigManager(false);
+                Globals.FrmConfig.LoadProject();
+            }
+            dockingManager1.SetDockVisibility(Globals.FrmConfig, true);
+            if (Globals.FrmTools != null && !Globals.FrmTools.IsDisposed)
+                dockingManager1.SetDockVisibility(Globals.FrmTools, true);
+        }
+
+        private void btnLibrary_Click(object sender, EventArgs e)
+        {
+            if (Globals.FormLibrary == null || Globals.FormLibrary.IsDisposed)
+                CreateLibraryForm();
+            dockingManager1.SetDockVisibility(Globals.FormLibrary, true);
+        }
+
+        private void btnTriggers_Click(object sender, EventArgs e)
+        {
+            ShowTriggers();
+        }
+
+        private void menuProjects_Click(object sender, EventArgs e)
+        {
+            if (Globals.FormProjects == null || Globals.FormProjects.IsDisposed)
+                CreateProjectsForm();
+            dockingManager1.SetDockVisibility(Globals.FormProjects, true);
+        }
+
+        private void toolStripButton1_Click_1(object sender, EventArgs e)
+        {
+            menuProjects_Click(sender, e);
+        }
+
+        /// <summary>
+        /// The summary panel, docked at the bottom.
+        /// </summary>
+        private void viewSummaryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (Globals.FrmSummary == null || Globals.FrmSummary.IsDisposed)
+            {
+                Globals.FrmSummary = new FormSummary();
+                if (!ShowDockForm(Globals.FrmSummary))
+                    return;
+                dockingManager1.DockControl(Globals.FrmSummary, this, DockingStyle.Bottom, 200);
+                Globals.FrmSummary.Show();
+            }
+            dockingManager1.SetDockVisibility(Globals.FrmSummary, true);
+            Globals.ShowSummary();
+        }
+
+        private void fTPAndMobileSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FormMobileFtp())
+                frm.ShowDialog(this);
+        }
+
+        private void btnWakeUp_Click(object sender, EventArgs e)
+        {
+            new FormWakeUp().Show(this);
+        }
+
+        private void cbView_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Globals.View = (ApplicationView)cbView.SelectedIndex;
+            Globals.ApplyView();
+        }
+
+        private void aboutReXdeskToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        #endregion
+
+        #region Completed in later steps
+        internal void ShowTriggers() { }
+        internal void ShowEventMsgForm() { }
+        internal void ShowPeriodicMsgForm() { }
+        private void Reflash(string fileName) { }
+        private void btnSendExternalXML_Click(object sender, EventArgs e) { }
+        private void saveLoggerConfigurationToFileToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void getLoggerConfigurationToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void btnSetTime_Click(object sender, EventArgs e) { }
+        private void btnReflash_Click(object sender, EventArgs e) { }
+        private void setS3RootCertificateToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void btnShowDatalog_Click(object sender, EventArgs e) { }
+        private void btnLiveData_Click(object sender, EventArgs e) { }
+        private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
+        private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void settingsToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void saveWindowsLayoutToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void resetWindowsToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void toolStripButton6_Click(object sender, EventArgs e) { }
+        private void helpToolStripMenuItem1_Click(object sender, EventArgs e) { }
+        private void releaseNotesToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void reXgenManualToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void toolStripMenuItem1_Click(object sender, EventArgs e) { }
+        private void licenseToolStripMenuItem_Click(object sender, EventArgs e) { }
+        private void toolStripButton1_Click(object sender, EventArgs e) { }
+        private void toolStripButton2_Click(object sender, EventArgs e) { }
+        private void toolStripButton4_Click(object sender, EventArgs e) { }
+        #endregion
+
+        #region Events
+        private void FormMain_Activated(object sender, EventArgs e)
+        {
+            // An editor popup closes when it loses focus and the main window comes back, so the
+            // summary shows what was edited.
+            Globals.ShowSummary();
+        }
+
+        private void dockingManager1_DragAllow(object sender, DragAllowEventArgs e)
+        {
+        }
+
+        private void dockingManager1_DockStateChanged(object sender, DockStateChangeEventArgs arg)
+        {
+        }
+
+        private void dockingManager1_DockVisibilityChanged(object sender, DockVisibilityChangedEventArgs arg)
+        {
+        }
+
+        private void dockingManager1_DockControlActivating(object sender, DockControlActivatingEventArgs arg)
+        {
+        }
+
+        /// <summary>
+        /// Shows the drag tutorial once.
+        /// </summary>
+        private void timerTutorial_Tick(object sender, EventArgs e)
+        {
+            timerTutorial.Stop();
+            new FormDrag().Show(this);
+        }
+        #endregion
+    }
+}

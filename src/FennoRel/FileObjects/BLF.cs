@@ -1,0 +1,12 @@
+namespace FennoRel.FileObjects
+{
+    /// <summary>
+    /// Vector binary logging file. The writer itself belongs to a later step.
+    /// </summary>
+    public class BLF
+    {
+        public static readonly string Extension = ".blf";
+
+        public static readonly string Filter = "Vector binary logging file (*.blf)|*.blf";
+    }
+}

@@ -1,0 +1,342 @@
+// STAND-IN for the logger maker's native USB library (the managed USBDll.USBDllComm wrapper over it), which does
+// not exist on this machine. Written from the program's own call sites (src/USBDll/UsbInterface.cs,
+// src/Dalnono/Objects/RexConsole.cs, src/EllaNor/RexSocket/SocketInterface.cs); only the members they call.
+// Compiled into the program assembly (src/EllaNor.csproj: <Compile Include="../stubs/USBDll/**/*.cs" />).
+//
+// SETTING: environment variable ELLANOR_USB_LOGGER.
+//   Unset or empty -> no logger: Connected is false, byte methods return 6 (RexCmds.USB_COMMUNICATION_ERROR),
+//   bool methods false, IsDeviceLocked -1, Reconfigure Fail, GetFirmware "", DeviceIsReady 0.
+//   Set to a folder -> a SIMULATED logger keeps its state in that folder (created if missing):
+//     state.txt     key=value lines (missing keys take defaults): firmware=2.0.0 RC, microtype=1, serial=1234567,
+//                   serialtext=REXGEN 1234567 (DPGetSerialNumber, 128 bytes NUL-padded), partitions=0,
+//                   partsizes=, locked=0, clockoffset=0 (seconds added to the machine clock), key=<128 bytes hex,
+//                   made on first use>, configname=, firmwarefile=, reflashed=
+//     config.bin    the active configuration (Reconfigure copies the file here; GetActiveConfiguration copies it out)
+//     firmware.bin  the last file given to ReflashFile (each reflash adds 1 to the last number of `firmware`)
+//     eeprom.bin    optional; page n = bytes n*64..n*64+63 (zeros where missing)
+//     sd/0, sd/1 .. one folder per partition (just sd/0 when partitions=0); the logs are the *.rxd files there,
+//                   numbered in ordinal name order; a name ending in .enc.rxd is reported encrypted.
+//   The card is laid out as sd/0's logs then sd/1's ..., each log from a fresh 512-byte sector (at least one),
+//   starting at sector 0; SDRequestSendData writes exactly (end-start+1)*512 bytes from that layout (zeros in gaps).
+//   Configuration GUID = bytes 6..21 of config.bin (where SocketInterface.Reconfigure takes it), or the MD5 of the
+//   file when it is shorter than 22 bytes. Log GUID = MD5 of "<partition>/<file name>". Log dates = the file's
+//   creation/last-write times (Unix, machine clock). Return codes: 0 OK; 1 device-side failure (no such log,
+//   no config, bad firmware file); 6 not connected.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace USBDll
+{
+    internal static class USBDllComm
+    {
+        internal const string SettingName = "ELLANOR_USB_LOGGER";
+        const byte CommError = 6; // RexCmds.USB_COMMUNICATION_ERROR (src/EllaNor/RexSocket/s1.cs)
+        const int Sector = 512;
+        static readonly object Sync = new object();
+
+        // ---- state folder -------------------------------------------------------------------------------------
+        /// <summary>The state folder, created if missing; null when no logger is attached.</summary>
+        internal static string Folder
+        {
+            get
+            {
+                string dir = Environment.GetEnvironmentVariable(SettingName);
+                if (string.IsNullOrWhiteSpace(dir)) return null;
+                try { Directory.CreateDirectory(dir); return dir; }
+                catch { return null; }
+            }
+        }
+
+        static Dictionary<string, string> Load(string dir)
+        {
+            var d = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+            {
+                ["firmware"] = "2.0.0 RC", ["microtype"] = "1", ["serial"] = "1234567", ["serialtext"] = "REXGEN 1234567",
+                ["partitions"] = "0", ["partsizes"] = "", ["locked"] = "0", ["clockoffset"] = "0",
+            };
+            string f = Path.Combine(dir, "state.txt");
+            if (File.Exists(f))
+                foreach (string line in File.ReadAllLines(f))
+                {
+                    int eq = line.IndexOf('=');
+                    if (eq > 0 && !line.TrimStart().StartsWith("#")) d[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+                }
+            return d;
+        }
+
+        static void Save(string dir, Dictionary<string, string> d) =>
+            File.WriteAllLines(Path.Combine(dir, "state.txt"), d.OrderBy(p => p.Key, StringComparer.Ordinal).Select(p => p.Key + "=" + p.Value));
+
+        /// <summary>Runs <paramref name="f"/> on the state under the lock; returns <paramref name="off"/> when not attached.</summary>
+        static T With<T>(T off, Func<string, Dictionary<string, string>, T> f)
+        {
+            lock (Sync)
+            {
+                string dir = Folder;
+                return dir == null ? off : f(dir, Load(dir));
+            }
+        }
+
+        static long Num(Dictionary<string, string> s, string key) => long.TryParse(s[key], out long v) ? v : 0;
+        static uint Unix(DateTime utc) => (uint)(utc - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+        static Guid Md5Guid(byte[] data) { using (var md5 = MD5.Create()) return new Guid(md5.ComputeHash(data)); }
+
+        static byte[] Key(string dir, Dictionary<string, string> s)
+        {
+            if (!s.TryGetValue("key", out string hex) || hex.Length != 256)
+            {
+                var key = new byte[128];
+                using (var rng = RandomNumberGenerator.Create()) rng.GetBytes(key);
+                s["key"] = BitConverter.ToString(key).Replace("-", "");
+                Save(dir, s);
+                return key;
+            }
+            return Enumerable.Range(0, 128).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
+        }
+
+        class Log { public byte Partition; public FileInfo File; public uint Start, End; }
+
+        /// <summary>All logs of the simulated card, partition by partition, with their sector ranges.</summary>
+        static List<Log> Card(string dir, Dictionary<string, string> s)
+        {
+            var logs = new List<Log>();
+            uint next = 0;
+            int parts = Math.Max(1, (int)Num(s, "partitions"));
+            for (int p = 0; p < parts && p < 256; p++)
+            {
+                string pdir = Path.Combine(dir, "sd", p.ToString());
+                Directory.CreateDirectory(pdir);
+                foreach (var fi in new DirectoryInfo(pdir).GetFiles("*.rxd").OrderBy(f => f.Name, StringComparer.Ordinal))
+                {
+                    uint sectors = (uint)Math.Max(1, (fi.Length + Sector - 1) / Sector);
+                    logs.Add(new Log { Partition = (byte)p, File = fi, Start = next, End = next + sectors - 1 });
+                    next += sectors;
+                }
+            }
+            return logs;
+        }
+
+        // ---- connection, identity -----------------------------------------------------------------------------
+        public static bool Connected => Folder != null;
+
+        public static string GetFirmware() => With("", (dir, s) => s["firmware"]);
+
+        public static byte GetMicroType() => With((byte)0, (dir, s) => (byte)Num(s, "microtype"));
+
+        public static short DecodeMicroType(byte raw) => raw;
+
+        public static byte GetRexgenInfo(out byte partitions, out uint sn)
+        {
+            var r = With(Tuple.Create(CommError, (byte)0, 0u), (dir, s) => Tuple.Create((byte)0, (byte)Num(s, "partitions"), (uint)Num(s, "serial")));
+            partitions = r.Item2; sn = r.Item3;
+            return r.Item1;
+        }
+
+        public static byte DPGetSerialNumber(out byte[] data)
+        {
+            var buf = new byte[128];
+            byte rc = With(CommError, (dir, s) =>
+            {
+                byte[] text = Encoding.ASCII.GetBytes(s["serialtext"]);
+                Array.Copy(text, buf, Math.Min(text.Length, buf.Length));
+                return (byte)0;
+            });
+            data = buf;
+            return rc;
+        }
+
+        public static byte GetEEPROMPageFormat(byte page, out byte[] data)
+        {
+            var buf = new byte[64];
+            byte rc = With(CommError, (dir, s) =>
+            {
+                string f = Path.Combine(dir, "eeprom.bin");
+                if (File.Exists(f))
+                {
+                    byte[] all = File.ReadAllBytes(f);
+                    int from = page * 64;
+                    if (from < all.Length) Array.Copy(all, from, buf, 0, Math.Min(64, all.Length - from));
+                }
+                return (byte)0;
+            });
+            data = buf;
+            return rc;
+        }
+
+        public static byte GetMMCInfo(out EllaNor.Interfaces.MMC_INFO mmc)
+        {
+            // The card geometry fields are not read by any caller; the simulated logger reports an all-zero record.
+            mmc = default(EllaNor.Interfaces.MMC_INFO);
+            return With(CommError, (dir, s) => (byte)0);
+        }
+
+        // ---- clock ---------------------------------------------------------------------------------------------
+        public static byte GetDateTime(out uint unixTime)
+        {
+            long t = With(-1L, (dir, s) => Unix(DateTime.UtcNow) + Num(s, "clockoffset"));
+            unixTime = t < 0 ? 0 : (uint)t;
+            return t < 0 ? CommError : (byte)0;
+        }
+
+        public static byte SetDateTime(uint unixTime) => With(CommError, (dir, s) =>
+        {
+            s["clockoffset"] = ((long)unixTime - Unix(DateTime.UtcNow)).ToString();
+            Save(dir, s);
+            return (byte)0;
+        });
+
+        // ---- lock and key --------------------------------------------------------------------------------------
+        public static int IsDeviceLocked() => With(-1, (dir, s) => Num(s, "locked") != 0 ? 1 : 0);
+
+        public static bool UnlockDevice(string containerName) => With(false, (dir, s) =>
+        {
+            s["locked"] = "0";
+            Save(dir, s);
+            return true;
+        });
+
+        public static byte[] GetEncryptedKey() => With(new byte[128], Key);
+
+        /// <summary>True (and the logger unlocks) when <paramref name="key"/> equals the key kept in state.</summary>
+        public static bool ConfirmDecrytpedKey(byte[] key) => With(false, (dir, s) =>
+        {
+            if (key == null || !key.SequenceEqual(Key(dir, s))) return false;
+            s["locked"] = "0";
+            Save(dir, s);
+            return true;
+        });
+
+        // ---- configuration -------------------------------------------------------------------------------------
+        public static ConfigureResult Reconfigure(string binFile) => With(ConfigureResult.Fail, (dir, s) =>
+        {
+            if (string.IsNullOrEmpty(binFile) || !File.Exists(binFile)) return ConfigureResult.Fail;
+            if (new FileInfo(binFile).Length == 0) return ConfigureResult.BadConfig;
+            File.Copy(binFile, Path.Combine(dir, "config.bin"), true);
+            s["configname"] = Path.GetFileName(binFile);
+            Save(dir, s);
+            return ConfigureResult.Ok;
+        });
+
+        public static bool GetActiveConfigurationInfo(out string name, out Guid guid, out uint size)
+        {
+            var r = With(null, (dir, s) =>
+            {
+                string f = Path.Combine(dir, "config.bin");
+                if (!File.Exists(f)) return null;
+                byte[] cfg = File.ReadAllBytes(f);
+                Guid g = cfg.Length >= 22 ? new Guid(cfg.Skip(6).Take(16).ToArray()) : Md5Guid(cfg);
+                return Tuple.Create(s["configname"], g, (uint)cfg.Length);
+            });
+            name = r?.Item1 ?? ""; guid = r?.Item2 ?? Guid.Empty; size = r?.Item3 ?? 0;
+            return r != null;
+        }
+
+        public static byte GetActiveConfiguration(string destFile) => With(CommError, (dir, s) =>
+        {
+            string f = Path.Combine(dir, "config.bin");
+            if (!File.Exists(f)) return (byte)1;
+            File.Copy(f, destFile, true);
+            return (byte)0;
+        });
+
+        // ---- firmware ------------------------------------------------------------------------------------------
+        /// <summary>0 and status 0 on success; 1 with status 1 when the file is missing or empty.</summary>
+        public static byte ReflashFile(string file, out short status)
+        {
+            byte rc = With(CommError, (dir, s) =>
+            {
+                if (string.IsNullOrEmpty(file) || !File.Exists(file) || new FileInfo(file).Length == 0) return (byte)1;
+                File.Copy(file, Path.Combine(dir, "firmware.bin"), true);
+                string fw = s["firmware"];
+                int sp = fw.IndexOf(' '), dot = fw.LastIndexOf('.', sp < 0 ? fw.Length - 1 : sp);
+                string num = dot < 0 ? "" : fw.Substring(dot + 1, (sp < 0 ? fw.Length : sp) - dot - 1);
+                if (int.TryParse(num, out int patch))
+                    s["firmware"] = fw.Substring(0, dot + 1) + (patch + 1) + (sp < 0 ? "" : fw.Substring(sp));
+                s["firmwarefile"] = Path.GetFileName(file);
+                s["reflashed"] = DateTime.UtcNow.ToString("o");
+                Save(dir, s);
+                return (byte)0;
+            });
+            status = rc;
+            return rc;
+        }
+
+        // ---- SD card -------------------------------------------------------------------------------------------
+        public static short SDLogCount(byte partition) =>
+            With((short)0, (dir, s) => (short)Card(dir, s).Count(l => l.Partition == partition));
+
+        public static byte SDLogInfo(byte partition, ushort logNo, out uint startDate, out uint endDate, out uint logStart,
+            out uint logEnd, out uint startSector, out uint endSector, out uint dataSize, out Guid guid, out string fileName,
+            out bool isEncrypted)
+        {
+            Log log = null;
+            byte rc = With(CommError, (dir, s) =>
+            {
+                log = Card(dir, s).Where(l => l.Partition == partition).ElementAtOrDefault(logNo);
+                return log == null ? (byte)1 : (byte)0;
+            });
+            startDate = logStart = log == null ? 0 : Unix(log.File.CreationTimeUtc);
+            endDate = logEnd = log == null ? 0 : Unix(log.File.LastWriteTimeUtc);
+            startSector = log?.Start ?? 0;
+            endSector = log?.End ?? 0;
+            dataSize = (uint)(log?.File.Length ?? 0);
+            guid = log == null ? Guid.Empty : Md5Guid(Encoding.UTF8.GetBytes(log.Partition + "/" + log.File.Name));
+            fileName = log?.File.Name ?? "";
+            isEncrypted = log != null && log.File.Name.EndsWith(".enc.rxd", StringComparison.OrdinalIgnoreCase);
+            return rc;
+        }
+
+        /// <summary>Writes sectors startSector..endSector (inclusive) of the simulated card to destFile.</summary>
+        public static byte SDRequestSendData(string destFile, uint startSector, uint endSector) => With(CommError, (dir, s) =>
+        {
+            if (endSector < startSector) return (byte)1;
+            var card = Card(dir, s);
+            var buf = new byte[Sector];
+            using (var dest = File.Create(destFile))
+                for (uint sec = startSector; sec <= endSector && sec >= startSector; sec++)
+                {
+                    Array.Clear(buf, 0, Sector);
+                    Log log = card.FirstOrDefault(l => l.Start <= sec && sec <= l.End);
+                    if (log != null)
+                        using (var src = log.File.OpenRead())
+                        {
+                            src.Position = (long)(sec - log.Start) * Sector;
+                            int got, at = 0;
+                            while (at < Sector && (got = src.Read(buf, at, Sector - at)) > 0) at += got;
+                        }
+                    dest.Write(buf, 0, Sector);
+                }
+            return (byte)0;
+        });
+
+        /// <summary>SDRequestSendData finishes before it returns, so there is nothing to stop.</summary>
+        public static byte SDStopSendData() => With(CommError, (dir, s) => (byte)0);
+
+        /// <summary>
+        /// Deletes every log and recreates the partition folders. partCount 0 keeps the current partition count;
+        /// otherwise it becomes the new count and partSizes (if any) is recorded in state. Status 0 = done.
+        /// </summary>
+        public static byte SDFormat(ushort formatType, byte partCount, byte[] partSizes, out short status)
+        {
+            byte rc = With(CommError, (dir, s) =>
+            {
+                string sd = Path.Combine(dir, "sd");
+                if (Directory.Exists(sd)) Directory.Delete(sd, true);
+                if (partCount > 0)
+                {
+                    s["partitions"] = partCount.ToString();
+                    s["partsizes"] = partSizes == null ? "" : string.Join(",", partSizes);
+                    Save(dir, s);
+                }
+                Card(dir, s); // recreates sd/0 .. sd/n-1
+                return (byte)0;
+            });
+            status = rc;
+            return rc;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using EllaNor.Objects;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EllaNor.Tests
+{
+    public class StartupTests
+    {
+        /// <summary>
+        /// Runs the program's entry point with console arguments and returns what it printed.
+        /// </summary>
+        internal static string RunConsole(params string[] args)
+        {
+            TextWriter saved = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                typeof(FormMain).Assembly.EntryPoint.Invoke(null, new object[] { args });
+            }
+            finally
+            {
+                Console.SetOut(saved);
+            }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void ConsoleHelpAndUnknownCommand()
+        {
+            Assert.Contains("convert-folder", RunConsole("help"));
+            Assert.Contains("-I <input file>", RunConsole("help", "convert-file"));
+            Assert.Contains("Unrecognized command", RunConsole("no-such-command"));
+        }
+
+        [Fact]
+        public void MainWindowOpensWithItsPanels()
+        {
+            var form = new FormMain();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+
+                Assert.EndsWith("New Project", form.Text);
+                var docked = Globals.DockManager.ControlsArray;
+                Assert.Contains(Globals.FrmConfig, docked);
+                Assert.Contains(Globals.FrmTools, docked);
+                Assert.Contains(Globals.FormProjects, docked);
+                Assert.Contains(Globals.FormLibrary, docked);
+                Assert.Equal("Not Connected", Label(form, "lblStatusLogger"));
+                Assert.StartsWith("Interface: USB", Label(form, "lblInterface"));
+            }
+            finally
+            {
+                form.Close();
+                for (int i = 0; i < 200 && !form.IsDisposed; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            Assert.True(form.IsDisposed);
+        }
+
+        static string Label(FormMain form, string name)
+        {
+            var field = typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            return ((ToolStripItem)field.GetValue(form)).Text;
+        }
+    }
+}
