@@ -1,7 +1,8 @@
 // STAND-IN for the logger maker's native USB library (the managed USBDll.USBDllComm wrapper over it), which does
 // not exist on this machine. Written from the program's own call sites (src/USBDll/UsbInterface.cs,
 // src/Dalnono/Objects/RexConsole.cs, src/EllaNor/RexSocket/SocketInterface.cs); only the members they call.
-// Compiled into the program assembly (src/EllaNor.csproj: <Compile Include="../stubs/USBDll/**/*.cs" />).
+// Compiled into the program assembly (src/EllaNor.csproj: <Compile Include="../stubs/USBDll/**/*.cs" />), and into
+// the TCP/IP logger stand-in (stubs/LoggerServer, with LOGGER_SERVER defined), so both loggers keep the same state.
 //
 // SETTING: environment variable ELLANOR_USB_LOGGER.
 //   Unset or empty -> no logger: Connected is false, byte methods return 6 (RexCmds.USB_COMMUNICATION_ERROR),
@@ -9,8 +10,10 @@
 //   Set to a folder -> a SIMULATED logger keeps its state in that folder (created if missing):
 //     state.txt     key=value lines (missing keys take defaults): firmware=2.0.0 RC, microtype=1, serial=1234567,
 //                   serialtext=REXGEN 1234567 (DPGetSerialNumber, 128 bytes NUL-padded), partitions=0,
-//                   partsizes=, locked=0, clockoffset=0 (seconds added to the machine clock), key=<128 bytes hex,
-//                   made on first use>, configname=, firmwarefile=, reflashed=
+//                   partsizes=, locked=0, lockkey= (the public key the logger is locked with: the Base64 modulus
+//                   of an RSA key, exponent 65537, as Encryption.GetModulus gives it), clockoffset=0 (seconds added
+//                   to the machine clock), configname=, firmwarefile=, reflashed=, challenge= (the open unlock
+//                   challenge)
 //     config.bin    the active configuration (Reconfigure copies the file here; GetActiveConfiguration copies it out)
 //     firmware.bin  the last file given to ReflashFile (each reflash adds 1 to the last number of `firmware`)
 //     eeprom.bin    optional; page n = bytes n*64..n*64+63 (zeros where missing)
@@ -19,9 +22,14 @@
 //   The card is laid out as sd/0's logs then sd/1's ..., each log from a fresh 512-byte sector (at least one),
 //   starting at sector 0; SDRequestSendData writes exactly (end-start+1)*512 bytes from that layout (zeros in gaps).
 //   Configuration GUID = bytes 6..21 of config.bin (where SocketInterface.Reconfigure takes it), or the MD5 of the
-//   file when it is shorter than 22 bytes. Log GUID = MD5 of "<partition>/<file name>". Log dates = the file's
-//   creation/last-write times (Unix, machine clock). Return codes: 0 OK; 1 device-side failure (no such log,
-//   no config, bad firmware file); 6 not connected.
+//   file when it is shorter than 22 bytes. A new configuration starts a new log in sd/0, named by the logger's clock
+//   (yyyyMMdd_HHmmss.rxd), that begins with the configuration. Log GUID = bytes 6..21 of the log (the configuration
+//   it was recorded with), or the MD5 of "<partition>/<file name>" for a shorter file. Log dates = the file's
+//   creation/last-write times (Unix, machine clock). Lock: GetEncryptedKey gives a new 10-byte challenge encrypted
+//   with lockkey (PKCS#1 v1.5); ConfirmDecrytpedKey unlocks when it gets the challenge back; UnlockDevice does both
+//   with the named key container, as SocketInterface.UnlockDevice does. Connected also reads the identity into
+//   ActiveRex, as SocketInterface.Connected does. Return codes: 0 OK; 1 device-side failure (no such log, no config,
+//   bad firmware file); 6 not connected.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,18 +92,12 @@ namespace USBDll
         static long Num(Dictionary<string, string> s, string key) => long.TryParse(s[key], out long v) ? v : 0;
         static uint Unix(DateTime utc) => (uint)(utc - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
         static Guid Md5Guid(byte[] data) { using (var md5 = MD5.Create()) return new Guid(md5.ComputeHash(data)); }
-
-        static byte[] Key(string dir, Dictionary<string, string> s)
+        /// <summary>The configuration GUID at bytes 6..21; null for a shorter file.</summary>
+        static Guid? HeadGuid(byte[] data) => data.Length >= 22 ? new Guid(data.Skip(6).Take(16).ToArray()) : (Guid?)null;
+        static Guid? HeadGuid(FileInfo file)
         {
-            if (!s.TryGetValue("key", out string hex) || hex.Length != 256)
-            {
-                var key = new byte[128];
-                using (var rng = RandomNumberGenerator.Create()) rng.GetBytes(key);
-                s["key"] = BitConverter.ToString(key).Replace("-", "");
-                Save(dir, s);
-                return key;
-            }
-            return Enumerable.Range(0, 128).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
+            var head = new byte[22];
+            using (var fs = file.OpenRead()) return fs.Read(head, 0, 22) == 22 ? HeadGuid(head) : null;
         }
 
         class Log { public byte Partition; public FileInfo File; public uint Start, End; }
@@ -121,7 +123,28 @@ namespace USBDll
         }
 
         // ---- connection, identity -----------------------------------------------------------------------------
-        public static bool Connected => Folder != null;
+        public static bool Connected
+        {
+            get
+            {
+#if !LOGGER_SERVER
+                // What SocketInterface.Connected reads into ActiveRex for the status bar.
+                With(0, (dir, s) =>
+                {
+                    string[] v = s["firmware"].Split(' ')[0].Split('.');
+                    int major = int.TryParse(v[0], out int m) ? m : 0, minor = v.Length > 1 && int.TryParse(v[1], out int n) ? n : 0;
+                    EllaNor.ActiveRex.Firmware = s["firmware"];
+                    EllaNor.ActiveRex.Version = (byte)(major >= 2 ? 2 : major == 1 && minor >= 42 ? 1 : 0);
+                    EllaNor.ActiveRex.MicroType = (short)Num(s, "microtype");
+                    EllaNor.ActiveRex.PartitionCount = (byte)Num(s, "partitions");
+                    EllaNor.ActiveRex.SerialNumberFull = s["serialtext"];
+                    EllaNor.ActiveRex.SerialNumber = Num(s, "serial").ToString("0000000");
+                    return 0;
+                });
+#endif
+                return Folder != null;
+            }
+        }
 
         public static string GetFirmware() => With("", (dir, s) => s["firmware"]);
 
@@ -192,20 +215,36 @@ namespace USBDll
         // ---- lock and key --------------------------------------------------------------------------------------
         public static int IsDeviceLocked() => With(-1, (dir, s) => Num(s, "locked") != 0 ? 1 : 0);
 
-        public static bool UnlockDevice(string containerName) => With(false, (dir, s) =>
+#if !LOGGER_SERVER
+        /// <summary>Answers the logger's challenge with the key kept in that key container.</summary>
+        public static bool UnlockDevice(string containerName)
         {
-            s["locked"] = "0";
+            byte[] key = new Dalnono.Objects.Encryption(containerName).Decrypt(GetEncryptedKey());
+            return key != null && ConfirmDecrytpedKey(key);
+        }
+#endif
+
+        /// <summary>A new challenge encrypted with lockkey; 128 zero bytes when the logger has no lock key.</summary>
+        public static byte[] GetEncryptedKey() => With(new byte[128], (dir, s) =>
+        {
+            if (!s.TryGetValue("lockkey", out string modulus) || modulus == "") return new byte[128];
+            var challenge = new byte[10];
+            using (var rng = RandomNumberGenerator.Create()) rng.GetBytes(challenge);
+            s["challenge"] = BitConverter.ToString(challenge).Replace("-", "");
             Save(dir, s);
-            return true;
+            using (var rsa = new RSACryptoServiceProvider())
+            {
+                rsa.ImportParameters(new RSAParameters { Modulus = Convert.FromBase64String(modulus), Exponent = new byte[] { 1, 0, 1 } });
+                return rsa.Encrypt(challenge, false);
+            }
         });
 
-        public static byte[] GetEncryptedKey() => With(new byte[128], Key);
-
-        /// <summary>True (and the logger unlocks) when <paramref name="key"/> equals the key kept in state.</summary>
+        /// <summary>True (and the logger unlocks) when <paramref name="key"/> is the open challenge.</summary>
         public static bool ConfirmDecrytpedKey(byte[] key) => With(false, (dir, s) =>
         {
-            if (key == null || !key.SequenceEqual(Key(dir, s))) return false;
+            if (key == null || !s.TryGetValue("challenge", out string hex) || hex == "" || BitConverter.ToString(key).Replace("-", "") != hex) return false;
             s["locked"] = "0";
+            s["challenge"] = "";
             Save(dir, s);
             return true;
         });
@@ -216,6 +255,8 @@ namespace USBDll
             if (string.IsNullOrEmpty(binFile) || !File.Exists(binFile)) return ConfigureResult.Fail;
             if (new FileInfo(binFile).Length == 0) return ConfigureResult.BadConfig;
             File.Copy(binFile, Path.Combine(dir, "config.bin"), true);
+            DateTime clock = DateTime.UtcNow.AddSeconds(Num(s, "clockoffset"));
+            File.Copy(binFile, Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "sd", "0")).FullName, clock.ToString("yyyyMMdd_HHmmss") + ".rxd"), true);
             s["configname"] = Path.GetFileName(binFile);
             Save(dir, s);
             return ConfigureResult.Ok;
@@ -228,7 +269,7 @@ namespace USBDll
                 string f = Path.Combine(dir, "config.bin");
                 if (!File.Exists(f)) return null;
                 byte[] cfg = File.ReadAllBytes(f);
-                Guid g = cfg.Length >= 22 ? new Guid(cfg.Skip(6).Take(16).ToArray()) : Md5Guid(cfg);
+                Guid g = HeadGuid(cfg) ?? Md5Guid(cfg);
                 return Tuple.Create(s["configname"], g, (uint)cfg.Length);
             });
             name = r?.Item1 ?? ""; guid = r?.Item2 ?? Guid.Empty; size = r?.Item3 ?? 0;
@@ -284,7 +325,7 @@ namespace USBDll
             startSector = log?.Start ?? 0;
             endSector = log?.End ?? 0;
             dataSize = (uint)(log?.File.Length ?? 0);
-            guid = log == null ? Guid.Empty : Md5Guid(Encoding.UTF8.GetBytes(log.Partition + "/" + log.File.Name));
+            guid = log == null ? Guid.Empty : HeadGuid(log.File) ?? Md5Guid(Encoding.UTF8.GetBytes(log.Partition + "/" + log.File.Name));
             fileName = log?.File.Name ?? "";
             isEncrypted = log != null && log.File.Name.EndsWith(".enc.rxd", StringComparison.OrdinalIgnoreCase);
             return rc;

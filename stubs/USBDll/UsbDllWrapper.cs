@@ -31,6 +31,6 @@ namespace USBDll
         public static byte DPUSBGetLiveData(byte ch, IntPtr buf) => USBDllComm.Connected ? (byte)1 : CommError;
 
         /// <summary>1 when a (simulated) logger is attached and ready, 0 otherwise; RexConsole tests it with "> 0".</summary>
-        public static int DeviceIsReady() => USBDllComm.Connected ? 1 : 0;
+        public static int DeviceIsReady() => USBDllComm.Folder != null ? 1 : 0;
     }
 }

@@ -18,13 +18,13 @@ namespace EllaNor.Objects
 
         public WmiWatcher()
         {
-            Plugged = USBDllComm.Connected;
+            Plugged = UsbDllWrapper.DeviceIsReady() > 0;
             PollTimer = new Timer(Poll, null, 1000, 1000);
         }
 
         private void Poll(object state)
         {
-            bool plugged = USBDllComm.Connected;
+            bool plugged = UsbDllWrapper.DeviceIsReady() > 0;
             if (plugged == Plugged)
                 return;
             Plugged = plugged;
