@@ -7,6 +7,7 @@ using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -279,12 +280,6 @@ namespace EllaNor
         internal void ShowTriggers() { }
         internal void ShowEventMsgForm() { }
         internal void ShowPeriodicMsgForm() { }
-        private void Reflash(string fileName) { }
-        private void btnSendExternalXML_Click(object sender, EventArgs e) { }
-        private void saveLoggerConfigurationToFileToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void getLoggerConfigurationToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void btnSetTime_Click(object sender, EventArgs e) { }
-        private void btnReflash_Click(object sender, EventArgs e) { }
         private void setS3RootCertificateToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void btnShowDatalog_Click(object sender, EventArgs e) { }
         private void btnLiveData_Click(object sender, EventArgs e) { }
@@ -335,6 +330,114 @@ namespace EllaNor
         {
             timerTutorial.Stop();
             new FormDrag().Show(this);
+        }
+        #endregion
+
+        #region Logger
+        /// <summary>
+        /// Runs a configuration file (.xml or .rxc) on the logger.
+        /// </summary>
+        private void btnSendExternalXML_Click(object sender, EventArgs e)
+        {
+            if (xmlExternalOpen.ShowDialog() != DialogResult.OK)
+                return;
+            BinRXD binRXD = BinRXD.Load(xmlExternalOpen.FileName);
+            if (binRXD == null || binRXD.Error != "")
+            {
+                MessageBox.Show("Error loading Configuration!" + Environment.NewLine + Environment.NewLine + binRXD?.Error, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            string outputFile = Path.Combine(PathHelper.TempPath, "External.bin");
+            binRXD.ToRXD(outputFile, true);
+            string name = Path.GetFileNameWithoutExtension(xmlExternalOpen.FileName);
+            switch (ActiveRex.Interface.Reconfigure(outputFile))
+            {
+                case USBDll.ConfigureResult.Ok:
+                    lblStatusTime.Text = "Configuration: " + name;
+                    Globals.FormProjects?.SetRexgenProject(name);
+                    MessageBox.Show("Configuration Uploaded Successfully", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    break;
+                case USBDll.ConfigureResult.Fail:
+                    MessageBox.Show("Reconfigure Failed", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
+                case USBDll.ConfigureResult.BadConfig:
+                    MessageBox.Show("Configuration Error", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Saves the logger's configuration to a file.
+        /// </summary>
+        private void saveLoggerConfigurationToFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            dlgSaveRxc.FileName = Path.GetFileNameWithoutExtension(ActiveRex.ActiveConfiguration);
+            if (dlgSaveRxc.ShowDialog() != DialogResult.OK)
+                return;
+            if (ActiveRex.Interface.GetActiveConfiguration(dlgSaveRxc.FileName) != 0)
+                MessageBox.Show("The configuration could not be read from the logger.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Opens the logger's configuration as a new project.
+        /// </summary>
+        private void getLoggerConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!Globals.ProjectSaved && ShowSaveDialog() == DialogResult.Cancel)
+                return;
+            StartNewProject();
+            GetActiveConfig(true);
+        }
+
+        /// <summary>
+        /// Sets the logger's clock to this computer's time.
+        /// </summary>
+        private void btnSetTime_Click(object sender, EventArgs e)
+        {
+            DateTimeOffset now = DateTimeOffset.UtcNow;
+            if (ActiveRex.Interface.SetDateTime((uint)now.ToUnixTimeSeconds()) == 0)
+                MessageBox.Show("Device time set to " + now.LocalDateTime, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+                MessageBox.Show("The device time could not be set.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        private void btnReflash_Click(object sender, EventArgs e)
+        {
+            if (dlgOpenReflash.ShowDialog() == DialogResult.OK)
+                Reflash(dlgOpenReflash.FileName);
+        }
+
+        /// <summary>
+        /// Writes new firmware to the logger: a .bin file, or the .bin file in a .zip. The logger
+        /// is read again afterwards.
+        /// </summary>
+        private void Reflash(string fileName)
+        {
+            if (MessageBox.Show("Update the logger's firmware with " + Path.GetFileName(fileName) + "?" + Environment.NewLine + "Keep the logger connected until it has finished.",
+                "Reflash", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                return;
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                if (Path.GetExtension(fileName).ToLower() == ".zip")
+                {
+                    string firmware = Path.Combine(PathHelper.TempPath, "Firmware.bin");
+                    using (ZipArchive zip = ZipFile.OpenRead(fileName))
+                        (zip.Entries.FirstOrDefault(x => Path.GetExtension(x.Name).ToLower() == ".bin") ?? throw new FileNotFoundException("The archive holds no .bin file."))
+                            .ExtractToFile(firmware, true);
+                    fileName = firmware;
+                }
+                if (ActiveRex.Interface.ReflashFile(fileName, out short status) == 0)
+                    MessageBox.Show("Firmware updated", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                else
+                    MessageBox.Show("Reflash failed (status " + status + ")", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Reflash failed: " + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            Cursor = Cursors.Default;
+            LoggerDetected(true);
         }
         #endregion
     }

@@ -363,12 +363,11 @@ namespace EllaNor
                 // IsLocked stays false, so the device is always treated as unlocked.
                 if (ActiveRex.Version > 1)
                 {
-                    // A return value of exactly 1 means locked. An unlock is then attempted, but
-                    // IsLocked is not re-read afterwards, so the buttons below stay disabled and
-                    // the "LOCKED" message is shown for this detection.
+                    // A return value of exactly 1 means locked. An unlock is then attempted with
+                    // the encryption keys, and the logger stays locked when it fails.
                     ActiveRex.IsLocked = ActiveRex.Interface.IsDeviceLocked() == 1;
                     if (ActiveRex.IsLocked)
-                        ActiveRex.Interface.UnlockDevice("ReXgen");
+                        ActiveRex.IsLocked = !ActiveRex.Interface.UnlockDevice("ReXgen");
                 }
             }
             // This is evaluated whether or not the logger is connected. A socket interface marks

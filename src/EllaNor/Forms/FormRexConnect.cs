@@ -2,17 +2,18 @@ using EllaNor.Objects;
 using EllaNor.RexSocket;
 using System.Drawing;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace EllaNor.Forms
 {
     /// <summary>
-    /// Connects to a logger over TCP/IP: the address typed in becomes the active interface and is
-    /// remembered in the settings.
+    /// Connects to a logger over TCP/IP: the address typed in or picked (the last one used) becomes
+    /// the active interface and is remembered in the settings.
     /// </summary>
     public class FormRexConnect : Form
     {
-        private readonly TextBox tbIp;
+        private readonly ComboBox tbIp;
 
         public FormRexConnect()
         {
@@ -22,7 +23,9 @@ namespace EllaNor.Forms
             MaximizeBox = MinimizeBox = false;
             ClientSize = new Size(280, 90);
             Controls.Add(new Label { Text = "Logger IP address:", Bounds = new Rectangle(10, 14, 110, 20) });
-            tbIp = new TextBox { Text = Globals.AppSettings.ReXgenIp, Bounds = new Rectangle(125, 10, 145, 22) };
+            tbIp = new ComboBox { Text = Globals.AppSettings.ReXgenIp, Bounds = new Rectangle(125, 10, 145, 22) };
+            if (!string.IsNullOrEmpty(Globals.AppSettings.ReXgenIp))
+                tbIp.Items.Add(Globals.AppSettings.ReXgenIp);
             Button btnConnect = new Button { Text = "Connect", Bounds = new Rectangle(110, 52, 75, 28) };
             Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(195, 52, 75, 28) };
             btnConnect.Click += BtnConnect_Click;
@@ -39,7 +42,9 @@ namespace EllaNor.Forms
                 return;
             }
             var socketInterface = new SocketInterface(new RexSocket.RexSocket(ip));
-            if (!socketInterface.Connected)
+            // Connected reads the logger through ActiveRex.Interface, so here only the connection is
+            // tried; LoggerDetected reads the logger once it is the active interface.
+            if (!Task.Run(async () => await socketInterface.StartConnection()).Result)
             {
                 MessageBox.Show("No logger answers at " + ip + ".", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -27,7 +27,7 @@ namespace EllaNor.RexSocket
             {
                 ActiveRex.Version = 0;
                 ActiveRex.PartitionCount = 0;
-                bool success = true;
+                bool success = Task.Run(async () => await StartConnection()).Result;
                 ActiveRex.Firmware = success ? GetFirmware() : "";
                 string[] parts = ActiveRex.Firmware.Split('.');
                 if (parts != null && parts.Length > 1)
@@ -83,6 +83,9 @@ namespace EllaNor.RexSocket
 
         public short SDLogCount(byte partition)
         {
+            // A partitioned card counts the logs of one partition, as SDLogInfo reads them.
+            if (ActiveRex.PartitionCount > 0)
+                return DPPartitionLogCount(partition);
             // The replies in this class carry their payload from byte 5 onward. Bytes 5 and 6 hold
             // the Int16 count, so at least 7 bytes are needed, and a shorter reply counts as no
             // logs.
@@ -170,8 +173,6 @@ namespace EllaNor.RexSocket
         public byte SDLogInfo(byte partition, UInt16 LogNumber, out UInt32 StartLogDateTime, out UInt32 EndLogDateTime, out UInt32 LoggingTimeStart, out UInt32 LoggingTimeEnd,
             out UInt32 LogStartDataSector, out UInt32 LogEndDataSector, out UInt32 LogDataSize, out Guid GUID, out string FileName, out bool isEncrypted)
         {
-            // Forcing Version to 2 means the command choice below depends only on PartitionCount.
-            ActiveRex.Version = 2;
             StartLogDateTime = 0;
             EndLogDateTime = 0;
             LoggingTimeStart = 0;
@@ -183,7 +184,8 @@ namespace EllaNor.RexSocket
             FileName = "";
             isEncrypted = false;
             byte[] SDLogInfoData = null;
-            if (ActiveRex.Version >= 1 && ActiveRex.PartitionCount > 0)
+            // The command choice depends only on PartitionCount.
+            if (ActiveRex.PartitionCount > 0)
             {
                 SDLogInfoData = Task.Run(async () => await Socket.SendCmd(RexCmds.GET_PARTITION_LOG_INFO.ToBytes(partition, LogNumber))).Result;
             }
@@ -346,7 +348,7 @@ namespace EllaNor.RexSocket
             if (response.Length == RexCmds.INIT_SEND_CONFIG.rx_len)
             {
                 uint CurrCfgPtr = 0;
-                while (CurrCfgPtr < cfg_data.LongLength - 1)
+                while (CurrCfgPtr < cfg_data.Length)
                 {
                     if ((cfg_data.Length - CurrCfgPtr) < bufferSize)
                         bufferSize = (UInt16)(cfg_data.Length - CurrCfgPtr);
@@ -492,7 +494,7 @@ namespace EllaNor.RexSocket
         public byte GetActiveConfiguration(string fileName)
         {
             UInt16 bufferSize = 200;
-            UInt16 startPos = 0;
+            UInt32 startPos = 0;
 
             if (GetActiveConfigurationInfo(out string name, out Guid guid, out uint size))
             {
