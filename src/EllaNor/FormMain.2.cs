@@ -55,7 +55,7 @@ namespace EllaNor
             Boolean bIsRexProjectFile = false;
             // The config form may have been closed and disposed by the user; it is rebuilt before
             // NewProject and Show are called on it.
-            if (Globals.FrmConfig.IsDisposed)
+            if (Globals.FrmConfig == null || Globals.FrmConfig.IsDisposed)
             {
                 CreateConfigManager();
             }
@@ -267,11 +267,9 @@ namespace EllaNor
                 // archive back to the same file.
                 this.dlgSaveProject.FileName = xmlOpenFileDialog.FileName;
                 AddRecentFile(xmlOpenFileDialog.FileName);
+                Globals.ShowSummary();
+                Globals.ProjectSaved = true;
             }
-            // These two lines also run when the open dialog is cancelled; they are skipped only
-            // when DoOpenProject fails.
-            Globals.ShowSummary();
-            Globals.ProjectSaved = true;
         }
         private void btnSaveProject_Click(object sender, EventArgs e)
         {
@@ -347,11 +345,13 @@ namespace EllaNor
                         fileNameOk = true;
                     }
                 }
+                else
+                    dlgSaveProject.FileName = fileName;
 
                 
                 if (fileNameOk)
                 {
-                    // The name the dialog holds is used, not the fileName argument.
+                    // The dialog holds the name: the one chosen, or fileName when no dialog was shown.
                     SaveAsProject(dlgSaveProject.FileName);
                 }
             }

@@ -3,6 +3,7 @@ using EllaNor.Objects;
 using EllaNor.TutorialForms;
 using FennoRel.Helpers;
 using RXD.Base;
+using Syncfusion.Runtime.Serialization;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System;
@@ -144,12 +145,67 @@ namespace EllaNor
             }
         }
 
+        /// <summary>
+        /// Saves where the panels are to fileName + ".xml".
+        /// </summary>
         private void SaveScreenFile(string fileName)
         {
+            var serializer = new AppStateSerializer(SerializeMode.XMLFile, fileName);
+            dockingManager1.SaveDockState(serializer);
+            serializer.PersistNow();
         }
 
         private void LoadLayoutScreen(string fileName)
         {
+            dockingManager1.LoadDockState(new AppStateSerializer(SerializeMode.XMLFile, Path.ChangeExtension(fileName, null)));
+        }
+
+        private void saveWindowsLayoutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Directory.CreateDirectory(LayoutsDir);
+            using (var dlg = new SaveFileDialog { InitialDirectory = LayoutsDir, Filter = "Layout (*.xml)|*.xml", DefaultExt = "xml" })
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                SaveScreenFile(Path.ChangeExtension(dlg.FileName, null));
+            }
+            FillLayoutMenu();
+        }
+
+        /// <summary>
+        /// Docks the Projects, Tools, Configuration and Library panels where they start, building
+        /// again those that were closed.
+        /// </summary>
+        private void resetWindowsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (Globals.FormProjects == null || Globals.FormProjects.IsDisposed)
+                CreateProjectsForm();
+            else
+                dockingManager1.DockControl(Globals.FormProjects, this, DockingStyle.Left, Globals.AppSettings.ProjectWindowWidth);
+            if (Globals.FrmTools != null && !Globals.FrmTools.IsDisposed)
+                dockingManager1.DockControl(Globals.FrmTools, this, DockingStyle.Left, 260);
+            if (Globals.FrmConfig == null || Globals.FrmConfig.IsDisposed)
+            {
+                CreateConfigManager(false);
+                Globals.FrmConfig.LoadProject();
+            }
+            else
+                dockingManager1.DockControl(Globals.FrmConfig, this, DockingStyle.Left, Globals.FrmConfig.Bounds.Width);
+            if (Globals.FormLibrary == null || Globals.FormLibrary.IsDisposed)
+                CreateLibraryForm();
+            else
+                dockingManager1.DockControl(Globals.FormLibrary, this, DockingStyle.Right, 350);
+            foreach (Control panel in new Control[] { Globals.FormProjects, Globals.FrmTools, Globals.FrmConfig, Globals.FormLibrary })
+                dockingManager1.SetDockVisibility(panel, true);
+        }
+
+        /// <summary>
+        /// Save Screen: the layout kept with the project, as Save Project keeps it.
+        /// </summary>
+        private void toolStripButton6_Click(object sender, EventArgs e)
+        {
+            Directory.CreateDirectory(Path.Combine(Globals.MainProject.ProjectDir, "Screen"));
+            SaveScreenFile(Path.Combine(Globals.MainProject.ProjectDir, "Screen\\layout"));
         }
         #endregion
 
@@ -269,6 +325,21 @@ namespace EllaNor
             Globals.ApplyView();
         }
 
+        private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FormSettings())
+                frm.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// The licence status, from the licence files found.
+        /// </summary>
+        private void licenseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Licensing.Base.License license = new Licensing.Base.LicensingSystem(Licensing.Products.GroupType.ReXdesk).ActiveLicense;
+            MessageBox.Show(license == null ? "No active licence was found." : "Licence active until " + license.ExpirationDate.ToString("d"), "License", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         private void aboutReXdeskToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -290,15 +361,10 @@ namespace EllaNor
         private void btnLiveData_Click(object sender, EventArgs e) { }
         private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
         private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void settingsToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void saveWindowsLayoutToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void resetWindowsToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void toolStripButton6_Click(object sender, EventArgs e) { }
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e) { }
         private void releaseNotesToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void reXgenManualToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void toolStripMenuItem1_Click(object sender, EventArgs e) { }
-        private void licenseToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void toolStripButton1_Click(object sender, EventArgs e) { }
         private void toolStripButton2_Click(object sender, EventArgs e) { }
         private void toolStripButton4_Click(object sender, EventArgs e) { }

@@ -3,8 +3,9 @@
 // It docks a control into its host on the side asked, in a panel with a caption and a Splitter;
 // controls docked with Fill into an already docked control share its panel as tabs; it floats a
 // control in a small tool window, shows and hides docked controls and raises the events the
-// program subscribes to. Dragging windows between docks and the saved dock layout are not
-// provided; the appearance-only properties are plain properties.
+// program subscribes to. SaveDockState/LoadDockState keep each control's side, size, float
+// rectangle and visibility, by its dock label. Dragging windows between docks is not provided;
+// the appearance-only properties are plain properties.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,7 +14,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Syncfusion.Drawing;
+using Syncfusion.Runtime.Serialization;
 
 namespace Syncfusion.Windows.Forms.Tools
 {
@@ -495,6 +498,56 @@ namespace Syncfusion.Windows.Forms.Tools
                 info.FloatWindow.Activate();
 
             OnControlActivated(ctrl);
+        }
+
+        /// <summary>
+        /// Puts each managed control's dock label, side, size, float rectangle and visibility in
+        /// the serializer, in docking order.
+        /// </summary>
+        public void SaveDockState(AppStateSerializer serializer)
+        {
+            serializer.Document.Root.RemoveNodes();
+            foreach (DockInfo info in infos)
+            {
+                Rectangle bounds = info.FloatWindow != null ? info.FloatWindow.Bounds : Rectangle.Empty;
+                DockStyle dock = info.Group != null ? info.Group.Dock : DockStyle.None;
+                int size = info.Group == null ? 0 : dock == DockStyle.Bottom ? info.Group.Height : info.Group.Width;
+                serializer.Document.Root.Add(new XElement("Control",
+                    new XAttribute("Label", info.Label ?? ""),
+                    new XAttribute("Visible", info.Visible),
+                    new XAttribute("Dock", dock),
+                    new XAttribute("Size", size),
+                    new XAttribute("Float", info.FloatWindow != null ? string.Join(",", bounds.X, bounds.Y, bounds.Width, bounds.Height) : "")));
+            }
+        }
+
+        /// <summary>
+        /// Docks or floats each managed control as the serializer holds it, matched by dock label;
+        /// false when the serializer holds no state.
+        /// </summary>
+        public bool LoadDockState(AppStateSerializer serializer)
+        {
+            if (!serializer.Document.Root.HasElements)
+                return false;
+            foreach (XElement element in serializer.Document.Root.Elements("Control"))
+            {
+                DockInfo info = infos.FirstOrDefault(i => i.Label == (string)element.Attribute("Label"));
+                if (info == null)
+                    continue;
+                string[] bounds = ((string)element.Attribute("Float")).Split(',');
+                if (bounds.Length == 4)
+                {
+                    int[] b = bounds.Select(int.Parse).ToArray();
+                    FloatControl(info.Control, new Rectangle(b[0], b[1], b[2], b[3]));
+                }
+                else if (Enum.TryParse((string)element.Attribute("Dock"), out DockStyle dock) && dock != DockStyle.None)
+                {
+                    DockingStyle style = dock == DockStyle.Left ? DockingStyle.Left : dock == DockStyle.Right ? DockingStyle.Right : dock == DockStyle.Bottom ? DockingStyle.Bottom : DockingStyle.Fill;
+                    DockControl(info.Control, HostControl, style, (int)element.Attribute("Size"));
+                }
+                SetDockVisibility(info.Control, (bool)element.Attribute("Visible"));
+            }
+            return true;
         }
 
         protected override void Dispose(bool disposing)
