@@ -340,6 +340,41 @@ namespace EllaNor
             MessageBox.Show(license == null ? "No active licence was found." : "Licence active until " + license.ExpirationDate.ToString("d"), "License", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// Opens a document of the Help folder beside the program, or says that it is not installed.
+        /// </summary>
+        private void OpenHelpDocument(string name)
+        {
+            string path = Path.Combine(Globals.ApplicationDir, "Help", name);
+            if (File.Exists(path) || Directory.Exists(path))
+                System.Diagnostics.Process.Start(path);
+            else
+                MessageBox.Show((name == "" ? "The help files are" : name + " is") + " not installed.", "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            OpenHelpDocument("");
+        }
+
+        private void releaseNotesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenHelpDocument("Release Notes.pdf");
+        }
+
+        private void reXgenManualToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenHelpDocument("ReXgen Manual.pdf");
+        }
+
+        /// <summary>
+        /// Online Manuals: the program names no address for them.
+        /// </summary>
+        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("No address of the online manuals is set in this program.", "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         private void aboutReXdeskToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -361,10 +396,6 @@ namespace EllaNor
         private void btnLiveData_Click(object sender, EventArgs e) { }
         private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
         private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void helpToolStripMenuItem1_Click(object sender, EventArgs e) { }
-        private void releaseNotesToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void reXgenManualToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void toolStripMenuItem1_Click(object sender, EventArgs e) { }
         private void toolStripButton1_Click(object sender, EventArgs e) { }
         private void toolStripButton2_Click(object sender, EventArgs e) { }
         private void toolStripButton4_Click(object sender, EventArgs e) { }

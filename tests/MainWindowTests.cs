@@ -1,0 +1,85 @@
+using EllaNor.Forms;
+using EllaNor.Objects;
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EllaNor.Tests
+{
+    public class MainWindowTests
+    {
+        internal static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs action while a timer closes the first dialog it opens, and returns the dialog's text.
+        /// </summary>
+        internal static string WithDialog(Action action)
+        {
+            string text = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                // A message box draws its text itself: it is one of the dialog's string fields.
+                text = dialog.Text + "|" + string.Join("|", dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog)));
+                timer.Stop();
+                dialog.Close();
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return text;
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndReadBack()
+        {
+            using (var frm = new FormSettings())
+            {
+                frm.Show();
+                frm.Controls.OfType<ComboBox>().Single().SelectedIndex = (int)OnStartup.LoadLastProject;
+                frm.Controls.OfType<CheckBox>().Single().Checked = true;
+                frm.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            }
+            var saved = ObjectReader.Read<ApplicationSettings>(Globals.IniFilesDir + "AppSettings.isf");
+            Assert.Equal(OnStartup.LoadLastProject, saved.OnStartup);
+            Assert.True(saved.AutoImportConfig);
+
+            Globals.AppSettings = new ApplicationSettings();
+            Globals.SaveAppSettings();
+        }
+
+        [Fact]
+        public void ResetWindowsBringsBackTheConfigurationAndAboutShowsTheVersion()
+        {
+            var form = new FormMain();
+            form.Show();
+            try
+            {
+                Globals.FrmConfig.Close();
+                Application.DoEvents();
+                Assert.Null(Globals.FrmConfig);
+
+                Click(form, "resetWindowsToolStripMenuItem_Click");
+                Assert.False(Globals.FrmConfig.IsDisposed);
+                Assert.Contains(Globals.FrmConfig, Globals.DockManager.ControlsArray);
+
+                Assert.Contains(Application.ProductVersion, WithDialog(() => Click(form, "aboutReXdeskToolStripMenuItem_Click")));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+    }
+}
