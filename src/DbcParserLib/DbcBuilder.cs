@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Linq;
+using DbcParserLib.Model;
+
+namespace DbcParserLib
+{
+    /// <summary>
+    /// Builds a Dbc from the parsed lines. What names a node, message or signal the file does not
+    /// define is dropped.
+    /// </summary>
+    public class DbcBuilder : IDbcBuilder
+    {
+        readonly List<Node> nodes = new List<Node>();
+        readonly List<Message> messages = new List<Message>();
+        Message current;
+
+        public void AddNode(Node node)
+        {
+            nodes.Add(node);
+        }
+
+        public void AddMessage(Message message)
+        {
+            messages.Add(message);
+            current = message;
+        }
+
+        public void AddSignal(Signal signal)
+        {
+            if (current == null)
+                return;
+            signal.ID = current.ID;
+            current.Signals.Add(signal);
+        }
+
+        public void AddNodeComment(string nodeName, string comment)
+        {
+            var node = nodes.FirstOrDefault(n => n.Name == nodeName);
+            if (node != null)
+                node.Comment = comment;
+        }
+
+        public void AddMessageComment(uint messageId, string comment)
+        {
+            var message = FindMessage(messageId);
+            if (message != null)
+                message.Comment = comment;
+        }
+
+        public void AddSignalComment(uint messageId, string signalName, string comment)
+        {
+            var signal = FindSignal(messageId, signalName);
+            if (signal != null)
+                signal.Comment = comment;
+        }
+
+        public void AddSignalValueType(uint messageId, string signalName, byte valueType)
+        {
+            var signal = FindSignal(messageId, signalName);
+            if (signal != null)
+                signal.ValueType = valueType;
+        }
+
+        public Dbc Build()
+        {
+            return new Dbc(nodes, messages);
+        }
+
+        Message FindMessage(uint fileId)
+        {
+            return messages.FirstOrDefault(m => (m.IsExtID ? m.ID | 0x80000000 : m.ID) == fileId);
+        }
+
+        Signal FindSignal(uint messageId, string signalName)
+        {
+            return FindMessage(messageId)?.Signals.FirstOrDefault(s => s.Name == signalName);
+        }
+    }
+}
