@@ -4,8 +4,8 @@ using System.IO;
 namespace A2lParserLib
 {
     /// <summary>
-    /// An A2L (ASAM MCD-2 MC) description in the library. Only what the library needs is here:
-    /// its file names and equality; reading the A2L content is a later step.
+    /// An A2L (ASAM MCD-2 MC) description in the library, kept as an entry by its file names; no
+    /// caller reads its content (measurements, characteristics), so none is parsed.
     /// </summary>
     public class A2lParser
     {

@@ -11,6 +11,11 @@ namespace FennoRel.FileObjects
         public List<LdfMessage> Messages { get; set; } = new List<LdfMessage>();
 
         /// <summary>
+        /// The file's schedule tables (the frames the master sends, in order).
+        /// </summary>
+        public List<LdfTable> ScheduleTables { get; set; } = new List<LdfTable>();
+
+        /// <summary>
         /// Links every signal of every frame to LIN channel ch, one ReferenceLdfChannel per
         /// signal. Signals already linked to that channel are not added again.
         /// </summary>

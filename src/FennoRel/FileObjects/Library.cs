@@ -115,7 +115,12 @@ namespace FennoRel.FileObjects
         /// </summary>
         public DBC CANfromARXMLFile(ARXML arxml)
         {
-            throw new NotImplementedException("signal database parsing: next step");
+            if (arxml.CanFrames.Count == 0)
+                return null;
+            // The copy's name marks it as a DBC, which is how an opened project tells its copies apart.
+            var dbc = new DBC { FileName = arxml.FileName, FileNameSerialized = SerializedFileName(arxml.FileName).Replace(".isf", ".dbc.isf") };
+            dbc.Messages.AddRange(arxml.CanFrames);
+            return AddFile(DBCFiles, dbc);
         }
 
         /// <summary>
@@ -216,17 +221,19 @@ namespace FennoRel.FileObjects
 
         static DBC ParseDbcFile(string fileName)
         {
-            throw new NotImplementedException("signal database parsing: next step");
+            return DbcParserLib.Dalnono.DbcToDalnonoObj.FromDBC(new DbcParserLib.Parser().ParseFromPath(fileName));
         }
 
         static LDF ParseLdfFile(string fileName)
         {
-            throw new NotImplementedException("signal database parsing: next step");
+            return LdfReader.Read(fileName);
         }
 
         static A2lParserLib.A2lParser ParseA2lFile(string fileName)
         {
-            throw new NotImplementedException("signal database parsing: next step");
+            if (!File.Exists(fileName))
+                throw new FileNotFoundException("A2L file not found: " + fileName, fileName);
+            return new A2lParserLib.A2lParser();
         }
     }
 }
