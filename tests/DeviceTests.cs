@@ -16,9 +16,6 @@ using Xunit;
 
 #pragma warning disable xUnit1031 // the waits are bounded, and the panels need the test's own thread
 
-// The device tests switch the program's one active logger interface (ActiveRex), so no test runs beside another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace EllaNor.Tests
 {
     public class DeviceTests
@@ -68,11 +65,6 @@ namespace EllaNor.Tests
             return ((ToolStripItem)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
         }
 
-        static void Click(FormMain form, string handler)
-        {
-            typeof(FormMain).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
         [Fact]
         public void ConnectOverTcpIpShowsTheLoggerInTheStatusBar()
         {
@@ -92,7 +84,7 @@ namespace EllaNor.Tests
                         Application.OpenForms.OfType<FormRexConnect>().Single().AcceptButton.PerformClick();
                     };
                     timer.Start();
-                    Click(form, "socketToolStripMenuItem_Click");
+                    MainWindowTests.Click(form, "socketToolStripMenuItem_Click");
 
                     Assert.Equal("CONNECTED", Label(form, "lblStatusLogger"));
                     Assert.Equal("Firmware: 2.1.0 RC - Out of date", Label(form, "lblStatusFirmware"));
@@ -100,7 +92,7 @@ namespace EllaNor.Tests
                     Assert.Equal("SN: REXGEN 7654321", Label(form, "lblStatusSN"));
                     Assert.StartsWith("Interface: Socket", Label(form, "lblInterface"));
 
-                    Click(form, "uSBToolStripMenuItem_Click");
+                    MainWindowTests.Click(form, "uSBToolStripMenuItem_Click");
                     Assert.Equal("Not Connected", Label(form, "lblStatusLogger"));
                 }
                 finally
