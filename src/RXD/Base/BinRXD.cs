@@ -1,9 +1,14 @@
 using FennoRel.FileObjects;
+using FennoRel.Helpers;
 using RXD.Blocks;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
 
 namespace RXD.Base
 {
@@ -216,28 +221,194 @@ namespace RXD.Base
 
         #region Files
         /// <summary>
-        /// Loads a configuration (XML or binary) or a data log. Null when the file cannot be read;
-        /// a configuration with problems is returned with Error set.
+        /// Root element of the configuration XML. Each block is an element named after its
+        /// BlockType with attributes UID and Version, holding one element per setting in layout
+        /// order; array elements are separated by spaces.
+        /// </summary>
+        private const string XmlRoot = "RXD";
+        /// <summary>
+        /// The constructor (taking a header) of the block class of each block type.
+        /// </summary>
+        private static readonly Dictionary<BlockType, System.Reflection.ConstructorInfo> BlockClasses = typeof(BinBase).Assembly.GetTypes()
+            .Where(t => t.IsSubclassOf(typeof(BinBase)) && !t.IsAbstract)
+            .ToDictionary(t => ((BinBase)Activator.CreateInstance(t, new object[] { null })).BinType, t => t.GetConstructor(new[] { typeof(BinHeader) }));
+
+        /// <summary>
+        /// Loads a configuration (XML or binary) or a data log. A configuration XML always gives a
+        /// configuration, with Error telling what is wrong in it. Null when the file cannot be
+        /// read, is neither XML nor begins with a Config block, or is a data log whose
+        /// configuration region is broken; a broken binary configuration comes with Error set.
         /// </summary>
         public static BinRXD Load(string path)
         {
-            throw new NotImplementedException("configuration file formats: next step");
+            BinRXD rxd = new BinRXD() { rxdUri = path };
+            string extension = Path.GetExtension(path).ToLowerInvariant();
+            bool xml = extension == XmlHandler.Extension;
+            try
+            {
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                {
+                    int first = fs.ReadByte();
+                    fs.Position = 0;
+                    // An XML file begins with '<' or a UTF-8 byte order mark.
+                    xml |= first == '<' || first == 0xEF;
+                    if (xml)
+                        return rxd.ReadXML(fs);
+                    using (BinaryReader br = new BinaryReader(fs))
+                        return rxd.ReadBlocks(br) ? rxd : null;
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is XmlException || ex is InvalidDataException)
+            {
+                if (!xml && (!(ex is InvalidDataException) || extension == Extension || extension == EncryptedExtension))
+                    return null;
+                rxd.Error = ex.Message;
+                return rxd;
+            }
         }
         /// <summary>
-        /// Writes the configuration as XML.
+        /// Reads the blocks of a binary configuration, or of a data log's configuration region up
+        /// to its end block, where DataOffset then points. False when the file does not begin
+        /// with a Config block; a broken block throws InvalidDataException.
+        /// </summary>
+        private bool ReadBlocks(BinaryReader br)
+        {
+            Stream stream = br.BaseStream;
+            DataOffset = stream.Length;
+            if (stream.Length < 2 || br.ReadUInt16() != (ushort)BlockType.Config)
+                return false;
+            stream.Position = 0;
+            while (stream.Position < stream.Length)
+            {
+                long start = stream.Position;
+                try
+                {
+                    BinHeader header = BinHeader.Read(br, out int length);
+                    if (header.type == BlockType.Unknown)
+                    {
+                        DataOffset = start + length;
+                        break;
+                    }
+                    if (!BlockClasses.TryGetValue(header.type, out var blockClass))
+                        throw new InvalidDataException("unknown block type " + (ushort)header.type);
+                    if (length < header.Size || start + length > stream.Length)
+                        throw new InvalidDataException("length " + length + " does not fit the file");
+                    BinBase block = (BinBase)blockClass.Invoke(new object[] { header });
+                    block.data.Parse(br.ReadBytes(length - header.Size));
+                    stream.Position = start + length;
+                    Add(block);
+                }
+                catch (Exception ex) when (ex is EndOfStreamException || ex is ArgumentException || ex is InvalidDataException)
+                {
+                    throw new InvalidDataException("Block at byte " + start + ": " + ex.Message, ex);
+                }
+            }
+            return true;
+        }
+        /// <summary>
+        /// Reads a configuration XML. A block or setting that is not understood (unknown type or
+        /// name, a value that does not convert) is left out and reported in Error, one line each.
+        /// </summary>
+        private BinRXD ReadXML(Stream stream)
+        {
+            XDocument doc = XDocument.Load(stream, LoadOptions.PreserveWhitespace | LoadOptions.SetLineInfo);
+            if (doc.Root.Name.LocalName != XmlRoot)
+                throw new XmlException("The root element is " + doc.Root.Name.LocalName + ", not " + XmlRoot);
+            List<string> errors = new List<string>();
+            void Check(XElement at, Action action)
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is ArgumentException || ex is InvalidCastException || ex is InvalidDataException)
+                {
+                    errors.Add("Line " + ((IXmlLineInfo)at).LineNumber + ", " + at.Name.LocalName + ": " + ex.Message);
+                }
+            }
+            foreach (XElement element in doc.Root.Elements())
+            {
+                Check(element, () =>
+                {
+                    if (!Enum.TryParse(element.Name.LocalName, out BlockType type) || !BlockClasses.TryGetValue(type, out var blockClass))
+                        throw new InvalidDataException("unknown block type");
+                    BinBase block = (BinBase)blockClass.Invoke(new object[] { null });
+                    block.header.uniqueid = ushort.Parse((string)element.Attribute("UID") ?? "0", CultureInfo.InvariantCulture);
+                    block.header.version = ushort.Parse((string)element.Attribute("Version") ?? block.header.version.ToString(), CultureInfo.InvariantCulture);
+                    foreach (XElement setting in element.Elements())
+                    {
+                        Check(setting, () =>
+                        {
+                            PropertyData prop = block.data.Property(setting.Name.LocalName) ?? throw new InvalidDataException("unknown setting");
+                            prop.Value = prop.PropType.IsArray ? setting.Value.Split((char[])null, StringSplitOptions.RemoveEmptyEntries) : (object)setting.Value;
+                        });
+                    }
+                    Add(block);
+                });
+            }
+            if (doc.Root.Element(nameof(BlockType.Config)) == null)
+                errors.Add("No Config block");
+            Error = string.Join(Environment.NewLine, errors);
+            return this;
+        }
+        /// <summary>
+        /// Writes the configuration as XML: Config, then the other blocks in order.
         /// </summary>
         public void ToXML(string path)
         {
-            throw new NotImplementedException("configuration file formats: next step");
+            XElement root = new XElement(XmlRoot, new BinBase[] { Config }.Concat(this.Select(x => x.Value)).Select(block =>
+                new XElement(block.BinType.ToString(), new XAttribute("UID", block.header.uniqueid), new XAttribute("Version", block.header.version),
+                    block.data.Values.Select(prop => new XElement(prop.Name, XmlText(prop.Value))))));
+            // Entitized line breaks come back as written (a reader turns a plain CR LF into LF).
+            XmlWriterSettings settings = new XmlWriterSettings() { Indent = true, NewLineHandling = NewLineHandling.Entitize };
+            using (XmlWriter writer = XmlWriter.Create(path, settings))
+                new XDocument(root).Save(writer);
         }
         /// <summary>
-        /// Writes the configuration in binary form: configurationOnly true gives the binary
-        /// configuration the logger takes (.bin/.rxc), false the configuration part of a data log
-        /// (.rxd).
+        /// A setting's value as the XML holds it: numbers in invariant culture (exact for double
+        /// and float), enums by name, arrays as their elements separated by spaces.
+        /// </summary>
+        private static string XmlText(object value)
+        {
+            switch (value)
+            {
+                case Array array:
+                    return string.Join(" ", array.Cast<object>().Select(XmlText));
+                case bool flag:
+                    return XmlConvert.ToString(flag);
+                case double number:
+                    string text = number.ToString("R", CultureInfo.InvariantCulture);
+                    return double.Parse(text, CultureInfo.InvariantCulture).Equals(number) ? text : number.ToString("G17", CultureInfo.InvariantCulture);
+                case float number:
+                    return number.ToString("G9", CultureInfo.InvariantCulture);
+                default:
+                    return Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
+        }
+        /// <summary>
+        /// Writes the configuration in binary form: the Config block, then every other block in
+        /// order, each its header and its settings. configurationOnly true gives the binary
+        /// configuration the logger takes (.bin/.rxc); false the configuration region of a data
+        /// log (.rxd), closed by an empty block of type Unknown after which the records follow
+        /// (DataOffset). A configuration loaded with errors is not written.
         /// </summary>
         public void ToRXD(string path, bool configurationOnly)
         {
-            throw new NotImplementedException("configuration file formats: next step");
+            if (Error != "")
+                throw new InvalidDataException(Error);
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+            {
+                foreach (BinBase block in new BinBase[] { Config }.Concat(this.Select(x => x.Value)))
+                {
+                    byte[] bytes = block.ToBytes();
+                    fs.Write(bytes, 0, bytes.Length);
+                }
+                if (!configurationOnly)
+                {
+                    byte[] end = new BinHeader(BlockType.Unknown, 0).ToBytes(0);
+                    fs.Write(end, 0, end.Length);
+                }
+            }
         }
         #endregion
 
