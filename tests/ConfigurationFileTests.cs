@@ -155,6 +155,9 @@ namespace EllaNor.Tests
         [Fact]
         public void ProjectSavedAsXmlOpensAgain()
         {
+            // Opening a project records it in the user's project list; the test puts the list back.
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
             var form = new FormMain();
             string bin = "";
             try
@@ -183,6 +186,7 @@ namespace EllaNor.Tests
                 File.Delete(bin);
                 File.Delete(Path.ChangeExtension(bin, ".txt"));
                 Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, "cfgtest"), true);
+                File.WriteAllLines(folders, saved);
             }
         }
     }
