@@ -76,7 +76,12 @@ namespace EllaNor.Forms
             };
             button.MouseDown += (s, e) => dragStart = e.Location;
             button.MouseMove += Button_MouseMove;
-            button.DoubleClick += (s, e) => Globals.FrmConfig?.AddBlockDblClick((Button)s);
+            // AddBlock reads the block to add from LastDraggedControl, as after a drag.
+            button.DoubleClick += (s, e) =>
+            {
+                Globals.LastDraggedControl = (Button)s;
+                Globals.FrmConfig?.AddBlockDblClick((Button)s);
+            };
             pnlButtons.Controls.Add(button);
             return button;
         }
