@@ -289,7 +289,6 @@ namespace EllaNor
         private void btnShowDatalog_Click(object sender, EventArgs e) { }
         private void btnLiveData_Click(object sender, EventArgs e) { }
         private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
-        private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void saveWindowsLayoutToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void resetWindowsToolStripMenuItem_Click(object sender, EventArgs e) { }
@@ -335,6 +334,14 @@ namespace EllaNor
         {
             timerTutorial.Stop();
             new FormDrag().Show(this);
+        }
+        #endregion
+
+        #region Inputs and device settings
+        private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FormEncryption("ReXgen"))
+                frm.ShowDialog(this);
         }
         #endregion
     }

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
 using System.Windows.Forms;
+using Dalnono.Objects;
 using EllaNor.Objects;
 using FennoRel.Helpers;
 using GroBuf;
@@ -12,7 +15,10 @@ namespace EllaNor.Forms
     /// <summary>
     /// The encryption key manager. It keeps the user's list of keys (KeyList), stored in
     /// IniFilesPath\strings the way FormEncryptionOptions writes it. ContainerName is the key
-    /// container the logger's active key is copied into ("ReXgen").
+    /// container the logger's active key is copied into ("ReXgen"). Each key pair lives in the
+    /// key container "DalnonoKey_" + its label: New makes one, Import reads one from a key file,
+    /// Export writes the selected one to a file, Delete removes it and Set Active marks it and
+    /// copies it into ContainerName.
     /// </summary>
     public class FormEncryption : Form
     {
@@ -23,10 +29,10 @@ namespace EllaNor.Forms
 
         public FormEncryption(string containerName)
         {
+            InitializeComponent();
             ContainerName = containerName;
-            Text = "Encryption Manager";
-            StartPosition = FormStartPosition.CenterParent;
             KeyList = LoadKeyList();
+            keys.DataSource = KeyList;
         }
 
         public string ContainerName { get; private set; }
@@ -77,5 +83,209 @@ namespace EllaNor.Forms
             }
             return keys;
         }
+
+        /// <summary>
+        /// Writes KeyList to the key list file.
+        /// </summary>
+        private void SaveKeyList()
+        {
+            Directory.CreateDirectory(PathHelper.IniFilesPath);
+            File.WriteAllBytes(KeyListFile, CreateSerializer().Serialize(KeyList));
+            keys.ResetBindings(false);
+        }
+
+        private static Encryption KeyContainer(KeyLabel key)
+        {
+            return new Encryption("DalnonoKey_" + key.Label);
+        }
+
+        /// <summary>
+        /// The label typed for a new or imported key; null, after a message, when it is empty or
+        /// already in the list.
+        /// </summary>
+        private KeyLabel NewKeyLabel()
+        {
+            string label = tbLabel.Text.Trim();
+            if (label == "" || KeyList.Any(x => x.Label == label))
+            {
+                MessageBox.Show("Please enter a label that is not in the list", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return null;
+            }
+            return new KeyLabel { Label = label };
+        }
+
+        private void AddKey(KeyLabel key)
+        {
+            KeyList.Add(key);
+            SaveKeyList();
+            tbLabel.Text = "";
+        }
+
+        private void btnNew_Click(object sender, EventArgs e)
+        {
+            KeyLabel key = NewKeyLabel();
+            if (key == null)
+                return;
+            // The container makes its key pair on first use.
+            KeyContainer(key).GetModulus();
+            AddKey(key);
+        }
+
+        private void btnImport_Click(object sender, EventArgs e)
+        {
+            KeyLabel key = NewKeyLabel();
+            if (key == null || dlgImport.ShowDialog() != DialogResult.OK)
+                return;
+            try
+            {
+                KeyContainer(key).ImportKeysFromFile(dlgImport.FileName);
+            }
+            catch (CryptographicException ex)
+            {
+                MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            AddKey(key);
+        }
+
+        private void btnExport_Click(object sender, EventArgs e)
+        {
+            if (keys.Current is KeyLabel key && dlgExport.ShowDialog() == DialogResult.OK)
+                File.WriteAllBytes(dlgExport.FileName, KeyContainer(key).ExportKeys());
+        }
+
+        private void btnDelete_Click(object sender, EventArgs e)
+        {
+            if (keys.Current is KeyLabel key && MessageBox.Show("Delete the key " + key.Label + "?", Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            {
+                KeyContainer(key).Delete();
+                KeyList.Remove(key);
+                SaveKeyList();
+            }
+        }
+
+        private void btnActive_Click(object sender, EventArgs e)
+        {
+            if (keys.Current is KeyLabel key)
+            {
+                foreach (KeyLabel k in KeyList)
+                    k.Active = k == key;
+                new Encryption(ContainerName).ImportKeys(KeyContainer(key).ExportKeys());
+                SaveKeyList();
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            gridKeys = new DataGridView();
+            colLabel = new DataGridViewTextBoxColumn();
+            colActive = new DataGridViewCheckBoxColumn();
+            label1 = new Label();
+            tbLabel = new TextBox();
+            btnNew = new Button();
+            btnImport = new Button();
+            btnExport = new Button();
+            btnDelete = new Button();
+            btnActive = new Button();
+            btnClose = new Button();
+            dlgImport = new OpenFileDialog();
+            dlgExport = new SaveFileDialog();
+            ((System.ComponentModel.ISupportInitialize)gridKeys).BeginInit();
+            SuspendLayout();
+            // 
+            // gridKeys
+            // 
+            gridKeys.AllowUserToAddRows = false;
+            gridKeys.AllowUserToDeleteRows = false;
+            gridKeys.AutoGenerateColumns = false;
+            gridKeys.Columns.AddRange(new DataGridViewColumn[] { colLabel, colActive });
+            gridKeys.DataSource = keys;
+            gridKeys.Location = new System.Drawing.Point(12, 12);
+            gridKeys.MultiSelect = false;
+            gridKeys.Name = "gridKeys";
+            gridKeys.ReadOnly = true;
+            gridKeys.RowHeadersVisible = false;
+            gridKeys.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            gridKeys.Size = new System.Drawing.Size(300, 200);
+            // 
+            // colLabel
+            // 
+            colLabel.DataPropertyName = "Label";
+            colLabel.HeaderText = "Key";
+            colLabel.Width = 220;
+            // 
+            // colActive
+            // 
+            colActive.DataPropertyName = "Active";
+            colActive.HeaderText = "Active";
+            colActive.Width = 60;
+            // 
+            // label1
+            // 
+            label1.AutoSize = true;
+            label1.Location = new System.Drawing.Point(12, 222);
+            label1.Text = "Label of a new or imported key";
+            // 
+            // tbLabel
+            // 
+            tbLabel.Location = new System.Drawing.Point(12, 240);
+            tbLabel.Name = "tbLabel";
+            tbLabel.Size = new System.Drawing.Size(300, 20);
+            // 
+            // buttons
+            // 
+            AddButton(btnNew, "btnNew", "New", 12, btnNew_Click);
+            AddButton(btnImport, "btnImport", "Import...", 41, btnImport_Click);
+            AddButton(btnExport, "btnExport", "Export...", 70, btnExport_Click);
+            AddButton(btnDelete, "btnDelete", "Delete", 99, btnDelete_Click);
+            AddButton(btnActive, "btnActive", "Set Active", 128, btnActive_Click);
+            AddButton(btnClose, "btnClose", "Close", 237, (s, e) => Close());
+            // 
+            // dlgImport, dlgExport
+            // 
+            dlgImport.Filter = "Key files|*.*";
+            dlgExport.Filter = "Key files|*.*";
+            // 
+            // FormEncryption
+            // 
+            CancelButton = btnClose;
+            ClientSize = new System.Drawing.Size(414, 272);
+            Controls.Add(gridKeys);
+            Controls.Add(label1);
+            Controls.Add(tbLabel);
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Encryption Manager";
+            ((System.ComponentModel.ISupportInitialize)gridKeys).EndInit();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        private void AddButton(Button button, string name, string text, int top, EventHandler click)
+        {
+            button.Location = new System.Drawing.Point(324, top);
+            button.Name = name;
+            button.Size = new System.Drawing.Size(80, 23);
+            button.Text = text;
+            button.Click += click;
+            Controls.Add(button);
+        }
+
+        private BindingSource keys = new BindingSource();
+        private DataGridView gridKeys;
+        private DataGridViewTextBoxColumn colLabel;
+        private DataGridViewCheckBoxColumn colActive;
+        private Label label1;
+        private TextBox tbLabel;
+        private Button btnNew;
+        private Button btnImport;
+        private Button btnExport;
+        private Button btnDelete;
+        private Button btnActive;
+        private Button btnClose;
+        private OpenFileDialog dlgImport;
+        private SaveFileDialog dlgExport;
     }
 }
