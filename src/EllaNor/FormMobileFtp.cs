@@ -100,7 +100,7 @@ namespace EllaNor
                 // When nothing matches, FirstOrDefault returns a default KeyValuePair whose Value
                 // is null. The null check therefore means "no match", and the combo text is left
                 // unchanged.
-                var item = Regions.Where(x => x.Value == currS3.Region).FirstOrDefault();
+                var item = Regions.Where(x => x.Value == Globals.MainProject.Logger.S3Settings.Region).FirstOrDefault();
                 if (item.Value != null)
                     cbRegion.Text = item.Key;
             }
@@ -153,11 +153,14 @@ namespace EllaNor
             tbAPN.DataBindings.Add("Text", mobileSource, "APN");
             tbTimeout.DataBindings.Add("Text", mobileSource, "NoCommunicationRestartTimeOut");
             tbLabel.DataBindings.Add("Text", mobileSource, "Label");
+            // The NTP box is bound first: binding the source index runs
+            // cbRealtimeSource_SelectedIndexChanged, which puts the default server into an empty
+            // box.
+            tbNtp.DataBindings.Add("Text", mobileSource, "NtpServer");
             cbRealtimeSource.DataBindings.Add("SelectedIndex", mobileSource, "RealTimeSource");
             // UseAPN is not bound. The checkbox is set by hand here, and btnOkMob_Click copies it
             // back before validation.
             chbUseAPN.Checked = currMobile.UseAPN;
-            tbNtp.DataBindings.Add("Text", mobileSource, "NtpServer");
         }
 
         void BindControlsWifi(object wifiSource)
@@ -171,6 +174,7 @@ namespace EllaNor
             tbGateway.DataBindings.Clear();
             tbDns.DataBindings.Clear();
             tbTimeoutWifi.DataBindings.Clear();
+            tbNtpWifi.DataBindings.Clear();
             cbRealtimeWifi.DataBindings.Clear();
 
             tbLabelWifi.DataBindings.Add("Text", wifiSource, "Name");
@@ -181,6 +185,7 @@ namespace EllaNor
             tbGateway.DataBindings.Add("Text", wifiSource, "Gateway");
             tbDns.DataBindings.Add("Text", wifiSource, "DNS");
             tbTimeoutWifi.DataBindings.Add("Text", wifiSource, "Timeout");
+            tbNtpWifi.DataBindings.Add("Text", wifiSource, "NtpServer");
             cbRealtimeWifi.DataBindings.Add("SelectedIndex", wifiSource, "RealTimeSource");
             cbSecType.DataBindings.Add("SelectedIndex", wifiSource, "Security");
             // UseDHCP is not bound. The checkbox is set here and copied back in btnOkWifi_Click.
@@ -236,7 +241,7 @@ namespace EllaNor
         void AddNewMobile()
         {
             Globals.Mobiles.Add(currMobile);
-            BsList.ResetBindings(false);
+            BsListMobile.ResetBindings(false);
             Globals.SaveFtpList();
             Globals.SaveMobileList();
         }

@@ -288,9 +288,9 @@ namespace EllaNor.Forms
         {
             var button = sender as ConfigButton;
             Globals.CurrentBus = button.ParentBus;
-            // Popups open one pixel right of the button's top-right corner. The same offset is
-            // used by every block editor here.
-            FormHelper.ShowAtPoint(new FormFTPPopup(), button.PointToScreen(new Point(button.Width + 1, 0)), true);
+            // The Upload block opens the popup as the Upload device button does, with its checks:
+            // the popup needs an FTP profile to enable.
+            btnFTP_Click(button, empty);
         }
 
         private void BtnEncryptClick(object sender, EventArgs empty)

@@ -67,7 +67,8 @@ namespace EllaNor.Forms
         {
             Globals.MainProject.Logger.SleepWakeCfg.SleepMode = (Byte)this.cbSleep.SelectedIndex;
             // Index 0 is "No Sleep": every wake source is cleared so no wake-up stays stored for a
-            // device that never sleeps.
+            // device that never sleeps. The settings raise no change events, so the controls are
+            // cleared too; a control left checked would no longer match the settings.
             if(cbSleep.SelectedIndex == 0)
             {
                 Globals.MainProject.Logger.SleepWakeCfg.WakeOnAlarmAfterSleep 
@@ -77,6 +78,7 @@ namespace EllaNor.Forms
                     = Globals.MainProject.Logger.SleepWakeCfg.WakeOnMove
                     = Globals.MainProject.Logger.SleepWakeCfg.WakeOnCan1
                 = false;
+                chbWakeOnMove.Checked = rbAfterSleep.Checked = rbWakeOnce.Checked = rbEveryDay.Checked = false;
             }
             lblTimeOut.Enabled = tbTimeOut.Enabled = chbWakeOnMove.Enabled = cbSleep.SelectedIndex > 0;
             // CAN and alarm wake-ups are offered only for index 2 ("Normal Sleep"); movement and

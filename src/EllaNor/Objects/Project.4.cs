@@ -71,8 +71,9 @@ namespace EllaNor.Objects
 
 				for (int i = 0; i < Globals.S3List.Count; i++) {
 					// The bucket acts as the key: an entry with the same bucket is replaced by the
-					// loaded settings instead of being added a second time.
+					// loaded settings, keeping its label, instead of being added a second time.
 					if (Globals.S3List[i].Bucket == this.Logger.S3Settings.Bucket) {
+						this.Logger.S3Settings.Label = Globals.S3List[i].Label;
 						Globals.S3List[i] = this.Logger.S3Settings;
 						Globals.SaveS3List();
 						return;

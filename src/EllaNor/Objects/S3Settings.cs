@@ -133,8 +133,19 @@ namespace EllaNor.Objects
             // same container they were written with.
             var encryptionLibrary = new Dalnono.Objects.Encryption(ActiveRex.ActiveContainerName);
             // Try decrypting the stored access key first. A null result means it was not
-            // encrypted, so the raw stored value is kept as is.
-            byte[] cryptBytes = encryptionLibrary.Decrypt(Convert.FromBase64String(binConfigS3[RXD.Blocks.BinConfigS3.BinProp.AccessKey]));
+            // encrypted, so the raw stored value is kept as is; so does text that is not Base64.
+            byte[] FromBase64(string text)
+            {
+                try
+                {
+                    return Convert.FromBase64String(text);
+                }
+                catch (FormatException)
+                {
+                    return null;
+                }
+            }
+            byte[] cryptBytes = encryptionLibrary.Decrypt(FromBase64(binConfigS3[RXD.Blocks.BinConfigS3.BinProp.AccessKey]));
             if (cryptBytes != null)
                 this.AccessKey = System.Text.Encoding.ASCII.GetString(cryptBytes);
             else
@@ -142,7 +153,7 @@ namespace EllaNor.Objects
             
             // Same fallback as the access key: decrypted text if decryption succeeds, otherwise
             // the stored text unchanged.
-            cryptBytes = encryptionLibrary.Decrypt(Convert.FromBase64String(binConfigS3[RXD.Blocks.BinConfigS3.BinProp.SecretKey]));
+            cryptBytes = encryptionLibrary.Decrypt(FromBase64(binConfigS3[RXD.Blocks.BinConfigS3.BinProp.SecretKey]));
             if (cryptBytes != null)
                 this.SecretKey = System.Text.Encoding.ASCII.GetString(cryptBytes);
             else

@@ -45,8 +45,8 @@ namespace EllaNor.Objects
                 {
                     wakeupSourceTypes.Add(RXD.Blocks.WAKEUP_SOURCE.ALARM_SCHEDULE);
                     // The alarm is written as seconds since 1970-01-01 with no time-zone
-                    // conversion, so a local time is stored unchanged. FromRXD reads it back as
-                    // UTC and then converts it to local time.
+                    // conversion, so a local time is stored unchanged. FromRXD reads it back the
+                    // same way.
                     wakeupParams.Add((uint)(Alarm - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds);
                 }
                 if (WakeOnAlarmOnce)
@@ -127,7 +127,7 @@ namespace EllaNor.Objects
                     WakeOnAlarmOnce = true;
                     if (wakeupParams.Count > i)
                     {
-                        Alarm = DateTimeOffset.FromUnixTimeSeconds(wakeupParams[i]).DateTime.ToLocalTime();
+                        Alarm = DateTimeOffset.FromUnixTimeSeconds(wakeupParams[i]).DateTime;
                     }
                 }
                 if (wakeupSourceTypes[i] == RXD.Blocks.WAKEUP_SOURCE.ALARM_SCHEDULE)
@@ -137,7 +137,7 @@ namespace EllaNor.Objects
                     {
                         // If both alarm types are present, the later one in the list decides
                         // Alarm.
-                        Alarm = DateTimeOffset.FromUnixTimeSeconds(wakeupParams[i]).DateTime.ToLocalTime();
+                        Alarm = DateTimeOffset.FromUnixTimeSeconds(wakeupParams[i]).DateTime;
                     }
                 }
                 if (wakeupSourceTypes[i] == RXD.Blocks.WAKEUP_SOURCE.CAN0)
