@@ -241,7 +241,7 @@ namespace EllaNor
         void AddNewMobile()
         {
             Globals.Mobiles.Add(currMobile);
-            BsListMobile.ResetBindings(false);
+            BsList.ResetBindings(false);
             Globals.SaveFtpList();
             Globals.SaveMobileList();
         }
