@@ -250,6 +250,15 @@ namespace EllaNor.Objects
                 }
             }
 
+            // Temperature inputs have no block on the panel; they are kept on the channel bus so
+            // a loaded configuration exports them again.
+            foreach (KeyValuePair<long, BinBase> block in rxd.Where(x => x.Value is BinTC))
+            {
+                Tc tc = new Tc();
+                tc.ReadFromRXD(block.Value as BinTC);
+                Busses.OfType<EllaNor.Busses.ChannelBus>().FirstOrDefault().TcList.Add(tc);
+            }
+
         }
     }
 }

@@ -226,6 +226,7 @@ namespace EllaNor.PopupForms
                 // The new popup's combo is not focused, so its handler ignores the index set above
                 // and the setting is assigned here.
                 Globals.MainProject.Logger.MobileSettings = Globals.Mobiles[FrmMobFtp.lbMobile.SelectedIndex];
+                Globals.MainProject.Logger.UseMobile = true;
             }
             frmFtpPop.tbLabel.Text = frmFtpPop.cbMobile.Text;
 
@@ -277,6 +278,7 @@ namespace EllaNor.PopupForms
             if (FrmMobFtp.lbWifi.SelectedIndex >= 0)
             {
                 Globals.MainProject.Logger.WiFiSettings = Globals.WifiList[FrmMobFtp.lbWifi.SelectedIndex];
+                Globals.MainProject.Logger.UseWiFi = true;
             }
             frmFtpPop.tbWifi.Text = frmFtpPop.cbWifi.Text;
 

@@ -270,6 +270,7 @@ namespace EllaNor.PopupForms
             if (form.lbMobile.SelectedIndex >= 0)
             {
                 Globals.MainProject.Logger.MobileSettings = Globals.Mobiles[form.lbMobile.SelectedIndex];
+                Globals.MainProject.Logger.UseMobile = true;
             }
             Globals.MainProject.Logger.S3Settings.Enabled = true;
             frm.tbLabel.Text = frm.cbMobile.Text;
@@ -327,6 +328,7 @@ namespace EllaNor.PopupForms
             if (form.lbWifi.SelectedIndex >= 0)
             {
                 Globals.MainProject.Logger.WiFiSettings = Globals.WifiList[form.lbWifi.SelectedIndex];
+                Globals.MainProject.Logger.UseWiFi = true;
             }
             Globals.MainProject.Logger.S3Settings.Enabled = true;
             frm.tbWifi.Text = frm.cbWifi.Text;
