@@ -10,7 +10,8 @@ namespace EllaNor.PopupForms
     /// <summary>
     /// Pop-up that edits the digital inputs of the current channel bus: one grid row a channel
     /// (input number, sampling rate in ms, active state). The grid edits the bus list directly;
-    /// Add appends a channel and Delete removes the selected one. It closes when it loses focus.
+    /// Add appends a channel and Delete removes the selected one, unless a trigger uses it. It
+    /// closes when it loses focus.
     /// </summary>
     public class FormDigitalIn : MetroForm
     {
@@ -31,6 +32,11 @@ namespace EllaNor.PopupForms
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
+            if (channels.Current is DigitalIn channel && Globals.MainProject.IsDigitalUsedInTriggers(true, channel.PhysicalNumber))
+            {
+                MessageBox.Show("Cannot delete. The digital channel is used for triggers.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             if (channels.Count > 0)
                 channels.RemoveCurrent();
         }
