@@ -20,9 +20,17 @@ namespace EllaNor.Forms
         public FormSnapshots()
         {
             InitializeComponent();
+            files.CurrentChanged += (s, e) => ShowItems();
             files.DataSource = Globals.MainProject.Snapshots;
-            items.DataSource = files;
-            items.DataMember = "Snapshots";
+        }
+
+        /// <summary>
+        /// The signal grid shows the snapshots of the selected file.
+        /// </summary>
+        private void ShowItems()
+        {
+            items = new BindingSource { DataSource = (object)(files.Current as SnapshotFile)?.Snapshots ?? typeof(Snapshot) };
+            gridItems.DataSource = items;
         }
 
         private void btnAddFile_Click(object sender, EventArgs e)
@@ -56,8 +64,9 @@ namespace EllaNor.Forms
             foreach (TreeNodeAdv node in (TreeNodeAdv[])e.Data.GetData(typeof(TreeNodeAdv[])))
             {
                 if (node.TagObject is DbcItem item)
-                    items.Add(new Snapshot { Item = item });
+                    ((SnapshotFile)files.Current).Snapshots.Add(new Snapshot { Item = item });
             }
+            ShowItems();
         }
 
         private void InitializeComponent()
