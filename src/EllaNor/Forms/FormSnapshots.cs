@@ -103,10 +103,10 @@ namespace EllaNor.Forms
             gridFiles.AutoGenerateColumns = false;
             gridFiles.Columns.AddRange(new DataGridViewColumn[] { colFileName, colSamplingRate, colUploadRate });
             gridFiles.DataSource = files;
-            gridFiles.Dock = DockStyle.Left;
+            gridFiles.Dock = DockStyle.Top;
+            gridFiles.Height = 110;
             gridFiles.MultiSelect = false;
             gridFiles.Name = "gridFiles";
-            gridFiles.Width = 380;
             colFileName.DataPropertyName = "FileName";
             colFileName.HeaderText = "File";
             colFileName.Width = 150;
