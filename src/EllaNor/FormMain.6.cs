@@ -390,7 +390,6 @@ namespace EllaNor
         private void btnShowDatalog_Click(object sender, EventArgs e) { }
         private void btnLiveData_Click(object sender, EventArgs e) { }
         private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
-        private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e) { }
         private void toolStripButton1_Click(object sender, EventArgs e) { }
         private void toolStripButton2_Click(object sender, EventArgs e) { }
         private void toolStripButton4_Click(object sender, EventArgs e) { }
@@ -535,6 +534,14 @@ namespace EllaNor
             }
             Cursor = Cursors.Default;
             LoggerDetected(true);
+        }
+        #endregion
+
+        #region Inputs and device settings
+        private void encryptionManagerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FormEncryption("ReXgen"))
+                frm.ShowDialog(this);
         }
         #endregion
     }
