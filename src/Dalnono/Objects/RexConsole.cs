@@ -328,7 +328,7 @@ namespace Dalnono.Objects
         {
             if (FileExtension.ToLower() == ".csv")
             {
-                string[] formats = { "dialog", "influxdb", "regional" };
+                string[] formats = { "dialog", "influxdb", "dalnonodb", "regional" };
                 if (!new List<string>(formats).Contains(FileFormat.ToLower()))
                 {
                     Console.WriteLine("Output file format not recognized");
@@ -485,13 +485,13 @@ namespace Dalnono.Objects
             {
                 InternalFormat = "";
             }
-            ExportCollections eSettings = new ExportCollections()
-            {
-                dbcCollection = BuildSignalsFromSettings()
-            };
             try
             {
                 Console.Write("Processing " + Path.GetFileName(FilePath));
+                ExportCollections eSettings = new ExportCollections()
+                {
+                    dbcCollection = BuildSignalsFromSettings()
+                };
                 // This is the XML-to-binary path. Any other combination, including an XML input
                 // with a non-binary target, is handed to the data converter.
                 if (FileExt == XmlHandler.Extension & AsBinary)
@@ -569,6 +569,9 @@ namespace Dalnono.Objects
             // in the ordered list. It therefore describes the range that the concatenated output
             // covers.
             TargetName += "__" + ordered.Last().bin.DatalogStartTimeAsString;
+            // Removes the shifted copies OffsetTimestamps made.
+            ordered.ForEach(o => o.bin.Dispose());
+            merged.Dispose();
             return true;
         }
 
@@ -626,7 +629,6 @@ namespace Dalnono.Objects
             // Encrypted logs are included in the listing only when a key was imported
             // successfully.
             var files = EncryptionFile != "" ? GetFilesByExtensions(new DirectoryInfo(FilesPath), BinRXD.Extension, BinRXD.EncryptedExtension) : GetFilesByExtensions(new DirectoryInfo(FilesPath), BinRXD.Extension);
-            var allSignals = BuildSignalsFromSettings();
             // In concatenation mode all logs are merged into one temp file and converted once.
             // Otherwise each file is converted on its own, and a failure only marks that file.
             if (ConcatenateVideo)
@@ -639,6 +641,7 @@ namespace Dalnono.Objects
                 try
                 {
                     Console.Write("Processing folder " + FilesPath);
+                    var allSignals = BuildSignalsFromSettings();
                     using (var rxdFile = BinRXD.Load(merged))
                     {
                         if (rxdFile == null)
@@ -670,6 +673,7 @@ namespace Dalnono.Objects
                     try
                     {
                         Console.Write("Processing " + Path.GetFileName(f.Name));
+                        var allSignals = BuildSignalsFromSettings();
                         using (var rxdFile = BinRXD.Load(f.FullName))
                         {
                             if (rxdFile == null)

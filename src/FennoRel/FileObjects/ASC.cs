@@ -1,7 +1,7 @@
 namespace FennoRel.FileObjects
 {
     /// <summary>
-    /// Vector ASCII trace file. The writer itself belongs to a later step.
+    /// Vector ASCII trace file; DataHelper writes it (the lines are RecBase.asASCII).
     /// </summary>
     public class ASC
     {

@@ -14,6 +14,13 @@ namespace FennoRel.FileObjects
         public string ChannelName { get; set; } = "";
 
         public string ChannelUnits { get; set; } = "";
+
+        /// <summary>
+        /// The samples: times in seconds from the log's start (ascending) and their values.
+        /// </summary>
+        public List<double> Timestamps { get; } = new List<double>();
+
+        public List<double> Values { get; } = new List<double>();
     }
 
     /// <summary>

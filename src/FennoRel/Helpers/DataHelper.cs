@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -7,6 +8,8 @@ using FennoRel.FileObjects;
 using MatlabFile.Base;
 using MDF4xx.IO;
 using RXD.Base;
+using RXD.Blocks;
+using RXD.DataRecords;
 using RXD.Objects;
 
 namespace FennoRel.Helpers
@@ -15,7 +18,7 @@ namespace FennoRel.Helpers
     /// Export of a data log to the other file types: picks the type from the target (extension
     /// and internal format, or the type name chosen in a dialog) and hands the log to its writer.
     /// </summary>
-    public static class DataHelper
+    public static partial class DataHelper
     {
         /// <summary>
         /// What an export of a file type can carry.
@@ -216,13 +219,173 @@ namespace FennoRel.Helpers
         }
 
         /// <summary>
+        /// What a writer gets: the log (start time, configuration), its frames and its decoded
+        /// channels.
+        /// </summary>
+        public class ExportData
+        {
+            public BinRXD Log { get; set; }
+
+            /// <summary>
+            /// Every record of the log as logged (CAN, CAN FD, CAN error, LIN, MessageData), in
+            /// time order; the parts of J1939/UDS transfers stay separate frames.
+            /// </summary>
+            public List<RecBase> Frames { get; set; }
+
+            /// <summary>
+            /// The decoded channels, after the channel filter and the resampling.
+            /// </summary>
+            public DoubleDataCollection Channels { get; set; }
+
+            /// <summary>
+            /// Times as date and time instead of seconds from the start (the "_FullDateTime" types).
+            /// </summary>
+            public bool FullDateTime { get; set; }
+        }
+
+        /// <summary>
+        /// The writer of each file type, by FileType Name.
+        /// </summary>
+        public static readonly Dictionary<string, Action<ExportData, string>> Writers = new Dictionary<string, Action<ExportData, string>>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "CSV", (data, path) => WriteCSV(data, path, CultureInfo.InvariantCulture) },
+            { "CSV_Regional", (data, path) => WriteCSV(data, path, CultureInfo.CurrentCulture) },
+            { "CSV_DalnonoDB", WriteLineProtocol },
+            { "ASC", WriteASC },
+            { "TRC", WriteTRC },
+            { "CST", WriteCST },
+            { "RXD", WriteRXD }
+        };
+
+        /// <summary>
         /// Reads the log, decodes its signals with settings.SignalsDatabase (on the buses named
-        /// there), applies settings.ProcessingRules and settings.ChannelFilter, and writes
-        /// targetPath as type.
+        /// there), applies settings.ChannelFilter and settings.ProcessingRules, and writes
+        /// targetPath as type. The frames of trace and the channels given, when there are any,
+        /// are taken instead of reading and decoding the log again.
         /// </summary>
         static void Export(BinRXD rxd, TraceCollection trace, DoubleDataCollection channels, BinRXD.ExportSettings settings, string targetPath, FileType type, bool fullDateTime, Action<object> progress)
         {
-            throw new NotImplementedException(type.Name + " export (data-log reader, decoders, writers): later step");
+            if (!Writers.TryGetValue(type.Name, out var write))
+            {
+                throw new NotSupportedException(type.Name + " export is not available yet");
+            }
+            var reader = new RXDataReader(rxd);
+            List<RecBase> frames = trace?.OfType<RecBase>().ToList();
+            if (frames == null || frames.Count == 0)
+            {
+                frames = reader.OrderBy(r => r.FloatTimestamp).ToList();
+            }
+            progress?.Invoke(33);
+            if (channels == null || channels.Count == 0)
+            {
+                channels = Decode(reader.Collect(frames), settings?.SignalsDatabase);
+            }
+            channels = channels.Filtered(settings?.ChannelFilter);
+            channels = settings?.ProcessingRules?.GeneralRules?.Apply(channels) ?? channels;
+            progress?.Invoke(66);
+            write(new ExportData() { Log = rxd, Frames = frames, Channels = channels, FullDateTime = fullDateTime }, targetPath);
+            progress?.Invoke(100);
+        }
+
+        /// <summary>
+        /// The log's channels decoded with database (null: none), as Export decodes them.
+        /// </summary>
+        public static DoubleDataCollection Decode(BinRXD rxd, ExportCollections database)
+        {
+            var reader = new RXDataReader(rxd);
+            return Decode(reader.Collect(reader.OrderBy(r => r.FloatTimestamp)), database);
+        }
+
+        /// <summary>
+        /// One channel for each signal chosen in database, in its order (DBC messages, then LDF
+        /// frames; identifier = the place in that order), holding the signal's value in each
+        /// frame on its bus with its identifier (a CAN frame's IDE flag must match the message's
+        /// extended identifier). A signal reaching past the frame's data gives no sample.
+        /// Multiplexed signals are decoded in every frame.
+        /// </summary>
+        static DoubleDataCollection Decode(IEnumerable<RecBase> frames, ExportCollections database)
+        {
+            var result = new DoubleDataCollection();
+            var decoders = new Dictionary<Tuple<RecordType, byte, uint>, List<Action<RecBase>>>();
+            void Add(RecordType type, byte bus, uint id, BasicItemInfo signal, int startBit, int bitCount, DBCByteOrder order, DBCValueType value, Conversion conversion)
+            {
+                var channel = new DoubleData() { identifier = (ulong)result.Count, ChannelName = signal.Name, ChannelUnits = signal.Units };
+                result.Add(channel);
+                var key = Tuple.Create(type, bus, id);
+                if (!decoders.ContainsKey(key))
+                {
+                    decoders[key] = new List<Action<RecBase>>();
+                }
+                decoders[key].Add(frame =>
+                {
+                    double? sample = Extract(frame.Data, startBit, bitCount, order, value, conversion);
+                    if (sample.HasValue)
+                    {
+                        channel.Timestamps.Add(frame.FloatTimestamp);
+                        channel.Values.Add(sample.Value);
+                    }
+                });
+            }
+            foreach (ExportDbcMessage m in database?.dbcCollection ?? new ExportDbcCollection())
+            {
+                m.Signals.ForEach(s => Add(RecordType.CanTrace, m.BusChannel, m.Message.FullID, s, s.StartBit, s.BitCount, s.ByteOrder, s.ValueType, s.Conversion));
+            }
+            foreach (ExportLdfMessage m in database?.ldfCollection ?? new ExportLdfCollection())
+            {
+                m.Signals.ForEach(s => Add(RecordType.LinTrace, m.BusChannel, m.Message.ID, s, s.StartBit, s.BitCount, s.ByteOrder, s.ValueType, s.Conversion));
+            }
+            foreach (RecBase frame in frames)
+            {
+                uint id = frame.IsExtended ? frame.ID | DbcMessage.ExtendedFlag : frame.ID;
+                if (decoders.TryGetValue(Tuple.Create(frame.Type, frame.BusChannel, id), out var decode))
+                {
+                    decode.ForEach(d => d(frame));
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A signal's physical value: its bits (Intel: from startBit up; Motorola: startBit is the
+        /// most significant bit, DBC numbering), as unsigned, signed, float or double, through the
+        /// conversion's formula. Null when the bits reach past the data.
+        /// </summary>
+        static double? Extract(byte[] data, int startBit, int bitCount, DBCByteOrder order, DBCValueType value, Conversion conversion)
+        {
+            if (bitCount < 1 || bitCount > 64)
+            {
+                return null;
+            }
+            ulong raw = 0;
+            int bit = startBit;
+            for (int i = 0; i < bitCount; i++)
+            {
+                if (bit < 0 || bit / 8 >= data.Length)
+                {
+                    return null;
+                }
+                ulong b = (ulong)(data[bit / 8] >> (bit % 8)) & 1;
+                if (order == DBCByteOrder.Intel)
+                {
+                    raw |= b << i;
+                    bit++;
+                }
+                else
+                {
+                    raw = raw << 1 | b;
+                    bit = bit % 8 == 0 ? bit + 15 : bit - 1;
+                }
+            }
+            double x = value == DBCValueType.Signed ? (long)(raw << (64 - bitCount)) >> (64 - bitCount)
+                : value == DBCValueType.IEEEFloat ? BitConverter.ToSingle(BitConverter.GetBytes((uint)raw), 0)
+                : value == DBCValueType.IEEEDouble ? BitConverter.Int64BitsToDouble((long)raw)
+                : raw;
+            Formula f = conversion?.Formula;
+            if (f == null || !conversion.Type.HasFlag(ConversionType.Formula))
+            {
+                return x;
+            }
+            return (f.CoeffA * x * x + f.CoeffB * x + f.CoeffC) / (f.CoeffD * x * x + f.CoeffE * x + f.CoeffF);
         }
     }
 }

@@ -1,12 +1,15 @@
+using Dalnono.Objects;
 using FennoRel.FileObjects;
 using FennoRel.Helpers;
 using RXD.Blocks;
+using RXD.DataRecords;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -62,6 +65,16 @@ namespace RXD.Base
         private readonly Dictionary<long, BinBase> blocks = new Dictionary<long, BinBase>();
         private readonly List<long> order = new List<long>();
         private ushort lastUID;
+        /// <summary>
+        /// An encrypted log's data key as the file holds it (RSA-encrypted); null otherwise.
+        /// </summary>
+        private byte[] dataKey;
+        /// <summary>
+        /// A folder of the log's own in the temporary folder, holding the plain copy it reads
+        /// (decrypted, or with shifted timestamps); Dispose deletes it.
+        /// </summary>
+        private string tempFolder;
+        private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         #endregion
 
         #region CTOR
@@ -255,7 +268,7 @@ namespace RXD.Base
                     if (xml)
                         return rxd.ReadXML(fs);
                     using (BinaryReader br = new BinaryReader(fs))
-                        return rxd.ReadBlocks(br) ? rxd : null;
+                        return rxd.ReadBlocks(br) && rxd.Decrypt(br) ? rxd : null;
                 }
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is XmlException || ex is InvalidDataException)
@@ -286,7 +299,12 @@ namespace RXD.Base
                     BinHeader header = BinHeader.Read(br, out int length);
                     if (header.type == BlockType.Unknown)
                     {
+                        // The end block holds the log's start time and, in an encrypted log, its data key.
                         DataOffset = start + length;
+                        if (length >= header.Size + 8)
+                            DatalogStartTime = UnixEpoch.AddMilliseconds(br.ReadUInt64()).ToLocalTime();
+                        if (length > header.Size + 8)
+                            dataKey = br.ReadBytes(length - header.Size - 8);
                         break;
                     }
                     if (!BlockClasses.TryGetValue(header.type, out var blockClass))
@@ -414,24 +432,98 @@ namespace RXD.Base
 
         #region Data log
         /// <summary>
-        /// The file this was loaded from.
+        /// The file the records are read from: the file loaded, or the log's own plain copy of it
+        /// (an encrypted log, or after OffsetTimestamps).
         /// </summary>
         public string rxdUri { get; private set; } = "";
         /// <summary>
-        /// When the log's first record was written.
+        /// When the log started (local time): the time of timestamp 0.
         /// </summary>
         public DateTime DatalogStartTime { get; private set; }
         public string DatalogStartTimeAsString => DatalogStartTime.ToString("yyyyMMdd_HHmmss");
         /// <summary>
-        /// Where the records begin in the file.
+        /// Where the records begin in rxdUri.
         /// </summary>
         public long DataOffset { get; private set; }
         /// <summary>
-        /// Shifts the timestamps of the log's records by offset milliseconds.
+        /// Shifts the timestamps of the log's records by offset milliseconds. The file loaded is
+        /// never written: the log first moves to a copy of its own (rxdUri). A record that cannot
+        /// be read ends the shift; reading the log reports it.
         /// </summary>
         public void OffsetTimestamps(long offset)
         {
-            throw new NotImplementedException("data logs: later step");
+            if (offset == 0)
+                return;
+            long ticks = (long)Math.Round(offset * 1000.0 / (byte)Config[BinConfig.BinProp.TimeStampPrecision]);
+            if (tempFolder == null)
+            {
+                string copy = TempCopy();
+                File.Copy(rxdUri, copy);
+                rxdUri = copy;
+            }
+            using (FileStream fs = new FileStream(rxdUri, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+            using (BinaryWriter bw = new BinaryWriter(fs))
+            {
+                try
+                {
+                    foreach (RecBase rec in RXDataReader.ReadRecords(rxdUri, DataOffset))
+                    {
+                        fs.Position = rec.Offset + 4;
+                        bw.Write((uint)(rec.RawTimestamp + ticks));
+                    }
+                }
+                catch (InvalidDataException)
+                {
+                }
+            }
+        }
+        /// <summary>
+        /// A new folder of the log's own and in it the path of its plain copy (same name, .rxd).
+        /// </summary>
+        private string TempCopy()
+        {
+            tempFolder = Directory.CreateDirectory(Path.Combine(PathHelper.TempPath, Guid.NewGuid().ToString("N"))).FullName;
+            return Path.Combine(tempFolder, Path.GetFileNameWithoutExtension(rxdUri) + Extension);
+        }
+        /// <summary>
+        /// An encrypted log: decrypts its records into a plain copy, which rxdUri then names. False
+        /// when the key in the key container (EncryptionContainerName) is not the log's.
+        /// </summary>
+        private bool Decrypt(BinaryReader br)
+        {
+            if (dataKey == null)
+                return true;
+            byte[] key = new Encryption(EncryptionContainerName).Decrypt(dataKey);
+            if (key == null || key.Length != 48)
+                return false;
+            long endBlock = DataOffset - 16 - dataKey.Length;
+            br.BaseStream.Position = 0;
+            byte[] configuration = br.ReadBytes((int)endBlock);
+            string copy = TempCopy();
+            try
+            {
+                using (FileStream fs = new FileStream(copy, FileMode.Create))
+                using (Aes aes = Aes.Create())
+                {
+                    fs.Write(configuration, 0, configuration.Length);
+                    using (BinaryWriter bw = new BinaryWriter(fs, System.Text.Encoding.UTF8, true))
+                    {
+                        bw.Write(new BinHeader(BlockType.Unknown, 0).ToBytes(8));
+                        bw.Write((ulong)(DatalogStartTime.ToUniversalTime() - UnixEpoch).TotalMilliseconds);
+                    }
+                    br.BaseStream.Position = DataOffset;
+                    using (CryptoStream cs = new CryptoStream(br.BaseStream, aes.CreateDecryptor(key.Take(32).ToArray(), key.Skip(32).ToArray()), CryptoStreamMode.Read))
+                        cs.CopyTo(fs);
+                }
+            }
+            catch (CryptographicException ex)
+            {
+                Dispose();
+                throw new InvalidDataException("The records cannot be decrypted: " + ex.Message, ex);
+            }
+            rxdUri = copy;
+            DataOffset = endBlock + 16;
+            return true;
         }
         #endregion
 
@@ -447,6 +539,9 @@ namespace RXD.Base
             {
                 blocks.Clear();
                 order.Clear();
+                if (tempFolder != null && Directory.Exists(tempFolder))
+                    Directory.Delete(tempFolder, true);
+                tempFolder = null;
             }
         }
         #endregion
