@@ -95,7 +95,7 @@ namespace FennoRel.Helpers
                     {
                         cells[sample.column] = sample.value.ToString("R", culture);
                     }
-                    string time = data.FullDateTime ? data.Log.DatalogStartTime.AddSeconds(row.Key).ToString("yyyy-MM-dd HH:mm:ss.ffffff", culture) : row.Key.ToString("0.000000", culture);
+                    string time = data.FullDateTime ? data.Log.DatalogStartTime.AddTicks((long)Math.Round(row.Key * 1e7)).ToString("yyyy-MM-dd HH:mm:ss.ffffff", culture) : row.Key.ToString("0.000000", culture);
                     w.WriteLine(Cell(time) + separator + string.Join(separator, cells));
                 }
             }

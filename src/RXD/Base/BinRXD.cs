@@ -496,9 +496,12 @@ namespace RXD.Base
             byte[] key = new Encryption(EncryptionContainerName).Decrypt(dataKey);
             if (key == null || key.Length != 48)
                 return false;
-            long endBlock = DataOffset - 16 - dataKey.Length;
+            // The copy's end block keeps the start time and drops the key (its length becomes 16).
+            int endBlock = (int)DataOffset - 16 - dataKey.Length;
             br.BaseStream.Position = 0;
-            byte[] configuration = br.ReadBytes((int)endBlock);
+            byte[] configuration = br.ReadBytes(endBlock + 16);
+            configuration[endBlock + 4] = 16;
+            configuration[endBlock + 5] = 0;
             string copy = TempCopy();
             try
             {
@@ -506,11 +509,6 @@ namespace RXD.Base
                 using (Aes aes = Aes.Create())
                 {
                     fs.Write(configuration, 0, configuration.Length);
-                    using (BinaryWriter bw = new BinaryWriter(fs, System.Text.Encoding.UTF8, true))
-                    {
-                        bw.Write(new BinHeader(BlockType.Unknown, 0).ToBytes(8));
-                        bw.Write((ulong)(DatalogStartTime.ToUniversalTime() - UnixEpoch).TotalMilliseconds);
-                    }
                     br.BaseStream.Position = DataOffset;
                     using (CryptoStream cs = new CryptoStream(br.BaseStream, aes.CreateDecryptor(key.Take(32).ToArray(), key.Skip(32).ToArray()), CryptoStreamMode.Read))
                         cs.CopyTo(fs);
