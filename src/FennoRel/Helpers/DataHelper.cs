@@ -254,6 +254,7 @@ namespace FennoRel.Helpers
             { "ASC", WriteASC },
             { "TRC", WriteTRC },
             { "CST", WriteCST },
+            { "MF4", MDF.Write },
             { "RXD", WriteRXD }
         };
 
