@@ -40,7 +40,7 @@ namespace EllaNor
 
         private void CreateLibraryForm()
         {
-            Globals.FormLibrary = new FormDbcLibrary();
+            Globals.FormLibrary = new FormDbcLibrary() { ShowLinkDialog = true };
             if (!ShowDockForm(Globals.FormLibrary))
                 return;
             dockingManager1.DockControl(Globals.FormLibrary, this, DockingStyle.Right, 350);

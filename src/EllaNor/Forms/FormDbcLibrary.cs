@@ -79,6 +79,12 @@ namespace EllaNor.Forms
                 if (!IsLDFAdded(ldf))
                     AddLdf(ldf);
             }
+
+            foreach (A2lParserLib.A2lParser a2l in Globals.MainProject.Library.A2LFiles)
+            {
+                if (!IsA2LAdded(a2l))
+                    AddA2L(a2l);
+            }
         }
 
         #region File adding management
@@ -576,6 +582,26 @@ namespace EllaNor.Forms
 
         void AddA2L(A2lParserLib.A2lParser a2l, bool UpdateMode = false)
         {
+            if (UpdateMode != LibraryDict.ContainsKey(a2l))
+                return;
+
+            // An A2L file is kept by name only, so it shows as a file node without messages.
+            if (UpdateMode)
+            {
+                TreeNodeAdv a2lNode = LibraryDict[a2l];
+                if (!a2lNode.Visible)
+                {
+                    treeLib.Nodes.Add(a2lNode);
+                    a2lNode.Visible = true;
+                }
+            }
+            else
+            {
+                TreeNodeAdv a2lNode = treeLib.Nodes.Add(a2l.ToString());
+                a2lNode.LeftImageIndices = new int[] { (int)LibraryItemImage.a2l_unlinked };
+                a2lNode.TagObject = a2l;
+                LibraryDict.Add(a2l, a2lNode);
+            }
         }
 
         /// <summary>
@@ -638,7 +664,7 @@ namespace EllaNor.Forms
             }
             else
             {
-                // Unchecking the filter reattaches every detached node of every DBC and LDF file.
+                // Unchecking the filter reattaches every detached node of every DBC, LDF and A2L file.
                 foreach (DBC dbc in Globals.MainProject.Library.DBCFiles)     // update so that if invisible node become visible, add it
                 {
                     AddDbc(dbc, true);
@@ -647,6 +673,11 @@ namespace EllaNor.Forms
                 foreach (LDF ldf in Globals.MainProject.Library.LDFFiles)
                 {
                     AddLdf(ldf, true);
+                }
+
+                foreach (A2lParserLib.A2lParser a2l in Globals.MainProject.Library.A2LFiles)
+                {
+                    AddA2L(a2l, true);
                 }
             }
         }
@@ -808,6 +839,11 @@ namespace EllaNor.Forms
                     {
                         AddLdf(ldf, true);
                     }
+
+                    foreach (A2lParserLib.A2lParser a2l in Globals.MainProject.Library.A2LFiles)
+                    {
+                        AddA2L(a2l, true);
+                    }
                 }
 
                 btnFindText.Checked = true;
@@ -841,6 +877,11 @@ namespace EllaNor.Forms
                 }
 
                 if (nd.TagObject is LDF && (nd.TagObject as LDF).FileNameSerialized == fileName)
+                {
+                    nd.LeftImageIndices = new int[] { imageIndex };
+                }
+
+                if (nd.TagObject is A2lParserLib.A2lParser && (nd.TagObject as A2lParserLib.A2lParser).FileNameSerialized == fileName)
                 {
                     nd.LeftImageIndices = new int[] { imageIndex };
                 }
@@ -1344,7 +1385,7 @@ namespace EllaNor.Forms
             // 
             // dlgOpenDBC
             // 
-            this.dlgOpenDBC.Filter = "DBC, LDF,ARXML|*.dbc;*.ldf;*.arxml;";
+            this.dlgOpenDBC.Filter = "DBC, LDF,ARXML,A2L|*.dbc;*.ldf;*.arxml;*.a2l;";
             this.dlgOpenDBC.Multiselect = true;
             // 
             // FormDbcLibrary

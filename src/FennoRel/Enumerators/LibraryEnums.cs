@@ -11,6 +11,7 @@ namespace FennoRel.Enumerators
         dbc_linked = 4,
         ldf_linked = 6,
         ldf_unlinked = 8,
+        a2l_unlinked = 9,
         a2l_linked = 10,
     }
 
