@@ -41,6 +41,20 @@ namespace Syncfusion.Windows.Forms.Tools
         public string ThemeName { get; set; }
 
         public ToolStripExStyle VisualStyle { get; set; }
+
+        /// <summary>
+        /// Mono gives a hosted text box no preferred width, so the strip would lay it out 0 pixels
+        /// wide; the width the designer gave it is kept as its minimum.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            foreach (ToolStripItem item in Items)
+            {
+                if (item is ToolStripTextBox box && box.TextBox.MinimumSize.Width == 0 && box.Width > 0)
+                    box.TextBox.MinimumSize = new Size(box.Width, 0);
+            }
+            base.OnLayout(e);
+        }
     }
 
     public class GradientPanel : Panel, ISupportInitialize
