@@ -58,7 +58,8 @@ namespace EllaNor.Forms
             // Fewer library files than top-level nodes means a file was removed; the tree, the
             // lookup dictionary and the autocomplete list are then rebuilt from scratch. When the
             // count only grew, existing nodes are kept and only missing files are appended below.
-            if (treeLib.Nodes.Count > Globals.MainProject.Library.DBCFiles.Count)         // update for more DBC
+            Library library = Globals.MainProject.Library;
+            if (treeLib.Nodes.Count > library.DBCFiles.Count + library.LDFFiles.Count + library.A2LFiles.Count)         // update for more DBC
             {
                 LibraryDict.Clear();
                 treeLib.Nodes.Clear();
@@ -85,6 +86,9 @@ namespace EllaNor.Forms
                 if (!IsA2LAdded(a2l))
                     AddA2L(a2l);
             }
+
+            // Nodes built again start unlinked; the icons follow the channel configuration.
+            UpdateLinkedFile();
         }
 
         #region File adding management
