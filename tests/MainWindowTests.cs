@@ -19,8 +19,9 @@ namespace EllaNor.Tests
 
         /// <summary>
         /// Runs action while a timer closes the first dialog it opens, and returns the dialog's text.
+        /// With answer, each dialog the action opens is handed to answer, which closes it.
         /// </summary>
-        internal static string WithDialog(Action action)
+        internal static string WithDialog(Action action, Action<Form> answer = null)
         {
             string text = null;
             var timer = new Timer { Interval = 100 };
@@ -32,6 +33,11 @@ namespace EllaNor.Tests
                 // A message box draws its text itself: it is one of the dialog's string fields.
                 text = dialog.Text + "|" + string.Join("|", dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                     .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog)));
+                if (answer != null)
+                {
+                    answer(dialog);
+                    return;
+                }
                 timer.Stop();
                 dialog.Close();
             };

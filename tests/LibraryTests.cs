@@ -1,0 +1,236 @@
+using EllaNor.Blocks;
+using EllaNor.Busses;
+using EllaNor.Forms;
+using EllaNor.Objects;
+using FennoRel.Enumerators;
+using EllaNor.xmlObjects;
+using FennoRel.FileObjects;
+using FennoRel.Helpers;
+using RXD.Base;
+using RXD.Blocks;
+using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Xunit;
+using static EllaNor.Tests.MainWindowTests;
+
+namespace EllaNor.Tests
+{
+    public class LibraryTests
+    {
+        static string Data(string name, [CallerFilePath] string here = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(here), "Data", name);
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Imports a file with the Library pane's button: the file dialog gets its name, the link
+        /// dialog the bus that link picks (none: Cancel). Returns the last dialog's text.
+        /// </summary>
+        static string Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
+        {
+            return WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
+            {
+                if (dialog is FormLinkLibrary links)
+                {
+                    CheckBox box = link?.Invoke(links);
+                    if (box != null)
+                        box.Checked = true;
+                    ((Button)(box == null ? links.CancelButton : links.AcceptButton)).PerformClick();
+                    return;
+                }
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Runs test on the Library pane of a started main window.
+        /// </summary>
+        static void WithLibrary(Action<FormDbcLibrary> test)
+        {
+            var form = new FormMain();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                test(Globals.FormLibrary);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        static int Icon(TreeNodeAdv node)
+        {
+            return node.LeftImageIndices[0];
+        }
+
+        [Fact]
+        public void DbcImportedWithLinkToCan1IsInLibraryAndBusReferencesAndIsNotDeletedWhileLinked()
+        {
+            WithLibrary(library =>
+            {
+                Import(library, Data("sample.dbc"), l => l.chbCAN1);
+
+                DBC dbc = Assert.Single(Globals.MainProject.Library.DBCFiles);
+                var links = Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>().ToList();
+                Assert.Equal(dbc.Messages.Sum(m => m.Items.Count), links.Count);
+                Assert.All(links, r => Assert.Equal((1, dbc.FileNameSerialized), (r.BusChannelIndex, r.FileName)));
+
+                TreeNodeAdv file = Assert.Single(library.treeLib.Nodes);
+                Assert.Equal(("sample", (int)LibraryItemImage.dbc_linked), (file.Text, Icon(file)));
+                TreeNodeAdv engine = file.Nodes[0], coolant = engine.Nodes[1];
+                Assert.Equal(("[0x100] EngineData", "8", "Engine", "Engine state"), (engine.Text, engine.SubItems[(int)LibraryColumnIndex.Length].Text,
+                    engine.SubItems[(int)LibraryColumnIndex.MessageChannel].Text, engine.SubItems[(int)LibraryColumnIndex.Comment].Text));
+                Assert.Equal(("CoolantTemp", "degC", "23", "8", "Motorola"), (coolant.Text, coolant.SubItems[(int)LibraryColumnIndex.Units].Text,
+                    coolant.SubItems[(int)LibraryColumnIndex.StartBit].Text, coolant.SubItems[(int)LibraryColumnIndex.BitCount].Text,
+                    coolant.SubItems[(int)LibraryColumnIndex.ByteOrder].Text));
+
+                // The form refuses to delete a file linked to a bus; Export Settings unlinks it.
+                library.treeLib.SelectedNode = file;
+                Assert.Contains("DBC is in use in Export Settings.", WithDialog(() => Click(library, "btnRemoveDBC_Click")));
+                Assert.Single(Globals.MainProject.Library.DBCFiles);
+                Assert.Equal(links.Count, Globals.MainProject.BusChannelsConfig.Count);
+            });
+        }
+
+        [Fact]
+        public void DbcUsedByATriggerIsNotDeletedAndOtherwiseLeavesLibraryAndTree()
+        {
+            WithLibrary(library =>
+            {
+                Import(library, Data("sample.ldf"), l => l.chbCAN0);
+                Import(library, Data("sample.dbc"), null);
+                DBC dbc = Globals.MainProject.Library.DBCFiles.Single();
+                Assert.Empty(Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>());
+                TreeNodeAdv file = library.treeLib.Nodes.Single(n => n.TagObject == dbc);
+                Assert.Equal((int)LibraryItemImage.dbc_unlinked, Icon(file));
+
+                // Triggers are matched by the message's properties, not by the library's object.
+                var trigger = new Trigger { Condition = new TriggerByCANId { DbcMessage = new DbcMessage { CANID = 256, MsgType = DBCMessageType.Standard, DLC = 8, Name = "EngineData" } } };
+                Globals.MainProject.Triggers.Add(trigger);
+                library.treeLib.SelectedNode = file;
+                Assert.Contains("DBC is used in triggers", WithDialog(() => Click(library, "btnRemoveDBC_Click")));
+                Assert.Single(Globals.MainProject.Library.DBCFiles);
+
+                Globals.MainProject.Triggers.Remove(trigger);
+                Globals.ProjectSaved = true;
+                Click(library, "btnRemoveDBC_Click");
+                Assert.Empty(Globals.MainProject.Library.DBCFiles);
+                Assert.False(Globals.ProjectSaved);
+                TreeNodeAdv ldf = Assert.Single(library.treeLib.Nodes);
+                Assert.Equal((int)LibraryItemImage.ldf_linked, Icon(ldf));
+            });
+        }
+
+        [Fact]
+        public void LdfArxmlAndA2lFilesImportWithTheirLinksAndKeepTheirIcons()
+        {
+            WithLibrary(library =>
+            {
+                Import(library, Data("sample.ldf"), l => l.chbCAN0);
+                Import(library, Data("sample.arxml"), l => l.chbCAN2);
+                Import(library, Data("sample.a2l"), l => l.chbCAN0);
+
+                Library lib = Globals.MainProject.Library;
+                Assert.All(Globals.MainProject.BusChannelsConfig.OfType<ReferenceLdfChannel>(), r => Assert.Equal(0, r.BusChannelIndex));
+                Assert.All(Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>(), r => Assert.Equal(2, r.BusChannelIndex));
+                Assert.EndsWith(".dbc.isf", lib.DBCFiles.Single().FileNameSerialized);
+                var nodes = library.treeLib.Nodes.ToDictionary(n => n.TagObject.GetType());
+                Assert.Equal((int)LibraryItemImage.dbc_linked, Icon(nodes[typeof(DBC)]));
+                Assert.Equal((int)LibraryItemImage.ldf_linked, Icon(nodes[typeof(LDF)]));
+                Assert.Equal(("sample", (int)LibraryItemImage.a2l_linked), (nodes[typeof(A2lParserLib.A2lParser)].Text, Icon(nodes[typeof(A2lParserLib.A2lParser)])));
+                TreeNodeAdv lockState = nodes[typeof(LDF)].Nodes[0].Nodes[1];
+                Assert.Equal(("LockState", "8"), (lockState.Text, lockState.SubItems[(int)LibraryColumnIndex.StartBit].Text));
+            });
+        }
+
+        [Fact]
+        public void FindKeepsMatchingSignalsWithTheirParentsAndUncheckingBringsAllBack()
+        {
+            WithLibrary(library =>
+            {
+                Import(library, Data("sample.dbc"), null);
+                Import(library, Data("sample.a2l"), null);
+                Field<ToolStripTextBox>(library, "tbFindText").Text = " Coolant";
+                library.GetType().GetMethod("tbFindText_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(library, new object[] { library, new KeyEventArgs(Keys.Return) });
+
+                TreeNodeAdv file = Assert.Single(library.treeLib.Nodes);
+                Assert.Equal("CoolantTemp", Assert.Single(Assert.Single(file.Nodes).Nodes).Text);
+
+                Field<ToolStripButton>(library, "btnFindText").PerformClick();
+                Assert.Equal(2, library.treeLib.Nodes.Count);
+                Assert.Equal(new[] { 3, 3 }, library.treeLib.Nodes[0].Nodes.Select(m => m.Nodes.Count));
+            });
+        }
+
+        [Fact]
+        public void LibraryReachesTheSavedProjectAndItsConfiguration()
+        {
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
+            string rpf = Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N") + ".rpf");
+            WithLibrary(library =>
+            {
+                try
+                {
+                    Import(library, Data("sample.dbc"), l => l.chbCAN1);
+                    DBC dbc = Globals.MainProject.Library.DBCFiles.Single();
+                    var block = (DbcBlock)Globals.MainProject.GetBus(BusType.Can, 0).AddBlock(Blocks.BlockType.Dbc);
+                    block.Dbc = dbc;
+                    dbc.Messages[0].Items[1].Log = true;
+                    Field<SaveFileDialog>(Globals.FormMain, "dlgSaveProject").FileName = rpf;
+                    Globals.FormMain.SaveAsProject(rpf);
+                    var signal = BinRXD.Load(ManageRDXProject.XMLFile).Select(b => b.Value).OfType<BinCanSignal>().Single();
+                    Assert.Equal("CoolantTemp", signal[BinCanSignal.BinProp.Name]);
+
+                    Assert.True(Globals.FormMain.DoOpenProject(rpf));
+                    Assert.Equal(dbc.FileNameSerialized, Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized);
+                    Assert.Equal(dbc.Messages.Sum(m => m.Items.Count), Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>().Count(r => r.BusChannelIndex == 1));
+                    Assert.Equal((int)LibraryItemImage.dbc_linked, Icon(library.treeLib.Nodes.Single()));
+                }
+                finally
+                {
+                    File.Delete(rpf);
+                    string dir = Path.Combine(PathHelper.ProjectFilesPath, Path.GetFileNameWithoutExtension(rpf));
+                    if (Directory.Exists(dir))
+                        Directory.Delete(dir, true);
+                    File.WriteAllLines(folders, saved);
+                }
+            });
+        }
+
+        [Fact]
+        public void EmbeddedLibraryShowsMessagesOnceItsHostIsShownAndFollowsTheLibrary()
+        {
+            Globals.MainProject = new Project();
+            Globals.MainProject.Library.OpenDBCFile(Data("sample.dbc"));
+            using (var host = new Form())
+            {
+                var panel = new Panel();
+                host.Controls.Add(panel);
+                FormDbcLibrary.InitInstance(panel, LibraryColumns.Tree, LibraryTreeLevel.Message, false, out MultiColumnTreeView tree);
+                Assert.Empty(tree.Nodes);
+
+                host.Show();
+                Application.DoEvents();
+                Assert.All(Assert.Single(tree.Nodes).Nodes, m => Assert.Empty(m.Nodes));
+                Assert.False(tree.Columns[1].Visible);
+
+                Globals.MainProject.Library.OpenLDFFile(Data("sample.ldf"));
+                Assert.Equal(2, tree.Nodes.Count);
+            }
+        }
+    }
+}
