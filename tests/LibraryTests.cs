@@ -68,6 +68,7 @@ namespace EllaNor.Tests
             finally
             {
                 form.Dispose();
+                Globals.ProjectSaved = true;
             }
         }
 
@@ -203,6 +204,7 @@ namespace EllaNor.Tests
                 finally
                 {
                     File.Delete(rpf);
+                    File.Delete(Path.Combine(PathHelper.ProjectFilesPath, Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized));
                     string dir = Path.Combine(PathHelper.ProjectFilesPath, Path.GetFileNameWithoutExtension(rpf));
                     if (Directory.Exists(dir))
                         Directory.Delete(dir, true);
