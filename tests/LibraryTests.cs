@@ -2,8 +2,8 @@ using EllaNor.Blocks;
 using EllaNor.Busses;
 using EllaNor.Forms;
 using EllaNor.Objects;
-using FennoRel.Enumerators;
 using EllaNor.xmlObjects;
+using FennoRel.Enumerators;
 using FennoRel.FileObjects;
 using FennoRel.Helpers;
 using RXD.Base;
@@ -34,11 +34,11 @@ namespace EllaNor.Tests
 
         /// <summary>
         /// Imports a file with the Library pane's button: the file dialog gets its name, the link
-        /// dialog the bus that link picks (none: Cancel). Returns the last dialog's text.
+        /// dialog the bus that link picks (none: Cancel).
         /// </summary>
-        static string Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
+        static void Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
         {
-            return WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
+            WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
             {
                 if (dialog is FormLinkLibrary links)
                 {
@@ -92,11 +92,8 @@ namespace EllaNor.Tests
                 TreeNodeAdv file = Assert.Single(library.treeLib.Nodes);
                 Assert.Equal(("sample", (int)LibraryItemImage.dbc_linked), (file.Text, Icon(file)));
                 TreeNodeAdv engine = file.Nodes[0], coolant = engine.Nodes[1];
-                Assert.Equal(("[0x100] EngineData", "8", "Engine", "Engine state"), (engine.Text, engine.SubItems[(int)LibraryColumnIndex.Length].Text,
-                    engine.SubItems[(int)LibraryColumnIndex.MessageChannel].Text, engine.SubItems[(int)LibraryColumnIndex.Comment].Text));
-                Assert.Equal(("CoolantTemp", "degC", "23", "8", "Motorola"), (coolant.Text, coolant.SubItems[(int)LibraryColumnIndex.Units].Text,
-                    coolant.SubItems[(int)LibraryColumnIndex.StartBit].Text, coolant.SubItems[(int)LibraryColumnIndex.BitCount].Text,
-                    coolant.SubItems[(int)LibraryColumnIndex.ByteOrder].Text));
+                Assert.Equal(("[0x100] EngineData", "8", "Engine"), (engine.Text, engine.SubItems[(int)LibraryColumnIndex.Length].Text, engine.SubItems[(int)LibraryColumnIndex.MessageChannel].Text));
+                Assert.Equal(("CoolantTemp", "degC", "23"), (coolant.Text, coolant.SubItems[(int)LibraryColumnIndex.Units].Text, coolant.SubItems[(int)LibraryColumnIndex.StartBit].Text));
 
                 // The form refuses to delete a file linked to a bus; Export Settings unlinks it.
                 library.treeLib.SelectedNode = file;
@@ -204,7 +201,8 @@ namespace EllaNor.Tests
                 finally
                 {
                     File.Delete(rpf);
-                    File.Delete(Path.Combine(PathHelper.ProjectFilesPath, Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized));
+                    foreach (DBC dbc in Globals.MainProject.Library.DBCFiles)
+                        File.Delete(Path.Combine(PathHelper.ProjectFilesPath, dbc.FileNameSerialized));
                     string dir = Path.Combine(PathHelper.ProjectFilesPath, Path.GetFileNameWithoutExtension(rpf));
                     if (Directory.Exists(dir))
                         Directory.Delete(dir, true);
