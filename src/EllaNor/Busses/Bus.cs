@@ -98,6 +98,12 @@ namespace EllaNor.Busses
                         (this as CANBus).J1939Filters.Clear();
                     }
 
+                    if (item.Type == BlockType.PID)
+                    {
+                        (this as CANBus).SingleEventMsgs.Clear();
+                        (this as CANBus).RepeatEventMsgs.Clear();
+                    }
+
                     if (item.Type == BlockType.DigitalInput)
                     {
                         (this as ChannelBus).DigitalInList.Clear();

@@ -916,8 +916,10 @@ namespace EllaNor.Forms
             //Can Bus
             if (panel.Bus is CANBus)
             {
-                // A CAN bus takes only LogAll, LogErrors, Filter, J1939, XCP and PID.
+                // A CAN bus takes only LogAll, LogErrors, Filter, J1939, XCP, PID, DBC and Trigger.
                 bool result = ((BlockType)cfgButton.Tag == BlockType.LogAll)
+                    || ((BlockType)cfgButton.Tag == BlockType.Dbc)
+                    || ((BlockType)cfgButton.Tag == BlockType.Trigger)
                     || ((BlockType)cfgButton.Tag == BlockType.LogErrors)
                     || ((BlockType)cfgButton.Tag == BlockType.Filter)
                     || ((BlockType)cfgButton.Tag == BlockType.J1939)
@@ -1379,6 +1381,9 @@ namespace EllaNor.Forms
             {
                 ((SectionBusPanel)(sender as FlowLayoutPanel).Parent).DragImage.Visible = false;
             }
+            // A bus that may not hold the block refuses the drop (Mono drops on disabled panels too).
+            if (!(Globals.LastDraggedControl is Button) || !CanAddBlock((Button)Globals.LastDraggedControl, (SectionBusPanel)(sender as FlowLayoutPanel).Parent))
+                return;
             AddBlockToBus(((SectionBusPanel)(sender as FlowLayoutPanel).Parent));
             ShowHideBusButton();
         }

@@ -60,8 +60,8 @@ namespace EllaNor.Forms
                     gridDBC.Rows[Count].Cells["StartBit"].Value = dbcItem.StartBit;
                     gridDBC.Rows[Count].Cells["BitCount"].Value = dbcItem.BitCount;
                     if (dbcItem.Conversion.Type == ConversionType.Formula ||
-                        dbcItem.Conversion.Type == ConversionType.Formula ||
-                        dbcItem.Conversion.Type == ConversionType.Formula)
+                        dbcItem.Conversion.Type == ConversionType.FormulaAndTableNumeric ||
+                        dbcItem.Conversion.Type == ConversionType.FormulaAndTableVerbal)
                     {
                         // it's a formula of some type...
                         gridDBC.Rows[Count].Cells["Factor"].Value = dbcItem.Conversion.Formula.CoeffB;

@@ -267,7 +267,7 @@ namespace EllaNor.PopupForms
             if(canBus.Speed/1000 > 470)
                 SetComboBoxIndex(cbCANFDSpeed, (float)canBus.Speed / 1000, "kbit");
             else
-                cbCANFDSpeed.SelectedItem = 0;
+                cbCANFDSpeed.SelectedIndex = 0;
             ErrorMsg = new ErrorLabel(Globals.ApplicationDir + "Warning.png");
             LoadLibrary();
             // The compatibility notice covers the filter tab when the bus already has filters but
@@ -345,7 +345,7 @@ namespace EllaNor.PopupForms
                     canBus.BitTimingProp.BitTimingArr[1].TSeg1 = bitTimingFD.BitTimingList[0].Tseg1;
                     canBus.BitTimingProp.BitTimingArr[1].TSeg2 = (byte)bitTimingFD.BitTimingList[0].Tseg2;
                     canBus.BitTimingProp.BitTimingArr[1].SJW = bitTimingFD.BitTimingList[0].SJW;
-                    canBus.BitTimingProp.BitTimingArr[1].BRP = bitTiming.BitTimingList[0].BRP;
+                    canBus.BitTimingProp.BitTimingArr[1].BRP = bitTimingFD.BitTimingList[0].BRP;
                 }
             }
         }

@@ -24,7 +24,7 @@ namespace EllaNor.PopupForms
         {
             // The checks run in this order, and the first failure shows a warning on that box and
             // saves nothing. An identifier that converts to 0 counts as not entered.
-            if (Convert.ToInt32(tbRate.Text) == 0)
+            if (tbRate.Text == "" || Convert.ToInt32(tbRate.Text) == 0)
             {
                 var pi = new ErrorLabel(Globals.ApplicationDir + "Warning.png");
                 pi.ShowError("Rate must be > 0", tbRate);
@@ -59,6 +59,7 @@ namespace EllaNor.PopupForms
                 obj.Can3 = (cbOutput.SelectedIndex == 3);
                 obj.CanID = Globals.HexToIntDef(tbTxID.Text, 0) + (uint)i;
                 obj.InputCanID = Globals.HexToIntDef(tbRxID.Text, 0) + (uint)i;
+                obj.Parameters.ForEach(x => x.SamplingRate = Convert.ToUInt16(tbRate.Text));
             }
 
             Globals.ShowSummary();
