@@ -276,9 +276,6 @@ namespace EllaNor
         #endregion
 
         #region Completed in later steps
-        internal void ShowTriggers() { }
-        internal void ShowEventMsgForm() { }
-        internal void ShowPeriodicMsgForm() { }
         private void Reflash(string fileName) { }
         private void btnSendExternalXML_Click(object sender, EventArgs e) { }
         private void saveLoggerConfigurationToFileToolStripMenuItem_Click(object sender, EventArgs e) { }
@@ -335,6 +332,47 @@ namespace EllaNor
         {
             timerTutorial.Stop();
             new FormDrag().Show(this);
+        }
+        #endregion
+
+        #region Trigger and transmit editors
+        /// <summary>
+        /// The trigger editor (Project > Triggers): the project's triggers.
+        /// </summary>
+        internal void ShowTriggers()
+        {
+            var frm = HasFormOfType<PopupForms.FormTrigger>() ?? new PopupForms.FormTrigger();
+            frm.Show();
+            frm.BringToFront();
+        }
+
+        /// <summary>
+        /// The UDS requests of Globals.CurrentBus, docked at the bottom; an editor open for another
+        /// bus is closed first.
+        /// </summary>
+        internal void ShowEventMsgForm()
+        {
+            HasFormOfType<FormEventMessage>()?.Close();
+            var frm = new FormEventMessage();
+            if (!ShowDockForm(frm))
+                return;
+            dockingManager1.DockControl(frm, this, DockingStyle.Bottom, 300);
+            frm.Show();
+        }
+
+        /// <summary>
+        /// The periodic messages of the Output bus, docked at the bottom; only one such panel.
+        /// </summary>
+        internal void ShowPeriodicMsgForm()
+        {
+            if (HasFormOfType<FormMessages>(true) == null)
+            {
+                Globals.FrmMessages = new FormMessages();
+                if (!ShowDockForm(Globals.FrmMessages))
+                    return;
+                dockingManager1.DockControl(Globals.FrmMessages, this, DockingStyle.Bottom, 300);
+                Globals.FrmMessages.Show();
+            }
         }
         #endregion
     }
