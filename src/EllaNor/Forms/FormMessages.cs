@@ -149,13 +149,13 @@ namespace EllaNor.Forms
 
             // Child rows swap the channel check boxes for read-only text cells, since a chained
             // message uses its parent's channels.
-            gridMessages.Rows[row].Cells[colCan0.Index] = Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell();
+            SetCell(row, colCan0.Index, Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell());
             gridMessages.Rows[row].Cells[colCan0.Index].ReadOnly = Messages[row].IsChild ? true : false;
-            gridMessages.Rows[row].Cells[colCan1.Index] = Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell();
+            SetCell(row, colCan1.Index, Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell());
             gridMessages.Rows[row].Cells[colCan1.Index].ReadOnly = Messages[row].IsChild ? true : false;
-            gridMessages.Rows[row].Cells[colCAN2.Index] = Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell();
+            SetCell(row, colCAN2.Index, Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell());
             gridMessages.Rows[row].Cells[colCAN2.Index].ReadOnly = Messages[row].IsChild ? true : false;
-            gridMessages.Rows[row].Cells[colCAN3.Index] = Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell();
+            SetCell(row, colCAN3.Index, Messages[row].IsChild ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell());
             gridMessages.Rows[row].Cells[colCAN3.Index].ReadOnly = Messages[row].IsChild ? true : false;
 
             gridMessages.Rows[row].Cells[colCan0.Index].Value = Messages[row].IsChild ? "" : Messages[row].Can0;
@@ -175,7 +175,7 @@ namespace EllaNor.Forms
 
             gridMessages.Rows[row].Cells[colPeriod.Index].ReadOnly = Messages[row].IsChild ? true : false;
             gridMessages.Rows[row].Cells[colDelay.Index].ReadOnly = Messages[row].IsChild ? false : true;
-            gridMessages.Rows[row].Cells[colLinked.Index] = Messages[row].IsChild ? new DataGridViewImageCell() : new DataGridViewTextBoxCell();
+            SetCell(row, colLinked.Index, Messages[row].IsChild ? new DataGridViewImageCell() : new DataGridViewTextBoxCell());
 
             // Image 0 in imageList1 is the link icon, shown only on child rows.
             gridMessages.Rows[row].Cells[colLinked.Index].Value = Messages[row].IsChild ? imageList1.Images[0] : string.Empty;
@@ -186,6 +186,17 @@ namespace EllaNor.Forms
             gridMessages.Rows[row].Cells[colData.Index].ReadOnly = Messages[row].LinkedParameters.Count > 0;
             gridMessages.Rows[row].Cells[colData.Index].Style.BackColor = Messages[row].LinkedParameters.Count > 0 ? Color.Gray : Color.White;
             gridMessages.Rows[row].Cells[colData.Index].Style.ForeColor = Messages[row].LinkedParameters.Count > 0 ? Color.LightGray : Color.Black;
+        }
+
+        /// <summary>
+        /// Puts the cell in the row at the column. Mono inserts it before the old cell instead of
+        /// replacing it, so the old one is then removed.
+        /// </summary>
+        private void SetCell(int row, int column, DataGridViewCell cell)
+        {
+            gridMessages.Rows[row].Cells[column] = cell;
+            if (gridMessages.Rows[row].Cells.Count > gridMessages.ColumnCount)
+                gridMessages.Rows[row].Cells.RemoveAt(column + 1);
         }
 
         #region Input events

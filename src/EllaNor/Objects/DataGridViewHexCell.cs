@@ -11,7 +11,8 @@ namespace EllaNor.Objects
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             HexEditingControl ctl;
             ctl = this.DataGridView.EditingControl as HexEditingControl;
-            ctl.InitValue(this.Value);
+            // Mono's text box cell puts its own editing control in place, which shows the text as it is.
+            ctl?.InitValue(this.Value);
         }
 
         public override System.Type EditType
