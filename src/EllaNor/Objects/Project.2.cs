@@ -134,6 +134,7 @@ namespace EllaNor.Objects
             // This must run after the message map is filled, because signals are attached to the
             // DBC messages created above.
             ReadDBCSignalsBlock(rxd, isProjectFile, CANSignals, CANMessages);
+            ReadDbcBlocks(rxd, isProjectFile, CANSignals, dbcFile);
             ReadAccelerometerBlock(rxd);
             ReadGyroscopeBlock(rxd);
             ReadGNSSBlock(rxd);

@@ -100,9 +100,10 @@ namespace EllaNor.Objects
 				periodics.Add(msg.Value as BinCanMessage);
 			}
 
-			// Only root messages go through this loop; child messages are reached through their
-			// parent's chain or picked up by the last loop.
-			foreach (var msg in periodics.Where(x => !(bool)x[BinCanMessage.BinProp.Child]))
+			// Only root messages (periodic outputs; the messages logged, the chained children and
+			// the UDS requests are not) go through this loop; child messages are reached through
+			// their parent's chain or picked up by the last loop.
+			foreach (var msg in periodics.Where(x => x[BinCanMessage.BinProp.Direction] == DirectionType.OutputPeriodic))
 			{
 				if (custbus.Blocks.Where(x => x.Type == EllaNor.Blocks.BlockType.Periodic).Count() == 0) {
 					custbus.AddBlock(EllaNor.Blocks.BlockType.Periodic);
@@ -156,7 +157,8 @@ namespace EllaNor.Objects
 					}
 				}
 
-				if (rxd.Where(x=> x.Value is BinCanFilter && msg.Includes(x.Value) && (bool)((BinCanFilter)x.Value)[BinCanFilter.BinProp.InputType]).Any())
+				// A sent message that is logged has an SD message taking it as input.
+				if (rxd.Where(x=> x.Value is BinSDMessage && msg.Includes(x.Value)).Any())
 				{
 					mbase.LogTx = true;
 				}

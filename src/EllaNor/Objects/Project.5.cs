@@ -115,6 +115,30 @@ namespace EllaNor.Objects
                 }
             }
         }
+
+        /// <summary>
+        /// The DBC blocks: a signal of a message the SD card logs is a logged signal of the DBC
+        /// block on that message's bus. Its DBC is the library's one that has the message (a
+        /// project) or the one built from the configuration.
+        /// </summary>
+        private void ReadDbcBlocks(BinRXD rxd, bool isProjectFile, Dictionary<BinCanSignal, DbcItem> DBCSigList, DBC dbcFile)
+        {
+            foreach (var sig in DBCSigList)
+            {
+                var binMsg = rxd[sig.Key[BinCanSignal.BinProp.MessageUID]] as BinCanMessage;
+                if (binMsg == null || !rxd.Any(x => x.Value is BinSDMessage && binMsg.Includes(x.Value)))
+                    continue;
+                uint ident = binMsg[BinCanMessage.BinProp.MessageIdentStart];
+                DBC dbc = isProjectFile ? Library.DBCFiles.FirstOrDefault(d => d.Messages.Any(m => m.CANID == ident)) : dbcFile;
+                DbcItem item = dbc?.Messages.Where(m => m.CANID == ident).SelectMany(m => m.Items).FirstOrDefault(i => i.Name == sig.Value.Name);
+                byte bus = rxd.DetectBusChannel(binMsg[BinCanMessage.BinProp.InterfaceUID]);
+                if (item == null || bus >= Busses.Count)
+                    continue;
+                item.Log = true;
+                if (!Busses[bus].Blocks.OfType<DbcBlock>().Any(b => b.Dbc == dbc))
+                    ((DbcBlock)Busses[bus].AddBlock(Blocks.BlockType.Dbc)).Dbc = dbc;
+            }
+        }
         #endregion
     }
 }

@@ -32,9 +32,9 @@ namespace EllaNor.Objects
 
                 List<RXD.Blocks.BinCanMessage> udsList = new List<RXD.Blocks.BinCanMessage>();
                 var udsIds = rxd.Where(x => x.Value is RXD.Blocks.BinUDS).Select(x => (x.Value as RXD.Blocks.BinUDS)[RXD.Blocks.BinUDS.BinProp.FirstUDSMessageUID]).ToList();
-                // The chain starts at the first diagnostic message whose UID is named as the first
-                // message of some UDS block.
-                var udsFirst = diagMsgs.FirstOrDefault(x => udsIds.Contains(x[RXD.Blocks.BinCanMessage.BinProp.UID]));
+                // The chain starts at the diagnostic message of this bus whose UID is named as the
+                // first message of some UDS block.
+                var udsFirst = diagMsgs.FirstOrDefault(x => udsIds.Contains(x.Index) && rxd.DetectBusChannel(x[RXD.Blocks.BinCanMessage.BinProp.InterfaceUID]) == i);
                 if (udsFirst != null)
                 {
                     var udsCurrent = udsFirst as RXD.Blocks.BinCanMessage;
@@ -43,7 +43,8 @@ namespace EllaNor.Objects
                     while (udsList.Contains(rxd[udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID]]) == false)
                     {
                         udsList.Add(udsCurrent);
-                        udsCurrent = diagMsgs.FirstOrDefault(x => x[RXD.Blocks.BinCanMessage.BinProp.UID] == udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID]) as RXD.Blocks.BinCanMessage;
+                        // A message without successor stays current, so the break below ends the walk.
+                        udsCurrent = (diagMsgs.FirstOrDefault(x => x.Index == udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID]) as RXD.Blocks.BinCanMessage) ?? udsCurrent;
                         if (udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID] == 0)
                         {
                             break;
@@ -57,7 +58,7 @@ namespace EllaNor.Objects
                     // message the loop returns to.
                     if (udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID] > 0)
                     {
-                        udsCurrent = diagMsgs.FirstOrDefault(x => x[RXD.Blocks.BinCanMessage.BinProp.UID] == udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID]) as RXD.Blocks.BinCanMessage;
+                        udsCurrent = diagMsgs.FirstOrDefault(x => x.Index == udsCurrent[RXD.Blocks.BinCanMessage.BinProp.NextOutputMessageID]) as RXD.Blocks.BinCanMessage;
                     }
                     // The loop-entry position splits the chain. For example, A→B→C→B gives the
                     // list A, B, C, with udsCurrent at B and index 1. A is sent once, and B and C
