@@ -425,6 +425,14 @@ namespace EllaNor.Forms
             {
                 m.CanType = e.FormattedValue.ToString();
             }
+            else if (e.ColumnIndex == colIdent.Index && Type.GetType("Mono.Runtime") != null && e.FormattedValue.ToString() != m.CanID.ToString())
+            {
+                // Mono raises no CellParsing: a typed identifier is parsed here (a cell only passed
+                // through gives the number back unformatted), and shown as a number again once the
+                // grid has stored the text.
+                gridMessages_CellParsing(gridMessages, new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, e.FormattedValue, typeof(uint), null));
+                BeginInvoke(new Action(() => gridMessages.Rows[e.RowIndex].Cells[colIdent.Index].Value = m.CanID));
+            }
             else if (e.ColumnIndex == colBRS.Index)
             {
                 // Check box cells report their formatted value as "True" or "False", so the state
