@@ -9,13 +9,14 @@ using System.Windows.Forms;
 namespace EllaNor.PopupForms
 {
     /// <summary>
-    /// LIN Schedule Tables: the schedule table the LIN master sends (Project.LinTable). Frames of an
-    /// LDF in the library are added as slots, each sent Delay ms after the one before; OK keeps the
-    /// table, an empty table keeps none.
+    /// LIN Schedule Tables: the schedule table the LIN master sends (Project.LinTable), taken from
+    /// the schedule tables of an LDF in the library or made of its frames, each slot sent Delay ms
+    /// after the one before; OK keeps the table, an empty table keeps none.
     /// </summary>
     public class FormScheduleTables : MetroForm
     {
         private readonly ComboBox cbLdf = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox cbTable = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name" };
         private readonly ListBox lbFrames = new ListBox { Dock = DockStyle.Left, Width = 160 };
         private readonly DataGridView gridSlots = new DataGridView { Dock = DockStyle.Fill, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, AllowUserToAddRows = false, RowHeadersWidth = 24 };
         private readonly LdfTable table = new LdfTable { Name = "Table1" };
@@ -25,16 +26,16 @@ namespace EllaNor.PopupForms
             Text = "LIN Schedule Tables";
             Size = new Size(520, 320);
             if (Globals.MainProject.LinTable != null)
-            {
-                table.Name = Globals.MainProject.LinTable.Name;
-                table.Slots.AddRange(Globals.MainProject.LinTable.Slots.Select(x => new LdfSlot { Frame = x.Frame, FrameID = x.FrameID, Delay = x.Delay, DLC = x.DLC }));
-            }
+                ShowTable(Globals.MainProject.LinTable);
             cbLdf.Items.AddRange(Globals.MainProject.Library.LDFFiles.ToArray());
             cbLdf.SelectedIndexChanged += (s, e) =>
             {
                 lbFrames.Items.Clear();
                 lbFrames.Items.AddRange(((LDF)cbLdf.SelectedItem).Messages.ToArray());
+                cbTable.Items.Clear();
+                cbTable.Items.AddRange(((LDF)cbLdf.SelectedItem).ScheduleTables.ToArray());
             };
+            cbTable.SelectionChangeCommitted += (s, e) => ShowTable((LdfTable)cbTable.SelectedItem);
             if (cbLdf.Items.Count > 0)
                 cbLdf.SelectedIndex = 0;
             lbFrames.DoubleClick += btnAdd_Click;
@@ -57,8 +58,20 @@ namespace EllaNor.PopupForms
             pnlButtons.Controls.AddRange(new Control[] { btnOk, btnDelete, btnAdd });
             Controls.Add(gridSlots);
             Controls.Add(lbFrames);
+            Controls.Add(cbTable);
             Controls.Add(cbLdf);
             Controls.Add(pnlButtons);
+        }
+
+        /// <summary>
+        /// Shows a copy of the table's slots in place of the shown ones.
+        /// </summary>
+        private void ShowTable(LdfTable from)
+        {
+            table.Name = from.Name;
+            table.Slots.Clear();
+            table.Slots.AddRange(from.Slots.Select(x => new LdfSlot { Frame = x.Frame, FrameID = x.FrameID, Delay = x.Delay, DLC = x.DLC }));
+            (gridSlots.DataSource as BindingSource)?.ResetBindings(false);
         }
 
         /// <summary>
