@@ -1,0 +1,306 @@
+using EllaNor.Blocks;
+using EllaNor.Busses;
+using EllaNor.Forms;
+using EllaNor.Objects;
+using EllaNor.PopupForms;
+using EllaNor.xmlObjects;
+using FennoRel.FileObjects;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EllaNor.Tests
+{
+    public class CanLinTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        static void Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+
+        static T Open<T>() where T : Form
+        {
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().Concat(Globals.DockManager.ControlsArray.OfType<T>()).Last(f => !f.IsDisposed);
+        }
+
+        static string Data(string name, [CallerFilePath] string here = "") => Path.Combine(Path.GetDirectoryName(here), "Data", name);
+
+        static Bus Bus(BusType type, byte index = 0) => Globals.MainProject.GetBus(type, index);
+
+        static SectionBusPanel Panel(Bus bus) => Field<List<SectionMainPanel>>(Globals.FrmConfig, "MainPanels").SelectMany(m => m.BusPanels).Single(p => p.Bus == bus);
+
+        static ConfigButton Block(Bus bus, BlockType type) => Panel(bus).LayoutPanel.Controls.OfType<ConfigButton>().Single(b => b.Block?.Type == type);
+
+        /// <summary>
+        /// Drops a toolbox button on the bus's panel, as the mouse does; a file dialog that opens is
+        /// given the file.
+        /// </summary>
+        static void Drop(Button tool, Bus bus, string file = null)
+        {
+            Globals.LastDraggedControl = tool;
+            var timer = new Timer { Interval = 200 };
+            if (file != null)
+            {
+                // Mono's file dialog: its Open button is pressed on the name set before it shows.
+                FileDialog dialog = Field<FileDialog>(Globals.FrmConfig, "dlgOpenDBC");
+                dialog.FileName = file;
+                timer.Tick += (s, e) =>
+                {
+                    if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal))
+                        return;
+                    timer.Stop();
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                };
+                timer.Start();
+            }
+            Call(Globals.FrmConfig, "flCAN_DragDropToBus", Panel(bus).LayoutPanel, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            timer.Dispose();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types text into a grid cell and leaves it, as the user does.
+        /// </summary>
+        static void Type(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.CurrentCell = grid[column == 0 ? 1 : 0, row];
+            Application.DoEvents();
+        }
+
+        static string Export()
+        {
+            string xml = Path.Combine(Path.GetTempPath(), "canlin.xml");
+            ManageRDXProject.Project = Globals.MainProject;
+            ManageRDXProject.XMLFile = xml;
+            string bin = "";
+            ManageRDXProject.FromProjectToRXD(ref bin);
+            return xml;
+        }
+
+        static void WithMainWindow(Action<FormMain> test)
+        {
+            var form = new FormMain();
+            form.Show();
+            try
+            {
+                test(form);
+            }
+            finally
+            {
+                // A later main window would ask to save these edits when it closes.
+                Globals.ProjectSaved = true;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    f.Dispose();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void CanBlocksComeBackFromTheExportedConfiguration()
+        {
+            WithMainWindow(form =>
+            {
+                FormTools tools = Globals.FrmTools;
+                CANBus can0 = (CANBus)Bus(BusType.Can), can1 = (CANBus)Bus(BusType.Can, 1);
+                Drop(tools.btnFilter, can0);
+                var filters = Open<FormFilters>();
+                Field<TextBox>(filters, "tbFromID").Text = "0x200";
+                Field<TextBox>(filters, "tbToID").Text = "0x2FF";
+                Field<Button>(filters, "btnAdd").PerformClick();
+                Field<Button>(filters, "btnOk").PerformClick();
+
+                Call(Globals.FrmConfig, "BusButton_MouseClick", Panel(can0).BusButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                var busForm = Open<FormCANBus>();
+                busForm.cbBusType.SelectedIndex = 1;
+                busForm.cbFDSpeed.SelectedItem = "2 Mbit";
+                Field<Button>(busForm, "btnOk").PerformClick();
+
+                Drop(tools.btnJ1939, can1);
+                var j1939 = Open<FormJ1939>();
+                Field<CheckBox>(j1939, "chbSourceAddress").Checked = Field<CheckBox>(j1939, "chbPGN").Checked = true;
+                Field<TextBox>(j1939, "tbSourceAddress").Text = "0x21";
+                Field<TextBox>(j1939, "tbPGN").Text = "0xFEF1";
+                Field<Button>(j1939, "btnOk").PerformClick();
+
+                Drop(tools.btnDBC, can0, Data("sample.dbc"));
+                var dbcForm = Open<FormImportDBC>();
+                var signals = Field<DataGridView>(dbcForm, "gridDBC");
+                signals.Rows[0].Selected = signals.Rows[1].Selected = true;
+                Field<ToolStripButton>(dbcForm, "btnCheckSelected").PerformClick();
+
+                Drop(tools.btnTrigger, can0);
+                Block(can0, BlockType.Trigger).PerformClick();
+                var triggers = Open<FormTrigger>();
+                triggers.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Add").PerformClick();
+                Field<TextBox>(triggers, "tbCanId").Text = "0x123";
+                Field<TableLayoutPanel>(triggers, "pnlEdit").Controls.OfType<Button>().Single().PerformClick();
+
+                Drop(tools.btnPeriodic, Bus(BusType.Custom));
+                var periodic = Open<FormMessages>();
+                Call(periodic, "toolStripButton1_Click", null, EventArgs.Empty);
+                var grid = Field<DataGridView>(periodic, "gridMessages");
+                Type(grid, 0, Field<DataGridViewColumn>(periodic, "colIdent").Index, "18");
+                Type(grid, 0, Field<DataGridViewColumn>(periodic, "colData").Index, "11 22 33");
+                grid.CurrentCell = grid[Field<DataGridViewColumn>(periodic, "colCan0").Index, 0];
+                Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                Call(grid, "OnKeyUp", new KeyEventArgs(Keys.Space));
+                grid.CurrentCell = grid[0, 0];
+
+                Assert.True(form.DoOpenProject(Export()));
+
+                can0 = (CANBus)Bus(BusType.Can);
+                Assert.True(can0.IsCanFD);
+                Assert.Equal(500000ul, can0.Speed);
+                Assert.Equal(2000000ul, can0.SpeedFD);
+                Assert.Equal(new[] { 0x200u, 0x2FFu }, new[] { can0.FilterList.Single().IDLow, can0.FilterList.Single().IDHigh });
+                J1939Filter j = ((CANBus)Bus(BusType.Can, 1)).J1939Filters.Single();
+                Assert.Equal(new uint[] { 0x21, 0xFF, 0xFEF1 }, new uint[] { j.SourceAddress, j.DestinationAddress, j.PGN });
+                DbcBlock block = can0.Blocks.OfType<DbcBlock>().Single();
+                Assert.Equal(new[] { "EngineSpeed", "CoolantTemp" }, block.Dbc.Messages.SelectMany(m => m.Items).Where(i => i.Log).Select(i => i.Name));
+                TriggerByCANId condition = (TriggerByCANId)Globals.MainProject.Triggers.Single().Condition;
+                Assert.Equal(0x123u, condition.CANId);
+                Assert.Same(can0, condition.Bus);
+                OutputMessage message = ((CustomBus)Bus(BusType.Custom)).CanMessages.Single();
+                Assert.Equal(0x18u, message.CanID);
+                Assert.True(message.Can0);
+                Assert.Equal("11 22 33 00 00 00 00 00", message.strData);
+                Assert.NotNull(Block(can0, BlockType.Dbc));
+            });
+        }
+
+        [Fact]
+        public void BusesRefuseBlocksTheyMayNotHold()
+        {
+            WithMainWindow(form =>
+            {
+                FormTools tools = Globals.FrmTools;
+                Bus can0 = Bus(BusType.Can), channels = Bus(BusType.Channels), lin = Bus(BusType.Lin);
+                Drop(tools.btnError, channels);
+                Drop(tools.btnDBC, lin);
+                Drop(tools.btnLINMaster, can0);
+                Drop(tools.btnLogAll, can0);
+                Drop(tools.btnJ1939, can0);
+                Drop(tools.btnLogAll, can0);
+                Assert.Empty(channels.Blocks);
+                Assert.Empty(lin.Blocks);
+                Assert.Equal(BlockType.LogAll, Assert.Single(can0.Blocks).Type);
+            });
+        }
+
+        [Fact]
+        public void LinMasterScheduleTableComesBack()
+        {
+            WithMainWindow(form =>
+            {
+                Globals.MainProject.Library.OpenLDFFile(Data("sample.ldf"));
+                Drop(Globals.FrmTools.btnLINMaster, Bus(BusType.Lin));
+                var tables = Open<FormScheduleTables>();
+                var table = Field<ComboBox>(tables, "cbTable");
+                table.SelectedIndex = 0;
+                Call(table, "OnSelectionChangeCommitted", EventArgs.Empty);
+                Call(tables, "btnOk_Click", null, EventArgs.Empty);
+                Call(Globals.FrmConfig, "BusButton_MouseClick", Panel(Bus(BusType.Lin)).BusButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                var linForm = Open<FormLinBus>();
+                Field<TextBox>(linForm, "tbBaudrate").Text = "19200";
+                Field<Button>(linForm, "btnOk").PerformClick();
+
+                Assert.True(form.DoOpenProject(Export()));
+
+                Assert.Equal(new[] { "DoorStatus", "LampControl", "MasterReq" }, Globals.MainProject.LinTable.Slots.Select(x => x.Frame));
+                Assert.Equal(new uint[] { 0x21, 0x12, 0x3C }, Globals.MainProject.LinTable.Slots.Select(x => x.FrameID));
+                Assert.Equal(new ushort[] { 10, 15, 20 }, Globals.MainProject.LinTable.Slots.Select(x => x.Delay));
+                Assert.Equal(19200, ((LinBus)Bus(BusType.Lin)).BitRate);
+                Assert.NotNull(Block(Bus(BusType.Lin), BlockType.LINMaster));
+            });
+        }
+
+        [Fact]
+        public void UdsRequestsComeBackOnTheirBusAndGoWithTheirBlock()
+        {
+            WithMainWindow(form =>
+            {
+                CANBus can1 = (CANBus)Bus(BusType.Can, 1);
+                Drop(Globals.FrmTools.btnUds, can1);
+                Block(can1, BlockType.PID).PerformClick();
+                var uds = Open<FormEventMessage>();
+                foreach (var (grid, ids) in new[] { ("gridSingle", new[] { "7E0" }), ("gridRepeat", new[] { "7E1", "7E2" }) })
+                {
+                    var rows = Field<DataGridView>(uds, grid);
+                    foreach (string id in ids)
+                    {
+                        rows.Parent.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().First().PerformClick();
+                        Type(rows, rows.RowCount - 1, 0, id);
+                        Type(rows, rows.RowCount - 1, 1, "7E8");
+                    }
+                }
+
+                Assert.True(form.DoOpenProject(Export()));
+
+                can1 = (CANBus)Bus(BusType.Can, 1);
+                Assert.Equal(new uint[] { 0x7E0 }, can1.SingleEventMsgs.Select(m => m.CanID));
+                Assert.Equal(new uint[] { 0x7E1, 0x7E2 }, can1.RepeatEventMsgs.Select(m => m.CanID));
+                Assert.All(can1.SingleEventMsgs.Concat(can1.RepeatEventMsgs), m => Assert.Equal(0x7E8u, m.RxIdent));
+                Assert.Empty(((CANBus)Bus(BusType.Can)).SingleEventMsgs);
+
+                var menu = Field<ContextMenuStrip>(Globals.FrmConfig, "cMenuDelete");
+                // What a right click on the block does (Mono's ContextMenuStrip.Show leaves SourceControl unset).
+                Call(menu, "SetSourceControl", Block(can1, BlockType.PID));
+                Call(Globals.FrmConfig, "deleteToolStripMenuItem_Click", menu.Items[0], EventArgs.Empty);
+                Assert.Empty(can1.Blocks);
+                Assert.Empty(can1.SingleEventMsgs.Concat(can1.RepeatEventMsgs));
+            });
+        }
+
+        [Fact]
+        public void PeriodicMessagesLoadFromTheCloudStandIn()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            using (var server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash", Path.Combine(dir, "stubs", "CloudServer", "serve.sh")) { UseShellExecute = false }))
+            {
+                try
+                {
+                    for (int i = 0; !Listening() && i < 300; i++)
+                        System.Threading.Thread.Sleep(200);
+                    WithMainWindow(form =>
+                    {
+                        Drop(Globals.FrmTools.btnPeriodic, Bus(BusType.Custom));
+                        Call(Open<FormMessages>(), "toolStripButton2_Click_1", null, EventArgs.Empty);
+                        var messages = ((CustomBus)Bus(BusType.Custom)).CanMessages;
+                        Assert.Equal(new[] { "02 01 0C 55 55 55 55 55", "02 01 0D 55 55 55 55 55" }, messages.Select(m => m.strData));
+                        Assert.All(messages, m => Assert.Equal(0x7DFu, m.CanID));
+                        Assert.Equal(2, Field<DataGridView>(Open<FormMessages>(), "gridMessages").RowCount);
+                    });
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        static bool Listening()
+        {
+            try
+            {
+                using (new System.Net.Sockets.TcpClient("127.0.0.1", 443))
+                    return true;
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+        }
+    }
+}
