@@ -432,7 +432,7 @@ namespace EllaNor
         /// </summary>
         internal void ShowTriggers()
         {
-            var frm = HasFormOfType<PopupForms.FormTrigger>() ?? new PopupForms.FormTrigger();
+            var frm = HasFormOfType<PopupForms.FormTrigger>() ?? new PopupForms.FormTrigger { StartPosition = FormStartPosition.CenterScreen };
             frm.Show();
             frm.BringToFront();
         }
