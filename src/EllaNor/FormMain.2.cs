@@ -53,6 +53,20 @@ namespace EllaNor
             // XML that is not the newest XML, is loaded from this default.
             BinRXD rxd = BinRXD.Create();
             Boolean bIsRexProjectFile = false;
+            if (Path.GetExtension(fileName).ToLower() != ".rpf")
+            {
+                // Plain xml configuration
+                rxd = BinRXD.Load(fileName);
+                // Load reports schema problems through Error instead of throwing; an empty string
+                // means it passed, and null that the file is no configuration at all.
+                if (rxd == null || rxd.Error != "")
+                {
+                    MessageBox.Show("Validation of xml schema have failed with error:" + System.Environment.NewLine + System.Environment.NewLine + (rxd == null ? "The file is not a configuration." : rxd.Error), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+                    // Returns before anything is reset, so the open project stays as it was.
+                    return false;
+                }
+            }
             // The config form may have been closed and disposed by the user; it is rebuilt before
             // NewProject and Show are called on it.
             if (Globals.FrmConfig == null || Globals.FrmConfig.IsDisposed)
@@ -153,21 +167,6 @@ namespace EllaNor
                 }
                 Globals.RexdeskProjectFile.Close();
             } // close extension type is .rpf
-            else
-            {
-                // Plain xml configuration
-                rxd = BinRXD.Load(fileName);
-                // Load reports schema problems through Error instead of throwing; an empty string
-                // means it passed.
-                if (rxd.Error != "")
-                {
-                    MessageBox.Show("Validation of xml schema have failed with error:" + System.Environment.NewLine + System.Environment.NewLine + rxd.Error, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-
-                    // Returns before the caption, recent list and project manager change, though
-                    // the config form has already been reset to a new project.
-                    return false;
-                }
-            }
 
             // The caption is updated before the project is loaded, so it shows the new file even
             // if loading fails later.

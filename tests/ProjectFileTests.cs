@@ -1,0 +1,94 @@
+using EllaNor.Blocks;
+using EllaNor.Busses;
+using EllaNor.Objects;
+using EllaNor.xmlObjects;
+using RXD.Base;
+using RXD.Blocks;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Xunit;
+using BlockType = EllaNor.Blocks.BlockType;
+
+namespace EllaNor.Tests
+{
+    public class ProjectFileTests
+    {
+        static string Data(string name, [CallerFilePath] string here = "") => Path.Combine(Path.GetDirectoryName(here), "Data", name);
+
+        static CANBus Can0 => (CANBus)Globals.MainProject.GetBus(BusType.Can, 0);
+
+        static void BuildProject()
+        {
+            Can0.Speed = 250000;
+            Can0.AddBlock(BlockType.Filter);
+            Can0.FilterList.Add(new CANFilter { IDLow = 0x200, IDHigh = 0x2FF });
+            var block = (DbcBlock)Can0.AddBlock(BlockType.Dbc);
+            block.Dbc = Globals.MainProject.Library.OpenDBCFile(Data("sample.dbc"));
+            foreach (var item in block.Dbc.Messages[0].Items.Take(2))
+                item.Log = true;
+            Globals.MainProject.Triggers.Add(new Trigger { Name = "Start", Condition = new TriggerByCANId { CANId = 0x123, Bus = Can0 } });
+        }
+
+        static void CheckProject(string[] logged)
+        {
+            Assert.Equal(250000ul, Can0.Speed);
+            Assert.Equal(0x200u, Can0.FilterList.Single().IDLow);
+            Assert.Equal(logged, Can0.Blocks.OfType<DbcBlock>().Single().Dbc.Messages.SelectMany(m => m.Items).Where(i => i.Log).Select(i => i.Name));
+            Assert.Equal(0x123u, ((TriggerByCANId)Globals.MainProject.Triggers.Single().Condition).CANId);
+        }
+
+        [Fact]
+        public void ProjectComesBackThroughRpfAndXmlAndExportsToRxc()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ellanor-project-" + Guid.NewGuid());
+            Directory.CreateDirectory(dir);
+            var form = new FormMain();
+            form.Show();
+            try
+            {
+                BuildProject();
+                string[] logged = Can0.Blocks.OfType<DbcBlock>().Single().Dbc.Messages[0].Items.Take(2).Select(i => i.Name).ToArray();
+
+                string rpf = Path.Combine(dir, "truck.rpf");
+                Globals.ProjectName = rpf;
+                form.SaveProject(rpf);
+                form.StartNewProject();
+                Assert.Empty(Globals.MainProject.Triggers);
+                Assert.True(form.DoOpenProject(rpf));
+                CheckProject(logged);
+
+                string xml = Path.Combine(dir, "truck.xml");
+                typeof(FormMain).GetMethod("SaveXml", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { xml });
+                form.StartNewProject();
+                Assert.True(form.DoOpenProject(xml));
+                CheckProject(logged);
+
+                string rxc = Path.Combine(dir, "truck.rxc");
+                ManageRDXProject.Project = Globals.MainProject;
+                ManageRDXProject.FromProjectToRXD(ref rxc, true);
+                using (BinRXD bin = BinRXD.Load(rxc))
+                {
+                    Assert.Equal(Globals.MainProject.GUID, (Guid)bin.Config[BinConfig.BinProp.GUID]);
+                    Assert.Contains(bin, b => b.Value is BinCanSignal);
+                    Assert.Contains(bin, b => b.Value is BinTrigger);
+                }
+
+                string notAProject = Path.Combine(dir, "notes.xml");
+                File.WriteAllText(notAProject, "not a configuration");
+                string message = MainWindowTests.WithDialog(() => Assert.False(form.DoOpenProject(notAProject)));
+                Assert.Contains("error", message);
+                CheckProject(logged);
+            }
+            finally
+            {
+                Globals.ProjectSaved = true;
+                form.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
