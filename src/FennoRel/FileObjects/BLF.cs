@@ -1,7 +1,7 @@
 namespace FennoRel.FileObjects
 {
     /// <summary>
-    /// Vector binary logging file. The writer itself belongs to a later step.
+    /// Vector binary logging file; BLFWriter writes it.
     /// </summary>
     public class BLF
     {

@@ -251,9 +251,12 @@ namespace FennoRel.Helpers
             { "CSV", (data, path) => WriteCSV(data, path, CultureInfo.InvariantCulture) },
             { "CSV_Regional", (data, path) => WriteCSV(data, path, CultureInfo.CurrentCulture) },
             { "CSV_DalnonoDB", WriteLineProtocol },
+            { "MAT", Matlab.Write },
             { "ASC", WriteASC },
+            { "BLF", BLFWriter.Write },
             { "TRC", WriteTRC },
             { "CST", WriteCST },
+            { "Parquet", ParquetWriter.Write },
             { "RXD", WriteRXD }
         };
 
