@@ -376,6 +376,32 @@ namespace EllaNor
             MessageBox.Show("No address of the online manuals is set in this program.", "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// The hidden files-upload button: the cloud upload settings.
+        /// </summary>
+        private void toolStripButton1_Click(object sender, EventArgs e)
+        {
+            fTPAndMobileSettingsToolStripMenuItem_Click(sender, e);
+        }
+
+        /// <summary>
+        /// The hidden Send Stream button: the periodic messages the logger sends.
+        /// </summary>
+        private void toolStripButton2_Click(object sender, EventArgs e)
+        {
+            ShowPeriodicMsgForm();
+        }
+
+        /// <summary>
+        /// The hidden UDS button: the UDS requests of the CAN bus last worked on, CAN 0 when none was.
+        /// </summary>
+        private void toolStripButton4_Click(object sender, EventArgs e)
+        {
+            if (!(Globals.CurrentBus is EllaNor.Busses.CANBus))
+                Globals.CurrentBus = Globals.MainProject.GetBus(EllaNor.xmlObjects.BusType.Can, 0);
+            ShowEventMsgForm();
+        }
+
         private void aboutReXdeskToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -387,9 +413,6 @@ namespace EllaNor
         private void btnShowDatalog_Click(object sender, EventArgs e) { }
         private void btnLiveData_Click(object sender, EventArgs e) { }
         private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
-        private void toolStripButton1_Click(object sender, EventArgs e) { }
-        private void toolStripButton2_Click(object sender, EventArgs e) { }
-        private void toolStripButton4_Click(object sender, EventArgs e) { }
         #endregion
 
         #region Events
