@@ -12,7 +12,8 @@
 // uint16 command, status 0, then the payload from byte 5. START_SEND_DATA is answered with the raw sectors; REFLASH_FINISH
 // gets no reply: the logger restarts (the connection closes). GET_ACTIVE_CONFIG serves the active configuration in
 // order from its start, which GET_ACTIVE_CONFIG_INFO resets. Transfers pass through transfer.bin in the state folder.
-// The live port accepts connections; the simulated logger sends no live records.
+// Live data: after LIVE_DATA_START, until LIVE_DATA_STOP, every client of the live port gets the blocks of live.bin in
+// the state folder (USBDllComm.LiveBlock), one 512-byte block every 100 ms; without live.bin nothing is sent.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,7 @@ namespace LoggerServer
         static string Transfer;
         static byte[] config = new byte[0], flash, active = new byte[0];
         static int activePos;
+        static volatile int liveRun;
 
         static int Main(string[] args)
         {
@@ -52,7 +54,15 @@ namespace LoggerServer
                     return 1;
                 }
             TcpListener live = Listen(PortLive), cmd = Listen(PortCmd);
-            new Thread(() => { while (true) LiveClients.Add(live.AcceptTcpClient()); }) { IsBackground = true }.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient client = live.AcceptTcpClient();
+                    client.SendTimeout = 1000; // a client that doesn't read is dropped
+                    lock (LiveClients) LiveClients.Add(client);
+                }
+            }) { IsBackground = true }.Start();
             Console.WriteLine("Listening on 127.0.0.1:" + PortCmd + " (live data " + PortLive + "), state in " + USBDllComm.Folder);
             while (true)
             {
@@ -142,7 +152,7 @@ namespace LoggerServer
 
         /// <summary>
         /// Writes the payload of the reply to cmd; commands not listed (STOP_SEND_DATA, live data start and stop,
-        /// MMC info) get the bare reply.
+        /// MMC info) get the bare reply. Live data start and stop start and stop sending live data.
         /// </summary>
         static void Answer(ushort cmd, BinaryReader p, BinaryWriter w)
         {
@@ -247,6 +257,34 @@ namespace LoggerServer
                 case 0x2E: // GET_MICRO_TYPE
                     w.Write(USBDllComm.GetMicroType());
                     break;
+                case 0x19: // LIVE_DATA_START
+                    int run = ++liveRun;
+                    new Thread(() => SendLiveData(run)) { IsBackground = true }.Start();
+                    break;
+                case 0x1A: // LIVE_DATA_STOP
+                    liveRun++;
+                    break;
+            }
+        }
+
+        static void SendLiveData(int run)
+        {
+            for (int n = 0; run == liveRun; n++)
+            {
+                byte[] block = USBDllComm.LiveBlock(n);
+                lock (LiveClients)
+                    foreach (TcpClient client in LiveClients.ToList())
+                        try
+                        {
+                            if (block != null)
+                                client.GetStream().Write(block, 0, block.Length);
+                        }
+                        catch (Exception)
+                        {
+                            LiveClients.Remove(client);
+                            client.Close();
+                        }
+                Thread.Sleep(100);
             }
         }
 

@@ -17,6 +17,9 @@
 //     config.bin    the active configuration (Reconfigure copies the file here; GetActiveConfiguration copies it out)
 //     firmware.bin  the last file given to ReflashFile (each reflash adds 1 to the last number of `firmware`)
 //     eeprom.bin    optional; page n = bytes n*64..n*64+63 (zeros where missing)
+//     live.bin      optional; the live data the logger sends while live data runs: 512-byte blocks (records as
+//                   in a log, naming USB message blocks, then zeros; src/Oscilloscope/Windows/FormTrace.cs), one
+//                   every 100 ms, in turn and from the first again
 //     sd/0, sd/1 .. one folder per partition (just sd/0 when partitions=0); the logs are the *.rxd files there,
 //                   numbered in ordinal name order; a name ending in .enc.rxd is reported encrypted.
 //   The card is laid out as sd/0's logs then sd/1's ..., each log from a fresh 512-byte sector (at least one),
@@ -64,7 +67,7 @@ namespace USBDll
             var d = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
             {
                 ["firmware"] = "2.0.0 RC", ["microtype"] = "1", ["serial"] = "1234567", ["serialtext"] = "REXGEN 1234567",
-                ["partitions"] = "0", ["partsizes"] = "", ["locked"] = "0", ["clockoffset"] = "0",
+                ["partitions"] = "0", ["partsizes"] = "", ["locked"] = "0", ["clockoffset"] = "0", ["configname"] = "",
             };
             string f = Path.Combine(dir, "state.txt");
             if (File.Exists(f))
@@ -304,6 +307,16 @@ namespace USBDll
             });
             status = rc;
             return rc;
+        }
+
+        // ---- live data -----------------------------------------------------------------------------------------
+        /// <summary>Block n (counted round) of live.bin; null when there is none.</summary>
+        internal static byte[] LiveBlock(int n)
+        {
+            string f = Folder == null ? null : Path.Combine(Folder, "live.bin");
+            byte[] all = f != null && File.Exists(f) ? File.ReadAllBytes(f) : new byte[0];
+            int count = all.Length / Sector;
+            return count == 0 ? null : all.Skip(n % count * Sector).Take(Sector).ToArray();
         }
 
         // ---- SD card -------------------------------------------------------------------------------------------
