@@ -24,7 +24,7 @@ namespace EllaNor.Tests
         /// The TCP/IP logger stand-in (stubs/LoggerServer) on 127.0.0.1 with a fresh state folder, made the active
         /// interface; Dispose stops it and goes back to USB.
         /// </summary>
-        sealed class Logger : IDisposable
+        internal sealed class Logger : IDisposable
         {
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "ellanor-logger-" + Guid.NewGuid().ToString("N"));
             readonly Process server;

@@ -387,9 +387,6 @@ namespace EllaNor
         internal void ShowEventMsgForm() { }
         internal void ShowPeriodicMsgForm() { }
         private void setS3RootCertificateToolStripMenuItem_Click(object sender, EventArgs e) { }
-        private void btnShowDatalog_Click(object sender, EventArgs e) { }
-        private void btnLiveData_Click(object sender, EventArgs e) { }
-        private void btnDbcConfiguration_Click(object sender, EventArgs e) { }
         private void toolStripButton1_Click(object sender, EventArgs e) { }
         private void toolStripButton2_Click(object sender, EventArgs e) { }
         private void toolStripButton4_Click(object sender, EventArgs e) { }
@@ -542,6 +539,82 @@ namespace EllaNor
         {
             using (var frm = new FormEncryption("ReXgen"))
                 frm.ShowDialog(this);
+        }
+        #endregion
+
+        #region Data-log viewer, live data and export settings
+        /// <summary>
+        /// Points the viewer's hooks at the program's theme, signal library and progress dialog.
+        /// </summary>
+        private static void SetViewerHooks()
+        {
+            Oscilloscope.Base.OscilloscopeSetup.OnFormInit = DalnonoThemeHelper.ThemeUpdate;
+            Oscilloscope.Base.OscilloscopeSetup.OnInitDbcLibraryInstance = (Control parent, out Syncfusion.Windows.Forms.Tools.MultiColumnTreeView.MultiColumnTreeView tree) =>
+            {
+                var library = (FormDbcLibrary)FormDbcLibrary.InitInstance(parent, LibraryColumns.Tree, LibraryTreeLevel.Signal, false, out tree);
+                // The library form starts the drags of its tree; Mono drags only from a window on
+                // screen, so the form sits unseen (1x1) behind its tree.
+                library.TopLevel = false;
+                library.Bounds = new System.Drawing.Rectangle(0, 0, 1, 1);
+                parent.Controls.Add(library);
+                library.SendToBack();
+                library.Show();
+                library.LoadLibrary();
+                return library;
+            };
+            Oscilloscope.Base.OscilloscopeSetup.ProgressInit = () =>
+            {
+                var progress = new FormProgress { AllowCancel = false };
+                progress.lblStatus.Text = "Exporting";
+                return progress;
+            };
+            Oscilloscope.Base.OscilloscopeSetup.ProgressStart = pb => ((FormProgress)pb).Show();
+            Oscilloscope.Base.OscilloscopeSetup.ProgressChange = (pb, change) =>
+                ((FormProgress)pb).BeginInvoke((Action)(() => ((FormProgress)pb).pBar.Value = Math.Max(0, Math.Min(100, Convert.ToInt32(change)))));
+            Oscilloscope.Base.OscilloscopeSetup.ProgressEnd = pb => ((FormProgress)pb).Dispose();
+        }
+
+        private void btnShowDatalog_Click(object sender, EventArgs e)
+        {
+            using (var dlg = new OpenFileDialog { Title = "Import Recorded Data", Filter = BinRXD.Filter + "|Encrypted data file (*" + BinRXD.EncryptedExtension + ")|*" + BinRXD.EncryptedExtension })
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                SetViewerHooks();
+                new Oscilloscope.Windows.FormRXD(dlg.FileName).Show();
+            }
+        }
+
+        private async void btnLiveData_Click(object sender, EventArgs e)
+        {
+            SetViewerHooks();
+            // The interface the program starts with (USB) is set without its hooks.
+            Globals.UpdateOscilloscopeMethods();
+            var viewer = new Oscilloscope.Windows.FormRXD() { Text = "Live data" };
+            viewer.Show();
+            await viewer.trace.StartLiveData();
+        }
+
+        /// <summary>
+        /// Export Settings: the project's signals on each bus (BusChannelsConfig), assigned from
+        /// the library.
+        /// </summary>
+        private void btnDbcConfiguration_Click(object sender, EventArgs e)
+        {
+            Control open = dockingManager1.ControlsArray.FirstOrDefault(c => c is Oscilloscope.Windows.FormDbcToBus && !c.IsDisposed);
+            if (open != null)
+            {
+                dockingManager1.SetDockVisibility(open, true);
+                return;
+            }
+            SetViewerHooks();
+            var frm = new Oscilloscope.Windows.FormDbcToBus(null);
+            if (!ShowDockForm(frm))
+                return;
+            // A tab beside the configuration, or the main area when the configuration is closed.
+            dockingManager1.DockControl(frm, Globals.FrmConfig ?? (Control)this, DockingStyle.Fill, 600);
+            frm.Show();
+            frm.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
         }
         #endregion
     }

@@ -70,7 +70,7 @@ namespace Oscilloscope.Base
 				_ShowPoints = value;
 				// The marker change is applied only while visible. A hidden channel keeps the flag
 				// without touching the series.
-				if (_Visible)
+				if (_Visible && lineSeries != null)
 				{
 					lineSeries.MarkerType = value ? MarkerType.Circle : MarkerType.None;
 				}

@@ -46,6 +46,8 @@ namespace Oscilloscope.Base
             {
                 await Task.Delay(10);
             }
+            // A cancelled source stays cancelled: the next live data loop needs a new one.
+            Oscilloscope.Base.OscilloscopeSetup.ctsLiveData = new System.Threading.CancellationTokenSource();
             Oscilloscope.Base.OscilloscopeSetup.ssLiveData.Release();
         }
     }

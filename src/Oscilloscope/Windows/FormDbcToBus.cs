@@ -266,10 +266,10 @@ namespace Oscilloscope.Windows
 						{
 							DbcItem dbcsignal = dbcmessage.Items.FirstOrDefault(s => s.Name == dc.SignalName);
 
-	                        // A missing signal ends the whole restore, while a missing file or
-	                        // message only skips this reference.
+	                        // A missing signal, like a missing file or message, skips only this
+	                        // reference.
 	                        if (dbcsignal == null)
-		                        return;
+		                        continue;
 
                             CopyChannel(ReferenceToNode[dbcsignal] , FindBusNode("CAN", dc.BusChannelIndex));
                         }
@@ -290,7 +290,7 @@ namespace Oscilloscope.Windows
 							LdfItem ldfsignal = ldfmessage.Items.FirstOrDefault(s => s.Name == dc.SignalName);
 
 							if (ldfsignal == null)
-	                            return;
+	                            continue;
 
                             CopyChannel(ReferenceToNode[ldfsignal], FindBusNode("LIN", dc.BusChannelIndex));
                         }

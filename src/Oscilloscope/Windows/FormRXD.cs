@@ -145,6 +145,7 @@ namespace Oscilloscope.Windows
             scope.Dispose();
             trace.Dispose();
             busconfig.Dispose();
+            rxd?.Dispose();
             e.Cancel = false;
         }
 
@@ -339,7 +340,7 @@ namespace Oscilloscope.Windows
                 ),
                 FilterIndex = 1,
                 Title = "Export datalog",
-                FileName = Path.GetFileNameWithoutExtension(r.rxdUri),
+                FileName = Path.GetFileNameWithoutExtension(r?.rxdUri),
             };
 
             if (dlg.ShowDialog() != DialogResult.OK)
@@ -400,7 +401,7 @@ namespace Oscilloscope.Windows
             var frmExport = new FormExportOptions
             {
                 FilesFromDisk = false,
-                InputFiles = new List<string> { r.rxdUri }
+                InputFiles = new List<string> { r?.rxdUri }
             };
             try
             {

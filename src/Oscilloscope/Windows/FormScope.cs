@@ -1,18 +1,32 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using FennoRel.FileObjects;
+using FennoRel.Helpers;
 using Oscilloscope.Base;
+using OxyPlot;
+using OxyPlot.Axes;
+using OxyPlot.WindowsForms;
+using RXD.Base;
 using Syncfusion.Windows.Forms;
 
 namespace Oscilloscope.Windows
 {
     /// <summary>
-    /// The chart tab of a log viewer: the decoded channels of the log (Channels).
+    /// The chart tab of a log viewer: the decoded channels of the log (Channels), one band each
+    /// over a common time axis, with a list to show or hide them.
     /// </summary>
     public class FormScope : MetroForm
     {
         internal readonly FormRXD rxdMain = null;
 
         public ChannelCollection Channels { get; private set; } = new ChannelCollection(new DoubleDataCollection());
+
+        readonly PlotModel model = new PlotModel();
+        readonly LinearAxis timeAxis = new LinearAxis { Key = "time", Position = AxisPosition.Bottom, Title = "Time [s]" };
+        readonly PlotView view = new PlotView { Dock = DockStyle.Fill };
+        bool zoomed;
+        readonly CheckedListBox channelList = new CheckedListBox { Dock = DockStyle.Left, Width = 220, CheckOnClick = true, IntegralHeight = false };
 
         /// <summary>
         /// True when the chart holds decoded channels.
@@ -28,26 +42,40 @@ namespace Oscilloscope.Windows
             Tag = ParentForm;
             Text = "Chart";
             BackColor = System.Drawing.Color.White;
+            model.Axes.Add(timeAxis);
+            view.Model = model;
+            timeAxis.AxisChanged += (s, e) =>
+            {
+                zoomed = e.ChangeType != AxisChangeTypes.Reset;
+                ReducePoints();
+            };
+            view.SizeChanged += (s, e) => ReducePoints();
+            channelList.ItemCheck += (s, e) => Channels[e.Index].Visible = e.NewValue == CheckState.Checked;
+            Controls.Add(view);
+            Controls.Add(channelList);
             OscilloscopeSetup.OnFormInit?.Invoke(this);
         }
 
         /// <summary>
         /// Decodes the log's channels again with the viewer's bus signal assignment
-        /// (rxdMain.extSignals). With no signal assigned the chart is emptied.
+        /// (rxdMain.extSignals): the live recording when the trace holds one, else the file. With
+        /// no signal assigned the chart is emptied.
         /// </summary>
         public void UpdateData(Action<object> ProgressCallback)
         {
             ExportCollections signals = rxdMain?.extSignals;
-            if (signals == null || (signals.dbcCollection.Count == 0 && signals.ldfCollection.Count == 0))
+            BinRXD log = rxdMain?.trace?.liveRxd ?? rxdMain?.rxd;
+            if (log == null || signals == null || (signals.dbcCollection.Count == 0 && signals.ldfCollection.Count == 0))
             {
                 SetChannels(new DoubleDataCollection());
                 return;
             }
-            throw new NotImplementedException("Chart data (decoding the log's signals): later step");
+            SetChannels(DataHelper.Decode(log, signals));
+            ProgressCallback?.Invoke(100);
         }
 
         /// <summary>
-        /// Moves the chart view to the start of the data, showing the given span.
+        /// Moves the chart view to the start of the data, showing the given span (seconds).
         /// </summary>
         public void ForceDataToFirst(int span)
         {
@@ -55,7 +83,9 @@ namespace Oscilloscope.Windows
             {
                 return;
             }
-            throw new NotImplementedException("Chart view: later step");
+            double first = Channels.Where(c => c.linePoints.Count > 0).Select(c => c.linePoints[0].X).DefaultIfEmpty().Min();
+            timeAxis.Zoom(first, first + span);
+            ReducePoints();
         }
 
         void SetChannels(DoubleDataCollection data)
@@ -63,6 +93,61 @@ namespace Oscilloscope.Windows
             ChannelCollection old = Channels;
             Channels = new ChannelCollection(data);
             old?.Dispose();
+            channelList.Items.Clear();
+            foreach (ChannelData channel in Channels)
+            {
+                channel.linePoints.AddRange(channel.data.Timestamps.Zip(channel.data.Values, (t, v) => new DataPoint(t, v)));
+                channel.OnVisible = LayoutChannels;
+                channelList.Items.Add(channel.Name + (channel.Units == "" ? "" : " [" + channel.Units + "]"), channel.Visible);
+            }
+            timeAxis.Reset();
+            zoomed = false;
+            LayoutChannels();
+        }
+
+        /// <summary>
+        /// Gives each visible channel its band of the chart, top down, with its axis, line and
+        /// a light background in its colour.
+        /// </summary>
+        void LayoutChannels()
+        {
+            model.Series.Clear();
+            model.Annotations.Clear();
+            model.Axes.Clear();
+            model.Axes.Add(timeAxis);
+            var shown = Channels.Where(c => c.Visible).ToList();
+            for (int i = 0; i < shown.Count; i++)
+            {
+                ChannelData channel = shown[i];
+                channel.lineAxis.StartPosition = 1 - (i + 1.0) / shown.Count;
+                channel.lineAxis.EndPosition = 1 - (double)i / shown.Count;
+                channel.lineRect.Fill = OxyColor.FromAColor(24, channel.lineSeries.Color);
+                model.Axes.Add(channel.lineAxis);
+                model.Series.Add(channel.lineSeries);
+                model.Annotations.Add(channel.lineRect);
+            }
+            ReducePoints();
+        }
+
+        /// <summary>
+        /// Hands each line the points of the time span shown (zoomed or panned to, else all the
+        /// data) and one span either side, at most two per pixel.
+        /// </summary>
+        void ReducePoints()
+        {
+            double min = zoomed ? timeAxis.ActualMinimum : 0, max = zoomed ? timeAxis.ActualMaximum : 0;
+            var ends = Channels.Where(c => c.linePoints.Count > 0).SelectMany(c => new[] { c.linePoints[0].X, c.linePoints[c.linePoints.Count - 1].X }).ToList();
+            if (!(max > min) && ends.Count > 0)
+            {
+                min = ends.Min();
+                max = ends.Max();
+            }
+            double span = Math.Max(max - min, 1e-6);
+            foreach (ChannelData channel in Channels)
+            {
+                channel.lineSeries.ItemsSource = channel.GetReducedPoints(min - span, max + span, 3 * Math.Max(view.Width, 1));
+            }
+            view.InvalidatePlot(true);
         }
 
         protected override void Dispose(bool disposing)

@@ -16,7 +16,8 @@
 //      byte   flags: MessageFlags (CanTrace), CanErrorFlags (CanError), LinMessageFlags (LinTrace)
 //      ushort UID of the SD message block (BinSDMessage) the record was logged by; its
 //             InputMessageUID names the CAN message, CAN error or LIN message block, whose
-//             interface gives the bus (its PhysicalNumber)
+//             interface gives the bus (its PhysicalNumber); a live record (FormTrace) names the
+//             USB message block (BinUsbMessage, its InputUID) that sent it
 //      uint   timestamp: ticks of TimeStampPrecision (Config) microseconds from DatalogStartTime
 //      uint   identifier: CAN (11 or 29 bits, IDE flag for 29) or LIN; 0 for the others, and
 //             in a PreBuffer record the byte length of the records of the pre-trigger buffer
@@ -48,15 +49,18 @@ namespace RXD.Base
         private readonly BinRXD rxd;
         private readonly Dictionary<ushort, byte> buses = new Dictionary<ushort, byte>();
         private readonly Queue<RecBase> collected = new Queue<RecBase>();
+        private readonly double tick;
 
         public RXDataReader(BinRXD rxd)
         {
             this.rxd = rxd;
+            tick = (byte)rxd.Config[BinConfig.BinProp.TimeStampPrecision] * 1e-6;
             foreach (var item in rxd)
             {
-                if (!(item.Value is BinSDMessage))
+                // Live records (FormTrace) name the USB message block that sends them.
+                if (!(item.Value is BinSDMessage) && !(item.Value is BinUsbMessage))
                     continue;
-                BinBase input = rxd[(ushort)item.Value[BinSDMessage.BinProp.InputMessageUID]];
+                BinBase input = rxd[(ushort)(item.Value is BinSDMessage ? item.Value[BinSDMessage.BinProp.InputMessageUID] : item.Value[BinUsbMessage.BinProp.InputUID])];
                 buses[(ushort)item.Key] = input is BinCanMessage ? rxd.DetectBusChannel((ushort)input[BinCanMessage.BinProp.InterfaceUID])
                     : input is BinCanError ? rxd.DetectBusChannel((ushort)input[BinCanError.BinProp.InterfaceID])
                     : input is BinLinMessage && rxd[(ushort)input[BinLinMessage.BinProp.InterfaceID]] is BinLinInterface lin ? (byte)lin[BinLinInterface.BinProp.PhysicalNumber]
@@ -80,17 +84,23 @@ namespace RXD.Base
 
         public IEnumerator<RecBase> GetEnumerator()
         {
-            double tick = (byte)rxd.Config[BinConfig.BinProp.TimeStampPrecision] * 1e-6;
             foreach (RecBase rec in ReadRecords(rxd.rxdUri, rxd.DataOffset))
             {
-                if (rec.Type == RecordType.PreBuffer)
-                    continue;
-                if (!buses.TryGetValue(rec.UID, out byte bus))
-                    throw new InvalidDataException("Record at byte " + rec.Offset + ": no SD message block has UID " + rec.UID);
-                rec.BusChannel = bus;
-                rec.FloatTimestamp = rec.RawTimestamp * tick;
-                yield return rec;
+                if (rec.Type != RecordType.PreBuffer)
+                    yield return Place(rec);
             }
+        }
+
+        /// <summary>
+        /// Gives a record read from the file, or received live, its bus and its time in seconds.
+        /// </summary>
+        internal RecBase Place(RecBase rec)
+        {
+            if (!buses.TryGetValue(rec.UID, out byte bus))
+                throw new InvalidDataException("Record at byte " + rec.Offset + ": no SD message block has UID " + rec.UID);
+            rec.BusChannel = bus;
+            rec.FloatTimestamp = rec.RawTimestamp * tick;
+            return rec;
         }
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
