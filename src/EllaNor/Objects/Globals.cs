@@ -247,8 +247,7 @@ namespace EllaNor.Objects
         /// </summary>
         public static bool HasEncryptionKeys()
         {
-            using (FormEncryption keys = new FormEncryption("ReXgen"))
-                return keys.KeyList.Any();
+            return FormEncryption.LoadKeyList().Any();
         }
         #endregion
     }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using GroBuf;
-using GroBuf.DataMembersExtracters;
 
 namespace FennoRel.FileObjects
 {
@@ -60,7 +58,7 @@ namespace FennoRel.FileObjects
             DBC dbc;
             if (IsLibraryCopy(fileName))
             {
-                dbc = ReadLibraryCopy<DBC>(fileName);
+                dbc = EllaNor.Objects.ObjectReader.Read<DBC>(fileName);
             }
             else
             {
@@ -79,7 +77,7 @@ namespace FennoRel.FileObjects
             LDF ldf;
             if (IsLibraryCopy(fileName))
             {
-                ldf = ReadLibraryCopy<LDF>(fileName);
+                ldf = EllaNor.Objects.ObjectReader.Read<LDF>(fileName);
             }
             else
             {
@@ -98,7 +96,7 @@ namespace FennoRel.FileObjects
             A2lParserLib.A2lParser a2l;
             if (IsLibraryCopy(fileName))
             {
-                a2l = ReadLibraryCopy<A2lParserLib.A2lParser>(fileName);
+                a2l = EllaNor.Objects.ObjectReader.Read<A2lParserLib.A2lParser>(fileName);
             }
             else
             {
@@ -194,15 +192,6 @@ namespace FennoRel.FileObjects
         static bool IsLibraryCopy(string fileName)
         {
             return string.Equals(Path.GetExtension(fileName), ".isf", StringComparison.OrdinalIgnoreCase);
-        }
-
-        /// <summary>
-        /// Reads a library copy written by ObjectWriter (same serializer and options).
-        /// </summary>
-        static T ReadLibraryCopy<T>(string fileName)
-        {
-            var serializer = new Serializer(new PropertiesExtractor(), null, GroBufOptions.MergeOnRead);
-            return serializer.Deserialize<T>(File.ReadAllBytes(fileName));
         }
 
         /// <summary>
