@@ -119,7 +119,7 @@ namespace EllaNor
             if (!load)
                 return;
 
-            string fileName = Path.Combine(PathHelper.TempPath, (ActiveRex.ActiveConfiguration == "" ? "Logger" : ActiveRex.ActiveConfiguration) + BinRXD.BinExtension);
+            string fileName = Path.Combine(PathHelper.TempPath, (ActiveRex.ActiveConfiguration == "" ? "Logger" : Path.GetFileNameWithoutExtension(ActiveRex.ActiveConfiguration)) + BinRXD.BinExtension);
             if (ActiveRex.Interface.GetActiveConfiguration(fileName) != 0 || !DoOpenProject(fileName))
             {
                 MessageBox.Show("The configuration could not be read from the logger.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
