@@ -262,6 +262,69 @@ namespace EllaNor.Tests
         }
 
         [Fact]
+        public void XcpItemsChosenFromAnA2lFileComeBackAsTheirSetUp()
+        {
+            WithMainWindow(form =>
+            {
+                CANBus can2 = (CANBus)Bus(BusType.Can, 2);
+                Drop(Globals.FrmTools.btnXCP, can2);
+                Block(can2, BlockType.XCP).PerformClick();
+                var xcp = Open<FormXCP>();
+                Field<NumericUpDown>(xcp, "numEvent").Value = 3;
+                Field<NumericUpDown>(xcp, "numPrescaler").Value = 2;
+                // The file dialog takes the file; Add Items gets every item it lists checked.
+                var dialog = Field<FileDialog>(xcp, "dlgOpenA2L");
+                dialog.FileName = Data("sample.a2l");
+                string[] listed = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var items = Application.OpenForms.OfType<FormAddItems>().SingleOrDefault();
+                    if (items != null)
+                    {
+                        timer.Stop();
+                        var list = Field<CheckedListBox>(items, "lstItems");
+                        listed = list.Items.Cast<A2lParserLib.A2lMeasurement>().Select(m => m.Name).ToArray();
+                        for (int i = 0; i < list.Items.Count; i++)
+                            list.SetItemChecked(i, true);
+                        Field<Button>(items, "btnOk").PerformClick();
+                    }
+                    else if (Application.OpenForms.Cast<Form>().Any(f => f.Modal))
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                };
+                timer.Start();
+                Field<Button>(xcp, "btnAddItems").PerformClick();
+                timer.Dispose();
+                Assert.Equal(new[] { "EngineSpeed", "CoolantTemp", "Odometer", "FuelRate" }, listed);
+                Field<Button>(xcp, "btnOk").PerformClick();
+
+                // CONNECT, FREE_DAQ, ALLOC_DAQ, ALLOC_ODT for 2 ODTs (2 + 1 + 4 bytes, then 4),
+                // ALLOC_ODT_ENTRY for each, SET_DAQ_PTR and WRITE_DAQ for each item, then the mode
+                // (event 3, prescaler 2) and the start.
+                string[] setUp = can2.SingleEventMsgs.Select(m => m.strData).ToArray();
+                Assert.Equal(17, setUp.Length);
+                Assert.Equal("D4 00 00 00 02 00 00 00", setUp[3]);
+                Assert.Equal(new[] { "D3 00 00 00 00 03 00 00", "D3 00 00 00 01 01 00 00" }, setUp.Skip(4).Take(2));
+                Assert.Equal("E1 FF 01 01 02 10 00 20", setUp[9]);
+                Assert.Equal("E0 10 00 00 03 00 02 00", setUp[14]);
+                Assert.All(can2.SingleEventMsgs, m => Assert.Equal((0x701u, 0x702u, DBCMessageType.Extended), (m.CanID, m.RxIdent, m.CanMsgType)));
+
+                Assert.True(form.DoOpenProject(Export()));
+
+                can2 = (CANBus)Bus(BusType.Can, 2);
+                Assert.Equal(setUp, can2.SingleEventMsgs.Select(m => m.strData));
+                // A new XCP block on the bus opens with the set-up that came back.
+                Drop(Globals.FrmTools.btnXCP, can2);
+                Block(can2, BlockType.XCP).PerformClick();
+                xcp = Open<FormXCP>();
+                Assert.Equal(("701", "702", true, 3m, 2m), (Field<TextBox>(xcp, "tbMasterId").Text, Field<TextBox>(xcp, "tbSlaveId").Text, Field<CheckBox>(xcp, "chbExtended").Checked, Field<NumericUpDown>(xcp, "numEvent").Value, Field<NumericUpDown>(xcp, "numPrescaler").Value));
+                Assert.Equal(4, Field<DataGridView>(xcp, "gridItems").RowCount);
+                Field<Button>(xcp, "btnOk").PerformClick();
+                Assert.Equal(setUp, can2.SingleEventMsgs.Select(m => m.strData));
+            });
+        }
+
+        [Fact]
         public void PeriodicMessagesLoadFromTheCloudStandIn()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;

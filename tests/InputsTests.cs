@@ -200,6 +200,19 @@ namespace EllaNor.Tests
                 Find<CheckBox>(storage, "chbInitialEnable").Checked = false;
                 Click(storage, "btnOk");
 
+                // Backup partitions (an edition's editor) take Log All of CAN0 downsampled, as a
+                // configuration read from such a logger sets it.
+                FormPartition partitions = new FormPartition();
+                partitions.Show();
+                Find<NumericUpDown>(partitions, "numPartitions").Value = 2;
+                Find<ComboBox>(partitions, "cbDown1").Text = "5";
+                Find<ComboBox>(partitions, "cbDown2").Text = "30";
+                Click(partitions, "btnOk");
+                CANBus can0 = (CANBus)Globals.MainProject.GetBus(EllaNor.xmlObjects.BusType.Can, 0);
+                can0.AddBlock(EllaNor.Blocks.BlockType.LogAll);
+                can0.LogAll = true;
+                SDCard.DownsamplingCAN0 = true;
+
                 Click(Globals.FrmConfig, "btnSleep");
                 FormWakeUp sleep = Application.OpenForms.OfType<FormWakeUp>().Last();
                 Find<ComboBox>(sleep, "cbSleep").SelectedIndex = 2;
@@ -221,6 +234,8 @@ namespace EllaNor.Tests
                 Assert.Equal(50u * 1024 * 1024, SDCard.MaxLogSize);
                 Assert.Equal(600u, SDCard.MaxLogTime);
                 Assert.False(SDCard.InitialEnableState);
+                Assert.Equal(new uint[] { 5000, 30000 }, SDCard.PartitionSpeedList);
+                Assert.True(SDCard.UsePartitions && SDCard.DownsamplingCAN0 && !SDCard.DownsamplingCAN1);
                 Assert.Equal(before, Dump(Globals.MainProject.Logger.SleepWakeCfg));
             }
             finally

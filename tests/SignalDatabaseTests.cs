@@ -145,17 +145,23 @@ namespace EllaNor.Tests
         }
 
         [Fact]
-        public void A2lFileIsKeptAsLibraryEntry()
+        public void A2lFileIsKeptAsLibraryEntryWithItsMeasurements()
         {
             string file = TempFile("ecu.a2l");
-            File.WriteAllText(file, "ASAP2_VERSION 1 71\n/begin PROJECT Ecu \"\"\n/end PROJECT\n");
+            File.Copy(Data("sample.a2l"), file, true);
             var library = new Library();
             var a2l = library.OpenA2LFile(file);
             string copy = TempFile(a2l.FileNameSerialized);
             ObjectWriter.Write(a2l, copy);
 
             Assert.Same(a2l, library.A2LFiles.Single());
-            Assert.Equal(a2l, new Library().OpenA2LFile(copy));
+            // Comments are skipped, quoted text keeps its escaped quotes, and sizes follow the data types.
+            var read = new Library().OpenA2LFile(copy);
+            Assert.Equal(a2l, read);
+            Assert.Equal((0x80000701u, 0x80000702u), (read.CanIdMaster, read.CanIdSlave));
+            Assert.Equal("Engine \"speed\"", read.Measurements[0].Description);
+            Assert.Equal(new[] { ("EngineSpeed", 2, 0x20001000u, 0), ("CoolantTemp", 1, 0x20001002u, 1), ("Odometer", 4, 0x20001004u, 0), ("RunTime", 8, 0x20001008u, 0), ("FuelRate", 4, 0x20001010u, 0) },
+                read.Measurements.Select(m => (m.Name, (int)m.Size, m.Address, (int)m.AddressExtension)));
             Assert.Throws<FileNotFoundException>(() => library.OpenA2LFile(file + ".missing"));
         }
 

@@ -545,6 +545,7 @@ namespace EllaNor.Forms
 
         private void BtnXCPClick(object sender, EventArgs e)
         {
+            Globals.CurrentBus = (sender as ConfigButton).ParentBus;
             var button = sender as Button;
             FormHelper.ShowAtPoint(new FormXCP(), button.PointToScreen(new Point(button.Width + 1, 0)), true);
         }

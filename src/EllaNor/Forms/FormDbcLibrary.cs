@@ -589,7 +589,8 @@ namespace EllaNor.Forms
             if (UpdateMode != LibraryDict.ContainsKey(a2l))
                 return;
 
-            // An A2L file is kept by name only, so it shows as a file node without messages.
+            // An A2L file shows as a file node without children; its measurements are chosen in
+            // the XCP editor.
             if (UpdateMode)
             {
                 TreeNodeAdv a2lNode = LibraryDict[a2l];

@@ -14,7 +14,7 @@ namespace EllaNor.Forms
     public class FormTools : MetroForm
     {
         public Button btnLogAll, btnError, btnFilter, btnJ1939, btnDigital, btnAnalog, btnGNSS, btnAccelerometer, btnGyro;
-        public Button btnUds, btnDBC, btnTrigger, btnFTP, btnLINMaster, btnLinLogAll, btnParam, btnPeriodic, btnSnapshot;
+        public Button btnUds, btnDBC, btnTrigger, btnFTP, btnLINMaster, btnLinLogAll, btnParam, btnPeriodic, btnSnapshot, btnXCP;
 
         private readonly FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
         private readonly ImageList imageList24 = new ImageList();
@@ -60,6 +60,7 @@ namespace EllaNor.Forms
             btnSnapshot = AddButton("DAQ", 22, BlockType.DAQ);
             btnLinLogAll = AddButton("LIN Log All", 25, BlockType.LINLogAll);
             btnLINMaster = AddButton("LIN Master", 26, BlockType.LINMaster);
+            btnXCP = AddButton("XCP", 7, BlockType.XCP);
         }
 
         private Button AddButton(string text, int imageIndex, BlockType type)

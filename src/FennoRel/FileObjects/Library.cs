@@ -222,7 +222,7 @@ namespace FennoRel.FileObjects
         {
             if (!File.Exists(fileName))
                 throw new FileNotFoundException("A2L file not found: " + fileName, fileName);
-            return new A2lParserLib.A2lParser();
+            return A2lParserLib.A2lParser.Load(fileName);
         }
     }
 }
