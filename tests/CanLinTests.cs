@@ -313,8 +313,11 @@ namespace EllaNor.Tests
 
                 can2 = (CANBus)Bus(BusType.Can, 2);
                 Assert.Equal(setUp, can2.SingleEventMsgs.Select(m => m.strData));
-                // A new XCP block on the bus opens with the set-up that came back.
+                // A new XCP block on the bus, still there when the closed Configuration panel is
+                // built again, opens with the set-up that came back.
                 Drop(Globals.FrmTools.btnXCP, can2);
+                Globals.FrmConfig.Close();
+                Call(form, "btnConfiguration_Click", null, EventArgs.Empty);
                 Block(can2, BlockType.XCP).PerformClick();
                 xcp = Open<FormXCP>();
                 Assert.Equal(("701", "702", true, 3m, 2m), (Field<TextBox>(xcp, "tbMasterId").Text, Field<TextBox>(xcp, "tbSlaveId").Text, Field<CheckBox>(xcp, "chbExtended").Checked, Field<NumericUpDown>(xcp, "numEvent").Value, Field<NumericUpDown>(xcp, "numPrescaler").Value));

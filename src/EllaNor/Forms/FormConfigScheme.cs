@@ -752,6 +752,11 @@ namespace EllaNor.Forms
                             button.Width = button.Width + 5;
                             button.Click += new EventHandler(BtnSnapshotClick);
                         }
+                        else if (block.Type == BlockType.XCP)
+                        {
+                            button = new ConfigButton(imageList24, toolsVersion.btnXCP.ImageIndex, toolsVersion.btnXCP.Text);
+                            button.Click += new EventHandler(BtnXCPClick);
+                        }
 
                         //lin
                         if (block.Type == BlockType.LINLogAll)
