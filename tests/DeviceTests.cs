@@ -186,10 +186,20 @@ namespace EllaNor.Tests
             {
                 File.WriteAllBytes(Path.Combine(logger.Dir, "sd", "0", "old.rxd"), new byte[10]);
                 Assert.True(ActiveRex.Interface.Connected);
-                Assert.Equal(0, ActiveRex.Interface.SDFormat(1, 2, new byte[] { 60, 40 }, out short status));
+                // The partitions dialog shares the card equally, the last taking the remainder.
+                byte[] sizes;
+                using (var choose = new FormPartitions())
+                {
+                    choose.Show();
+                    ((NumericUpDown)choose.Controls.Find("numPartitions", true).Single()).Value = 3;
+                    ((Button)choose.Controls.Find("btnOK", true).Single()).PerformClick();
+                    sizes = choose.PartitionSizes;
+                }
+                Assert.Equal(new byte[] { 33, 33, 34 }, sizes);
+                Assert.Equal(0, ActiveRex.Interface.SDFormat(1, (byte)sizes.Length, sizes, out short status));
                 Assert.Equal(0, status);
                 Assert.Equal(0, ActiveRex.Interface.GetRexgenInfo(out byte partitions, out _));
-                Assert.Equal(2, partitions);
+                Assert.Equal(3, partitions);
                 Assert.Equal(0, ActiveRex.Interface.SDLogCount(0));
             }
         }
