@@ -300,11 +300,15 @@ namespace EllaNor.Tests
                 logger.UseFtp = false;
                 logger.S3Settings = s3;
                 s3.Enabled = true;
+                // An open network: no key was typed.
+                logger.UseWiFi = true;
+                logger.WiFiSettings = new WiFi { Name = "wifi " + id, SSID = "cafe" };
                 before = new[] { Dump(s3), Dump(mobile) };
                 SaveAndOpen(main);
                 logger = Globals.MainProject.Logger;
                 Assert.Equal(before, new[] { Dump(logger.S3Settings), Dump(logger.MobileSettings) });
                 Assert.Null(logger.FtpSettings);
+                Assert.Equal(("wifi " + id, "cafe", ""), (logger.WiFiSettings.Name, logger.WiFiSettings.SSID, logger.WiFiSettings.PSK));
             }
             finally
             {
@@ -312,6 +316,8 @@ namespace EllaNor.Tests
                 Globals.FTPs.RemoveAll(x => x.Label == ftp.Label);
                 Globals.Mobiles.RemoveAll(x => x.Label == mobile.Label);
                 Globals.S3List.RemoveAll(x => x.Bucket == s3.Bucket);
+                Globals.WifiList.RemoveAll(x => x.Name == "wifi " + id);
+                Globals.SaveWifiList();
                 Globals.SaveFtpList();
                 Globals.SaveMobileList();
                 Globals.SaveS3List();

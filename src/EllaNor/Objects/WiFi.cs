@@ -26,7 +26,7 @@ namespace EllaNor.Objects
 			return ip;
         }
 		public byte Security { get; set; }
-		public string PSK { get; set; }
+		public string PSK { get; set; } = "";
 		public byte RealTimeSource { get; set; }
 		public string NtpServer { get; set; }
 		public uint Timeout { get; set; }
@@ -36,8 +36,8 @@ namespace EllaNor.Objects
 			var res = new RXD.Blocks.BinConfigWiFi(null);
 			res.header.uniqueid = UID;
 			rxd.Add(res);
-			// Each size is written before its text; Name, SSID and PSK must be non-null or Length
-			// throws.
+			// Each size is written before its text; Name and SSID must be non-null or Length throws.
+			// An open network keeps the empty PSK.
 			res[RXD.Blocks.BinConfigWiFi.BinProp.NameSize] = Name.Length;
 			res[RXD.Blocks.BinConfigWiFi.BinProp.Name] = Name;
 			res[RXD.Blocks.BinConfigWiFi.BinProp.SSIDSize] = SSID.Length;
