@@ -1,6 +1,6 @@
+using FennoRel.FileObjects;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 
 namespace A2lParserLib
@@ -52,16 +52,16 @@ namespace A2lParserLib
                     for (i += 5; i < tokens.Count - 1 && !(tokens[i] == "/end" && tokens[i + 1] == "MEASUREMENT"); i++)
                     {
                         if (tokens[i] == "ECU_ADDRESS")
-                            measurement.Address = ParseNumber(tokens[++i]);
+                            measurement.Address = OutputMessageListHelper.ParseNumber(tokens[++i], 0);
                         else if (tokens[i] == "ECU_ADDRESS_EXTENSION")
-                            measurement.AddressExtension = (byte)ParseNumber(tokens[++i]);
+                            measurement.AddressExtension = (byte)OutputMessageListHelper.ParseNumber(tokens[++i], 0);
                     }
                     a2l.Measurements.Add(measurement);
                 }
                 else if (tokens[i] == "CAN_ID_MASTER" && a2l.CanIdMaster == 0)
-                    a2l.CanIdMaster = ParseNumber(tokens[++i]);
+                    a2l.CanIdMaster = OutputMessageListHelper.ParseNumber(tokens[++i], 0);
                 else if (tokens[i] == "CAN_ID_SLAVE" && a2l.CanIdSlave == 0)
-                    a2l.CanIdSlave = ParseNumber(tokens[++i]);
+                    a2l.CanIdSlave = OutputMessageListHelper.ParseNumber(tokens[++i], 0);
             }
             return a2l;
         }
@@ -91,13 +91,6 @@ namespace A2lParserLib
                 default:
                     return 0;
             }
-        }
-
-        static uint ParseNumber(string text)
-        {
-            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
-                return uint.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-            return uint.Parse(text, NumberStyles.Integer, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

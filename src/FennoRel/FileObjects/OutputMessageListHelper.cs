@@ -142,7 +142,10 @@ namespace FennoRel.FileObjects
             File.WriteAllText(fileName, sb.ToString());
         }
 
-        static uint ParseNumber(string text, uint defaultValue)
+        /// <summary>
+        /// Decimal or "0x" hex text as a number; defaultValue when there is no text.
+        /// </summary>
+        internal static uint ParseNumber(string text, uint defaultValue)
         {
             if (text == null)
                 return defaultValue;
