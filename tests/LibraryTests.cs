@@ -48,8 +48,7 @@ namespace EllaNor.Tests
                     ((Button)(box == null ? links.CancelButton : links.AcceptButton)).PerformClick();
                     return;
                 }
-                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                ((Button)dialog.AcceptButton).PerformClick();
+                OpenInFileDialog(dialog, file);
             });
         }
 

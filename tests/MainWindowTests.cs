@@ -18,6 +18,20 @@ namespace EllaNor.Tests
         }
 
         /// <summary>
+        /// Opens file in an open-file dialog as a user types it: its folder first, since the dialog
+        /// refuses a file while the folder it shows (the last one used) no longer exists.
+        /// </summary>
+        internal static void OpenInFileDialog(Form dialog, string file)
+        {
+            ComboBox name = dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            foreach (string text in new[] { System.IO.Path.GetDirectoryName(file), file })
+            {
+                name.Text = text;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }
+        }
+
+        /// <summary>
         /// Runs action while a timer closes the first dialog it opens, and returns the dialog's text.
         /// With answer, each dialog the action opens is handed to answer, which closes it.
         /// </summary>

@@ -85,8 +85,7 @@ namespace EllaNor.Tests
                     // File > Import Recorded Data, the log's name typed in the open dialog.
                     Answering(() => MainWindowTests.Click(form, "btnShowDatalog_Click"), dialog =>
                     {
-                        dialog.ActiveControl.Text = log;
-                        dialog.AcceptButton.PerformClick();
+                        MainWindowTests.OpenInFileDialog(dialog, log);
                         return true;
                     });
                     FormRXD viewer = Application.OpenForms.OfType<FormRXD>().Single();
