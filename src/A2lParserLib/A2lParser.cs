@@ -10,18 +10,8 @@ namespace A2lParserLib
     /// (the items XCP can read from the module's memory) and the CAN identifiers of its XCP on CAN
     /// interface. Nothing else in the file (characteristics, conversions) is read.
     /// </summary>
-    public class A2lParser
+    public class A2lParser : SignalDatabaseFile
     {
-        /// <summary>
-        /// The imported file (usually its full path).
-        /// </summary>
-        public string FileName { get; set; } = "";
-
-        /// <summary>
-        /// Name of the library copy (.isf) in the project; identifies the description.
-        /// </summary>
-        public string FileNameSerialized { get; set; } = "";
-
         /// <summary>
         /// The measurements, in file order.
         /// </summary>
@@ -135,40 +125,6 @@ namespace A2lParserLib
                 }
             }
             return tokens;
-        }
-
-        /// <summary>
-        /// Same library entry: the same FileNameSerialized (case-insensitive); without one, only
-        /// the same object is equal.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            if (ReferenceEquals(this, obj))
-                return true;
-            if (!(obj is A2lParser other))
-                return false;
-            if (string.IsNullOrEmpty(FileNameSerialized) || string.IsNullOrEmpty(other.FileNameSerialized))
-                return false;
-            return string.Equals(FileNameSerialized, other.FileNameSerialized, StringComparison.OrdinalIgnoreCase);
-        }
-
-        public override int GetHashCode()
-        {
-            if (string.IsNullOrEmpty(FileNameSerialized))
-                return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
-            return StringComparer.OrdinalIgnoreCase.GetHashCode(FileNameSerialized);
-        }
-
-        public override string ToString()
-        {
-            try
-            {
-                return Path.GetFileNameWithoutExtension(FileName) ?? "";
-            }
-            catch (ArgumentException)
-            {
-                return FileName ?? "";
-            }
         }
     }
 

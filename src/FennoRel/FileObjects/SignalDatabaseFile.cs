@@ -4,7 +4,7 @@ using System.IO;
 namespace FennoRel.FileObjects
 {
     /// <summary>
-    /// File naming shared by the library's signal databases (DBC, LDF).
+    /// File naming shared by the library's signal databases (DBC, LDF, A2L).
     /// FileName is the imported file (usually its full path); FileNameSerialized is the name of
     /// the library copy (.isf) in the project and identifies the database in the library, in
     /// bus-channel references and in triggers.
