@@ -540,11 +540,9 @@ namespace Syncfusion.Windows.Forms.Tools
                     int[] b = bounds.Select(int.Parse).ToArray();
                     FloatControl(info.Control, new Rectangle(b[0], b[1], b[2], b[3]));
                 }
-                else if (Enum.TryParse((string)element.Attribute("Dock"), out DockStyle dock) && dock != DockStyle.None)
-                {
-                    DockingStyle style = dock == DockStyle.Left ? DockingStyle.Left : dock == DockStyle.Right ? DockingStyle.Right : dock == DockStyle.Bottom ? DockingStyle.Bottom : DockingStyle.Fill;
+                // The saved DockStyle names the DockingStyle it was docked with (None: not docked).
+                else if (Enum.TryParse((string)element.Attribute("Dock"), out DockingStyle style))
                     DockControl(info.Control, HostControl, style, (int)element.Attribute("Size"));
-                }
                 SetDockVisibility(info.Control, (bool)element.Attribute("Visible"));
             }
             return true;

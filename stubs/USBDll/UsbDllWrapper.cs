@@ -18,14 +18,14 @@ namespace USBDll
 
         public static byte DPUSBStartLiveData(byte ch)
         {
-            if (!USBDllComm.Connected) return CommError;
+            if (USBDllComm.Folder == null) return CommError;
             lock (LiveChannels) LiveChannels[ch] = 0;
             return 1;
         }
 
         public static byte DPUSBStopLiveData(byte ch)
         {
-            if (!USBDllComm.Connected) return CommError;
+            if (USBDllComm.Folder == null) return CommError;
             lock (LiveChannels) LiveChannels.Remove(ch);
             return 1;
         }
@@ -33,7 +33,7 @@ namespace USBDll
         /// <summary>0 = the next block is in <paramref name="buf"/> (512 bytes), 1 = no data, 6 = not connected.</summary>
         public static byte DPUSBGetLiveData(byte ch, IntPtr buf)
         {
-            if (!USBDllComm.Connected) return CommError;
+            if (USBDllComm.Folder == null) return CommError;
             Thread.Sleep(100);
             byte[] block;
             lock (LiveChannels)
