@@ -274,11 +274,7 @@ namespace FennoRel.Helpers
                 throw new NotSupportedException(type.Name + " export is not available yet");
             }
             var reader = new RXDataReader(rxd);
-            List<RecBase> frames = trace?.OfType<RecBase>().ToList();
-            if (frames == null || frames.Count == 0)
-            {
-                frames = reader.OrderBy(r => r.FloatTimestamp).ToList();
-            }
+            List<RecBase> frames = Frames(reader, trace);
             progress?.Invoke(33);
             if (channels == null || channels.Count == 0)
             {
@@ -292,12 +288,22 @@ namespace FennoRel.Helpers
         }
 
         /// <summary>
-        /// The log's channels decoded with database (null: none), as Export decodes them.
+        /// The frames of trace, when it holds any; else the log's, read in time order.
         /// </summary>
-        public static DoubleDataCollection Decode(BinRXD rxd, ExportCollections database)
+        static List<RecBase> Frames(RXDataReader reader, TraceCollection trace)
+        {
+            List<RecBase> frames = trace?.OfType<RecBase>().ToList();
+            return frames == null || frames.Count == 0 ? reader.OrderBy(r => r.FloatTimestamp).ToList() : frames;
+        }
+
+        /// <summary>
+        /// The log's channels decoded with database (null: none), as Export decodes them, from the
+        /// frames of trace when it holds any.
+        /// </summary>
+        public static DoubleDataCollection Decode(BinRXD rxd, ExportCollections database, TraceCollection trace = null)
         {
             var reader = new RXDataReader(rxd);
-            return Decode(reader.Collect(reader.OrderBy(r => r.FloatTimestamp)), database);
+            return Decode(reader.Collect(Frames(reader, trace)), database);
         }
 
         /// <summary>
@@ -310,12 +316,12 @@ namespace FennoRel.Helpers
         static DoubleDataCollection Decode(IEnumerable<RecBase> frames, ExportCollections database)
         {
             var result = new DoubleDataCollection();
-            var decoders = new Dictionary<Tuple<RecordType, byte, uint>, List<Action<RecBase>>>();
+            var decoders = new Dictionary<(RecordType, byte, uint), List<Action<RecBase>>>();
             void Add(RecordType type, byte bus, uint id, BasicItemInfo signal, int startBit, int bitCount, DBCByteOrder order, DBCValueType value, Conversion conversion)
             {
                 var channel = new DoubleData() { identifier = (ulong)result.Count, ChannelName = signal.Name, ChannelUnits = signal.Units };
                 result.Add(channel);
-                var key = Tuple.Create(type, bus, id);
+                var key = (type, bus, id);
                 if (!decoders.ContainsKey(key))
                 {
                     decoders[key] = new List<Action<RecBase>>();
@@ -341,9 +347,10 @@ namespace FennoRel.Helpers
             foreach (RecBase frame in frames)
             {
                 uint id = frame.IsExtended ? frame.ID | DbcMessage.ExtendedFlag : frame.ID;
-                if (decoders.TryGetValue(Tuple.Create(frame.Type, frame.BusChannel, id), out var decode))
+                if (decoders.TryGetValue((frame.Type, frame.BusChannel, id), out var decode))
                 {
-                    decode.ForEach(d => d(frame));
+                    foreach (Action<RecBase> d in decode)
+                        d(frame);
                 }
             }
             return result;

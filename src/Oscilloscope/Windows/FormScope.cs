@@ -58,8 +58,8 @@ namespace Oscilloscope.Windows
 
         /// <summary>
         /// Decodes the log's channels again with the viewer's bus signal assignment
-        /// (rxdMain.extSignals): the live recording when the trace holds one, else the file. With
-        /// no signal assigned the chart is emptied.
+        /// (rxdMain.extSignals) from the frames of the trace: the live recording when the trace
+        /// holds one, else the file. With no signal assigned the chart is emptied.
         /// </summary>
         public void UpdateData(Action<object> ProgressCallback)
         {
@@ -70,7 +70,7 @@ namespace Oscilloscope.Windows
                 SetChannels(new DoubleDataCollection());
                 return;
             }
-            SetChannels(DataHelper.Decode(log, signals));
+            SetChannels(DataHelper.Decode(log, signals, rxdMain.trace?.TraceData));
             ProgressCallback?.Invoke(100);
         }
 
@@ -85,7 +85,6 @@ namespace Oscilloscope.Windows
             }
             double first = Channels.Where(c => c.linePoints.Count > 0).Select(c => c.linePoints[0].X).DefaultIfEmpty().Min();
             timeAxis.Zoom(first, first + span);
-            ReducePoints();
         }
 
         void SetChannels(DoubleDataCollection data)
@@ -97,11 +96,11 @@ namespace Oscilloscope.Windows
             foreach (ChannelData channel in Channels)
             {
                 channel.linePoints.AddRange(channel.data.Timestamps.Zip(channel.data.Values, (t, v) => new DataPoint(t, v)));
-                channel.OnVisible = LayoutChannels;
+                // Adding the item checked sets Visible; the layout follows once all are listed.
                 channelList.Items.Add(channel.Name + (channel.Units == "" ? "" : " [" + channel.Units + "]"), channel.Visible);
+                channel.OnVisible = LayoutChannels;
             }
             timeAxis.Reset();
-            zoomed = false;
             LayoutChannels();
         }
 
@@ -143,7 +142,7 @@ namespace Oscilloscope.Windows
                 max = ends.Max();
             }
             double span = Math.Max(max - min, 1e-6);
-            foreach (ChannelData channel in Channels)
+            foreach (ChannelData channel in Channels.Where(c => c.Visible))
             {
                 channel.lineSeries.ItemsSource = channel.GetReducedPoints(min - span, max + span, 3 * Math.Max(view.Width, 1));
             }

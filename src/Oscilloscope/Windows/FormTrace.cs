@@ -56,7 +56,10 @@ namespace Oscilloscope.Windows
             grid.CellValueNeeded += (s, e) =>
             {
                 var row = TraceData[e.RowIndex] as IRecordGridItem;
-                e.Value = row == null ? "" : new[] { row.strTimestamp, row.strBusChannel, row.strCanID, row.strFlags, row.strDLC, row.strData }[e.ColumnIndex];
+                e.Value = row == null ? "" : e.ColumnIndex switch
+                {
+                    0 => row.strTimestamp, 1 => row.strBusChannel, 2 => row.strCanID, 3 => row.strFlags, 4 => row.strDLC, _ => row.strData
+                };
             };
             Controls.Add(grid);
             Controls.Add(status);
