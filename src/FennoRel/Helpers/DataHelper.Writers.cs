@@ -107,7 +107,7 @@ namespace FennoRel.Helpers
         /// </summary>
         static void WriteLineProtocol(ExportData data, string path)
         {
-            long start = (data.Log.DatalogStartTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).Ticks * 100;
+            long start = Generic.DateUtility.ToUnixNanoseconds(data.Log.DatalogStartTime);
             using (StreamWriter w = TextFile(path))
             {
                 foreach (var channel in data.Channels)

@@ -1,3 +1,4 @@
+using FennoRel.Generic;
 using FennoRel.Helpers;
 using MDF4xx.Blocks;
 using MDF4xx.Frames;
@@ -150,20 +151,12 @@ namespace MDF4xx.IO
             fh[(int)FHLinks.fh_md_comment] = Text("MD", new XElement(ns + "FHcomment", new XElement(ns + "TX", "Converted from a data log"),
                 new XElement(ns + "tool_id", program.GetName().Name), new XElement(ns + "tool_vendor", program.GetCustomAttribute<AssemblyCompanyAttribute>()?.Company ?? ""),
                 new XElement(ns + "tool_version", program.GetName().Version)).ToString(SaveOptions.DisableFormatting));
-            long history = Block("FH", fh, Bytes(w => { w.Write(Nanoseconds(DateTime.Now)); w.Write(new byte[8]); }));
+            long history = Block("FH", fh, Bytes(w => { w.Write(DateUtility.ToUnixNanoseconds(DateTime.Now)); w.Write(new byte[8]); }));
             var hd = new long[(int)HDLinks.linkcount];
             hd[(int)HDLinks.hd_dg_first] = first;
             hd[(int)HDLinks.hd_fh_first] = history;
             bw.Seek(64, SeekOrigin.Begin);
-            Block("HD", hd, Bytes(w => { w.Write(Nanoseconds(data.Log.DatalogStartTime)); w.Write(new byte[24]); }));
-        }
-
-        /// <summary>
-        /// UTC nanoseconds since 1970.
-        /// </summary>
-        private static ulong Nanoseconds(DateTime time)
-        {
-            return (ulong)(time.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).Ticks * 100;
+            Block("HD", hd, Bytes(w => { w.Write(DateUtility.ToUnixNanoseconds(data.Log.DatalogStartTime)); w.Write(new byte[24]); }));
         }
 
         private static Channel Time()

@@ -74,7 +74,6 @@ namespace RXD.Base
         /// (decrypted, or with shifted timestamps); Dispose deletes it.
         /// </summary>
         private string tempFolder;
-        private static readonly DateTime UnixEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         #endregion
 
         #region CTOR
@@ -302,7 +301,7 @@ namespace RXD.Base
                         // The end block holds the log's start time and, in an encrypted log, its data key.
                         DataOffset = start + length;
                         if (length >= header.Size + 8)
-                            DatalogStartTime = UnixEpoch.AddMilliseconds(br.ReadUInt64()).ToLocalTime();
+                            DatalogStartTime = FennoRel.Generic.DateUtility.UnixEpoch.AddMilliseconds(br.ReadUInt64()).ToLocalTime();
                         if (length > header.Size + 8)
                             dataKey = br.ReadBytes(length - header.Size - 8);
                         break;

@@ -14,11 +14,6 @@ namespace RXD.DataRecords
     /// </summary>
     public class RecBase : IRecordTimeAdapter, IRecordGridItem, ITraceConvertAdapter
     {
-        /// <summary>
-        /// Bytes before the data: type, flags, UID, timestamp, ID, DLC, pack type.
-        /// </summary>
-        internal const int HeaderSize = 14;
-
         public RecordType Type { get; set; }
         /// <summary>
         /// MessageFlags (CanTrace), CanErrorFlags (CanError) or LinMessageFlags (LinTrace).
