@@ -876,17 +876,8 @@ namespace EllaNor.Forms
         {
             foreach (TreeNodeAdv nd in treeLib.Nodes)
             {
-                if (nd.TagObject is DBC && (nd.TagObject as DBC).FileNameSerialized == fileName)
-                {
-                    nd.LeftImageIndices = new int[] { imageIndex };
-                }
-
-                if (nd.TagObject is LDF && (nd.TagObject as LDF).FileNameSerialized == fileName)
-                {
-                    nd.LeftImageIndices = new int[] { imageIndex };
-                }
-
-                if (nd.TagObject is A2lParserLib.A2lParser && (nd.TagObject as A2lParserLib.A2lParser).FileNameSerialized == fileName)
+                // DBC, LDF and A2L files alike.
+                if (nd.TagObject is SignalDatabaseFile file && file.FileNameSerialized == fileName)
                 {
                     nd.LeftImageIndices = new int[] { imageIndex };
                 }
