@@ -629,6 +629,17 @@ namespace Dalnono.Objects
             // Encrypted logs are included in the listing only when a key was imported
             // successfully.
             var files = EncryptionFile != "" ? GetFilesByExtensions(new DirectoryInfo(FilesPath), BinRXD.Extension, BinRXD.EncryptedExtension) : GetFilesByExtensions(new DirectoryInfo(FilesPath), BinRXD.Extension);
+            // The signals are read once for every log; a signal file that cannot be read stops here.
+            ExportDbcCollection allSignals;
+            try
+            {
+                allSignals = BuildSignalsFromSettings();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                return;
+            }
             // In concatenation mode all logs are merged into one temp file and converted once.
             // Otherwise each file is converted on its own, and a failure only marks that file.
             if (ConcatenateVideo)
@@ -641,7 +652,6 @@ namespace Dalnono.Objects
                 try
                 {
                     Console.Write("Processing folder " + FilesPath);
-                    var allSignals = BuildSignalsFromSettings();
                     using (var rxdFile = BinRXD.Load(merged))
                     {
                         if (rxdFile == null)
@@ -673,7 +683,6 @@ namespace Dalnono.Objects
                     try
                     {
                         Console.Write("Processing " + Path.GetFileName(f.Name));
-                        var allSignals = BuildSignalsFromSettings();
                         using (var rxdFile = BinRXD.Load(f.FullName))
                         {
                             if (rxdFile == null)
