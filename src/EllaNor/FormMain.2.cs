@@ -260,15 +260,23 @@ namespace EllaNor
             }
             if (this.xmlOpenFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                if (!DoOpenProject(xmlOpenFileDialog.FileName))
-                    return;
-                // The save dialog is primed with the opened path, so SaveAsProject writes the
-                // archive back to the same file.
-                this.dlgSaveProject.FileName = xmlOpenFileDialog.FileName;
-                AddRecentFile(xmlOpenFileDialog.FileName);
-                Globals.ShowSummary();
-                Globals.ProjectSaved = true;
+                OpenProjectFile(xmlOpenFileDialog.FileName);
             }
+        }
+
+        /// <summary>
+        /// Opens fileName as the project and adds it to the recent files.
+        /// </summary>
+        private void OpenProjectFile(string fileName)
+        {
+            if (!DoOpenProject(fileName))
+                return;
+            // The save dialog is primed with the opened path, so SaveAsProject writes the
+            // archive back to the same file.
+            this.dlgSaveProject.FileName = fileName;
+            AddRecentFile(fileName);
+            Globals.ShowSummary();
+            Globals.ProjectSaved = true;
         }
         private void btnSaveProject_Click(object sender, EventArgs e)
         {

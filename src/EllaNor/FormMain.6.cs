@@ -222,13 +222,7 @@ namespace EllaNor
                 {
                     if (!Globals.ProjectSaved && ShowSaveDialog() == DialogResult.Cancel)
                         return;
-                    if (DoOpenProject(recent))
-                    {
-                        dlgSaveProject.FileName = recent;
-                        AddRecentFile(recent);
-                        Globals.ShowSummary();
-                        Globals.ProjectSaved = true;
-                    }
+                    OpenProjectFile(recent);
                 });
             }
             tsmiRecentFiles.Enabled = RecentFilesList.Count > 0;
@@ -505,23 +499,9 @@ namespace EllaNor
                 MessageBox.Show("Error loading Configuration!" + Environment.NewLine + Environment.NewLine + binRXD?.Error, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            string outputFile = Path.Combine(PathHelper.TempPath, "External.bin");
-            binRXD.ToRXD(outputFile, true);
             string name = Path.GetFileNameWithoutExtension(xmlExternalOpen.FileName);
-            switch (ActiveRex.Interface.Reconfigure(outputFile))
-            {
-                case USBDll.ConfigureResult.Ok:
-                    lblStatusTime.Text = "Configuration: " + name;
-                    Globals.FormProjects?.SetRexgenProject(name);
-                    MessageBox.Show("Configuration Uploaded Successfully", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    break;
-                case USBDll.ConfigureResult.Fail:
-                    MessageBox.Show("Reconfigure Failed", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    break;
-                case USBDll.ConfigureResult.BadConfig:
-                    MessageBox.Show("Configuration Error", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    break;
-            }
+            if (FormProjects.UploadConfiguration(binRXD, name))
+                lblStatusTime.Text = "Configuration: " + name;
         }
 
         /// <summary>
@@ -645,16 +625,12 @@ namespace EllaNor
             {
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
-                SetViewerHooks();
                 new Oscilloscope.Windows.FormRXD(dlg.FileName).Show();
             }
         }
 
         private async void btnLiveData_Click(object sender, EventArgs e)
         {
-            SetViewerHooks();
-            // The interface the program starts with (USB) is set without its hooks.
-            Globals.UpdateOscilloscopeMethods();
             var viewer = new Oscilloscope.Windows.FormRXD() { Text = "Live data" };
             viewer.Show();
             await viewer.trace.StartLiveData();
@@ -672,7 +648,6 @@ namespace EllaNor
                 dockingManager1.SetDockVisibility(open, true);
                 return;
             }
-            SetViewerHooks();
             var frm = new Oscilloscope.Windows.FormDbcToBus(null);
             if (!ShowDockForm(frm))
                 return;

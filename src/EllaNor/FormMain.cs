@@ -191,6 +191,10 @@ namespace EllaNor
             Globals.XMLProject.AppVer = Application.ProductVersion;
 
             Globals.FormMain = this;
+            // The viewer's hooks, and the live-data hooks of the interface the program starts
+            // with (USB).
+            SetViewerHooks();
+            Globals.UpdateOscilloscopeMethods();
             Globals.UpdateOnHint(this);
             Globals.ToolTip.AutoPopDelay = 5000;
             Globals.ToolTip.InitialDelay = 1000;

@@ -484,31 +484,38 @@ namespace EllaNor.Forms
 
                 }
 
-                // The configuration is written to a fixed temp file, which is overwritten on each
-                // upload.
-                string outputFile = PathHelper.TempPath + "\\External.bin";
-                binRXD.ToRXD(outputFile, true);
-
-                USBDll.ConfigureResult ret = ActiveRex.Interface.Reconfigure(outputFile);
-                switch (ret)
-                {
-                    case USBDll.ConfigureResult.Ok:
-                        // For an archive, filename now names the extracted .xml, so the logger
-                        // node shows that name.
-                        Globals.FormProjects?.SetRexgenProject(Path.GetFileNameWithoutExtension(filename));
-                        MessageBox.Show("Configuration Uploaded Successfully", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        return;
-                    case USBDll.ConfigureResult.Fail:
-                        MessageBox.Show("Reconfigure Failed", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                    case USBDll.ConfigureResult.BadConfig:
-                        MessageBox.Show("Configuration Error", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                }
-
-
-
+                // For an archive, filename now names the extracted .xml, so the logger node shows
+                // that name.
+                UploadConfiguration(binRXD, Path.GetFileNameWithoutExtension(filename));
             }
+        }
+
+        /// <summary>
+        /// Runs the configuration on the logger and says how that went; true when it was taken.
+        /// The logger node then shows name.
+        /// </summary>
+        internal static bool UploadConfiguration(BinRXD binRXD, string name)
+        {
+            // The configuration is written to a fixed temp file, which is overwritten on each
+            // upload.
+            string outputFile = PathHelper.TempPath + "\\External.bin";
+            binRXD.ToRXD(outputFile, true);
+
+            USBDll.ConfigureResult ret = ActiveRex.Interface.Reconfigure(outputFile);
+            switch (ret)
+            {
+                case USBDll.ConfigureResult.Ok:
+                    Globals.FormProjects?.SetRexgenProject(name);
+                    MessageBox.Show("Configuration Uploaded Successfully", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return true;
+                case USBDll.ConfigureResult.Fail:
+                    MessageBox.Show("Reconfigure Failed", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
+                case USBDll.ConfigureResult.BadConfig:
+                    MessageBox.Show("Configuration Error", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
+            }
+            return false;
         }
 
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
