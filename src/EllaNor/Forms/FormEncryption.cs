@@ -14,11 +14,11 @@ namespace EllaNor.Forms
 {
     /// <summary>
     /// The encryption key manager. It keeps the user's list of keys (KeyList), stored in
-    /// IniFilesPath\strings the way FormEncryptionOptions writes it. ContainerName is the key
-    /// container the logger's active key is copied into ("ReXgen"). Each key pair lives in the
-    /// key container "DalnonoKey_" + its label: New makes one, Import reads one from a key file,
-    /// Export writes the selected one to a file, Delete removes it and Set Active marks it and
-    /// copies it into ContainerName.
+    /// IniFilesPath\strings by SaveKeyList, which FormEncryptionOptions writes with too.
+    /// ContainerName is the key container the logger's active key is copied into ("ReXgen").
+    /// Each key pair lives in the key container "DalnonoKey_" + its label: New makes one, Import
+    /// reads one from a key file, Export writes the selected one to a file, Delete removes it and
+    /// Set Active marks it and copies it into ContainerName.
     /// </summary>
     public class FormEncryption : Form
     {
@@ -85,12 +85,18 @@ namespace EllaNor.Forms
         }
 
         /// <summary>
-        /// Writes KeyList to the key list file.
+        /// Writes list to the key list file, overwritten whole with the full list and its Active
+        /// flags.
         /// </summary>
-        private void SaveKeyList()
+        internal static void SaveKeyList(List<KeyLabel> list)
         {
             Directory.CreateDirectory(PathHelper.IniFilesPath);
-            File.WriteAllBytes(KeyListFile, CreateSerializer().Serialize(KeyList));
+            File.WriteAllBytes(KeyListFile, CreateSerializer().Serialize(list));
+        }
+
+        private void SaveKeyList()
+        {
+            SaveKeyList(KeyList);
             keys.ResetBindings(false);
         }
 

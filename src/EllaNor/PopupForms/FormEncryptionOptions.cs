@@ -127,18 +127,7 @@ namespace EllaNor.PopupForms
         //**********************************************************************
         private void SerializeKeys()
         {
-            if (!Directory.Exists(PathHelper.IniFilesPath))
-            {
-                Directory.CreateDirectory(PathHelper.IniFilesPath);
-            }
-
-            Serializer serializer = new Serializer(new PropertiesExtractor(), null, GroBufOptions.WriteEmptyObjects);
-
-                var xx =serializer.Serialize(Keys);
-                // The file is overwritten whole on each change, always with the full list and its
-                // Active flags.
-                File.WriteAllBytes(Path.Combine(PathHelper.IniFilesPath, "strings"), xx);
-        
+            FormEncryption.SaveKeyList(Keys);
         }
 
         //**********************************************************************
