@@ -39,6 +39,8 @@ namespace EllaNor.Forms
 
         internal void AddBlockDblClick(Button sender)
         {
+            // AddBlock reads the block to add from LastDraggedControl, as after a drag.
+            Globals.LastDraggedControl = sender;
             // Main panels are scanned from last to first, and the first bus panel that accepts the
             // block gets it. A double-click therefore adds the block to at most one bus, never to
             // every bus that could take it.

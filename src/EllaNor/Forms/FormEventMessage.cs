@@ -109,11 +109,15 @@ namespace EllaNor.Forms
             else if (column == 2)
                 m.CanType = text;
             else if (column == 3)
+            {
                 m.strDLC = text;
+                // The data set again is padded or cut to the new length.
+                m.strData = m.strData;
+            }
+            else if (column == 4)
+                m.strData = text;
             else if (column == 5 && uint.TryParse(text, out uint delay))
                 m.Delay = delay;
-            if (column == 3 || column == 4)
-                m.strData = column == 4 ? text : m.strData;
         }
 
         /// <summary>

@@ -77,12 +77,7 @@ namespace EllaNor.Forms
             };
             button.MouseDown += (s, e) => dragStart = e.Location;
             button.MouseMove += Button_MouseMove;
-            // AddBlock reads the block to add from LastDraggedControl, as after a drag.
-            button.DoubleClick += (s, e) =>
-            {
-                Globals.LastDraggedControl = (Button)s;
-                Globals.FrmConfig?.AddBlockDblClick((Button)s);
-            };
+            button.DoubleClick += (s, e) => Globals.FrmConfig?.AddBlockDblClick((Button)s);
             pnlButtons.Controls.Add(button);
             return button;
         }
