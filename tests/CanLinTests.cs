@@ -10,17 +10,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
+using static EllaNor.Tests.MainWindowTests;
 
 namespace EllaNor.Tests
 {
     public class CanLinTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
         static void Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
 
@@ -29,8 +27,6 @@ namespace EllaNor.Tests
             Application.DoEvents();
             return Application.OpenForms.OfType<T>().Concat(Globals.DockManager.ControlsArray.OfType<T>()).Last(f => !f.IsDisposed);
         }
-
-        static string Data(string name, [CallerFilePath] string here = "") => Path.Combine(Path.GetDirectoryName(here), "Data", name);
 
         static Bus Bus(BusType type, byte index = 0) => Globals.MainProject.GetBus(type, index);
 
@@ -45,23 +41,11 @@ namespace EllaNor.Tests
         static void Drop(Button tool, Bus bus, string file = null)
         {
             Globals.LastDraggedControl = tool;
-            var timer = new Timer { Interval = 200 };
-            if (file != null)
-            {
-                // Mono's file dialog: its Open button is pressed on the name set before it shows.
-                FileDialog dialog = Field<FileDialog>(Globals.FrmConfig, "dlgOpenDBC");
-                dialog.FileName = file;
-                timer.Tick += (s, e) =>
-                {
-                    if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal))
-                        return;
-                    timer.Stop();
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                };
-                timer.Start();
-            }
-            Call(Globals.FrmConfig, "flCAN_DragDropToBus", Panel(bus).LayoutPanel, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-            timer.Dispose();
+            Action drop = () => Call(Globals.FrmConfig, "flCAN_DragDropToBus", Panel(bus).LayoutPanel, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            if (file == null)
+                drop();
+            else
+                WithDialog(drop, dialog => OpenInFileDialog(dialog, file));
             Application.DoEvents();
         }
 
@@ -75,34 +59,6 @@ namespace EllaNor.Tests
             grid.EditingControl.Text = text;
             grid.CurrentCell = grid[column == 0 ? 1 : 0, row];
             Application.DoEvents();
-        }
-
-        static string Export()
-        {
-            string xml = Path.Combine(Path.GetTempPath(), "canlin.xml");
-            ManageRDXProject.Project = Globals.MainProject;
-            ManageRDXProject.XMLFile = xml;
-            string bin = "";
-            ManageRDXProject.FromProjectToRXD(ref bin);
-            return xml;
-        }
-
-        static void WithMainWindow(Action<FormMain> test)
-        {
-            var form = new FormMain();
-            form.Show();
-            try
-            {
-                test(form);
-            }
-            finally
-            {
-                // A later main window would ask to save these edits when it closes.
-                Globals.ProjectSaved = true;
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                    f.Dispose();
-                form.Dispose();
-            }
         }
 
         [Fact]
@@ -156,7 +112,7 @@ namespace EllaNor.Tests
                 Call(grid, "OnKeyUp", new KeyEventArgs(Keys.Space));
                 grid.CurrentCell = grid[0, 0];
 
-                Assert.True(form.DoOpenProject(Export()));
+                SaveAndOpen(form);
 
                 can0 = (CANBus)Bus(BusType.Can);
                 Assert.True(can0.IsCanFD);
@@ -214,7 +170,7 @@ namespace EllaNor.Tests
                 Field<TextBox>(linForm, "tbBaudrate").Text = "19200";
                 Field<Button>(linForm, "btnOk").PerformClick();
 
-                Assert.True(form.DoOpenProject(Export()));
+                SaveAndOpen(form);
 
                 Assert.Equal(new[] { "DoorStatus", "LampControl", "MasterReq" }, Globals.MainProject.LinTable.Slots.Select(x => x.Frame));
                 Assert.Equal(new uint[] { 0x21, 0x12, 0x3C }, Globals.MainProject.LinTable.Slots.Select(x => x.FrameID));
@@ -244,7 +200,7 @@ namespace EllaNor.Tests
                     }
                 }
 
-                Assert.True(form.DoOpenProject(Export()));
+                SaveAndOpen(form);
 
                 can1 = (CANBus)Bus(BusType.Can, 1);
                 Assert.Equal(new uint[] { 0x7E0 }, can1.SingleEventMsgs.Select(m => m.CanID));
@@ -273,28 +229,20 @@ namespace EllaNor.Tests
                 Field<NumericUpDown>(xcp, "numEvent").Value = 3;
                 Field<NumericUpDown>(xcp, "numPrescaler").Value = 2;
                 // The file dialog takes the file; Add Items gets every item it lists checked.
-                var dialog = Field<FileDialog>(xcp, "dlgOpenA2L");
-                dialog.FileName = Data("sample.a2l");
                 string[] listed = null;
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
+                WithDialog(() => Field<Button>(xcp, "btnAddItems").PerformClick(), dialog =>
                 {
-                    var items = Application.OpenForms.OfType<FormAddItems>().SingleOrDefault();
-                    if (items != null)
+                    if (!(dialog is FormAddItems items))
                     {
-                        timer.Stop();
-                        var list = Field<CheckedListBox>(items, "lstItems");
-                        listed = list.Items.Cast<A2lParserLib.A2lMeasurement>().Select(m => m.Name).ToArray();
-                        for (int i = 0; i < list.Items.Count; i++)
-                            list.SetItemChecked(i, true);
-                        Field<Button>(items, "btnOk").PerformClick();
+                        OpenInFileDialog(dialog, Data("sample.a2l"));
+                        return;
                     }
-                    else if (Application.OpenForms.Cast<Form>().Any(f => f.Modal))
-                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                };
-                timer.Start();
-                Field<Button>(xcp, "btnAddItems").PerformClick();
-                timer.Dispose();
+                    var list = Field<CheckedListBox>(items, "lstItems");
+                    listed = list.Items.Cast<A2lParserLib.A2lMeasurement>().Select(m => m.Name).ToArray();
+                    for (int i = 0; i < list.Items.Count; i++)
+                        list.SetItemChecked(i, true);
+                    Field<Button>(items, "btnOk").PerformClick();
+                });
                 Assert.Equal(new[] { "EngineSpeed", "CoolantTemp", "Odometer", "FuelRate" }, listed);
                 Field<Button>(xcp, "btnOk").PerformClick();
 
@@ -309,7 +257,7 @@ namespace EllaNor.Tests
                 Assert.Equal("E0 10 00 00 03 00 02 00", setUp[14]);
                 Assert.All(can2.SingleEventMsgs, m => Assert.Equal((0x701u, 0x702u, DBCMessageType.Extended), (m.CanID, m.RxIdent, m.CanMsgType)));
 
-                Assert.True(form.DoOpenProject(Export()));
+                SaveAndOpen(form);
 
                 can2 = (CANBus)Bus(BusType.Can, 2);
                 Assert.Equal(setUp, can2.SingleEventMsgs.Select(m => m.strData));
@@ -330,10 +278,8 @@ namespace EllaNor.Tests
         [Fact]
         public void PeriodicMessagesLoadFromTheCloudStandIn()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            using (var server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash", Path.Combine(dir, "stubs", "CloudServer", "serve.sh")) { UseShellExecute = false }))
+            string serve = Path.Combine(Data(""), "..", "..", "stubs", "CloudServer", "serve.sh");
+            using (var server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash", serve) { UseShellExecute = false }))
             {
                 try
                 {

@@ -13,11 +13,14 @@ using Xunit;
 
 namespace EllaNor.Tests
 {
-    public class ConfigurationFileTests : IDisposable
+    /// <summary>
+    /// Tests with a folder of their own (dir) in the temporary folder, deleted after each test.
+    /// </summary>
+    public abstract class TempFolderTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "cfgtests-" + Guid.NewGuid().ToString("N"));
+        internal readonly string dir = Path.Combine(Path.GetTempPath(), "ellanor-" + Guid.NewGuid().ToString("N"));
 
-        public ConfigurationFileTests()
+        protected TempFolderTests()
         {
             Directory.CreateDirectory(dir);
         }
@@ -26,6 +29,10 @@ namespace EllaNor.Tests
         {
             Directory.Delete(dir, true);
         }
+    }
+
+    public class ConfigurationFileTests : TempFolderTests
+    {
 
         private static BinRXD Sample()
         {

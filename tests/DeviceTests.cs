@@ -60,11 +60,6 @@ namespace EllaNor.Tests
             return task.Result;
         }
 
-        static string Label(FormMain form, string name)
-        {
-            return ((ToolStripItem)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
-        }
-
         [Fact]
         public void ConnectOverTcpIpShowsTheLoggerInTheStatusBar()
         {
@@ -77,23 +72,16 @@ namespace EllaNor.Tests
                 {
                     form.Show();
                     // The status bar's TCP/IP item opens the connect dialog, which offers the address kept in the settings.
-                    var timer = new Timer { Interval = 100 };
-                    timer.Tick += (s, e) =>
-                    {
-                        timer.Stop();
-                        Application.OpenForms.OfType<FormRexConnect>().Single().AcceptButton.PerformClick();
-                    };
-                    timer.Start();
-                    MainWindowTests.Click(form, "socketToolStripMenuItem_Click");
+                    MainWindowTests.WithDialog(() => MainWindowTests.Click(form, "socketToolStripMenuItem_Click"), dialog => ((FormRexConnect)dialog).AcceptButton.PerformClick());
 
-                    Assert.Equal("CONNECTED", Label(form, "lblStatusLogger"));
-                    Assert.Equal("Firmware: 2.1.0 RC - Out of date", Label(form, "lblStatusFirmware"));
-                    Assert.Equal("| Micro:3", Label(form, "lblMT"));
-                    Assert.Equal("SN: REXGEN 7654321", Label(form, "lblStatusSN"));
-                    Assert.StartsWith("Interface: Socket", Label(form, "lblInterface"));
+                    Assert.Equal("CONNECTED", StartupTests.Label(form, "lblStatusLogger"));
+                    Assert.Equal("Firmware: 2.1.0 RC - Out of date", StartupTests.Label(form, "lblStatusFirmware"));
+                    Assert.Equal("| Micro:3", StartupTests.Label(form, "lblMT"));
+                    Assert.Equal("SN: REXGEN 7654321", StartupTests.Label(form, "lblStatusSN"));
+                    Assert.StartsWith("Interface: Socket", StartupTests.Label(form, "lblInterface"));
 
                     MainWindowTests.Click(form, "uSBToolStripMenuItem_Click");
-                    Assert.Equal("Not Connected", Label(form, "lblStatusLogger"));
+                    Assert.Equal("Not Connected", StartupTests.Label(form, "lblStatusLogger"));
                 }
                 finally
                 {

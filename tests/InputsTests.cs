@@ -9,11 +9,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 using Xunit;
+using static EllaNor.Tests.MainWindowTests;
 
 namespace EllaNor.Tests
 {
@@ -62,7 +62,7 @@ namespace EllaNor.Tests
 
         static void ClickItem(Form form, string item)
         {
-            ((ToolStripItem)form.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            Field<ToolStripItem>(form, item).PerformClick();
             Application.DoEvents();
         }
 
@@ -80,33 +80,6 @@ namespace EllaNor.Tests
                 else
                     grid.EditingControl.Text = texts[col];
                 grid.EndEdit();
-            }
-        }
-
-        /// <summary>
-        /// Saves the project as a configuration XML as File > Save as XML does, then opens that
-        /// file. Opening records it in the user's project list; the list is put back.
-        /// </summary>
-        static void SaveAndOpen(FormMain main)
-        {
-            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
-            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
-            string xml = Path.Combine(Path.GetTempPath(), "inputstest.xml");
-            string bin = "";
-            try
-            {
-                ManageRDXProject.Project = Globals.MainProject;
-                ManageRDXProject.XMLFile = xml;
-                ManageRDXProject.FromProjectToRXD(ref bin, false);
-                Assert.True(main.DoOpenProject(xml));
-            }
-            finally
-            {
-                File.Delete(xml);
-                File.Delete(bin);
-                File.Delete(Path.ChangeExtension(bin, ".txt"));
-                Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, "inputstest"), true);
-                File.WriteAllLines(folders, saved);
             }
         }
 
@@ -426,11 +399,6 @@ namespace EllaNor.Tests
             }
         }
 
-        static string DataFile(string name, [CallerFilePath] string here = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(here), "Data", name);
-        }
-
         static TreeNodeAdv LibraryNode(TreeNodeAdvCollection nodes, string name)
         {
             foreach (TreeNodeAdv node in nodes)
@@ -448,7 +416,7 @@ namespace EllaNor.Tests
             FormMain main = Start();
             try
             {
-                Globals.MainProject.Library.OpenDBCFile(DataFile("sample.dbc"));
+                Globals.MainProject.Library.OpenDBCFile(Data("sample.dbc"));
                 Globals.FormLibrary.LoadLibrary();
                 AddBlock<Form>(Globals.FrmTools.btnSnapshot);
                 FormSnapshots daq = Globals.FrmSnapshots;

@@ -13,7 +13,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 using static EllaNor.Tests.MainWindowTests;
@@ -22,16 +21,6 @@ namespace EllaNor.Tests
 {
     public class LibraryTests
     {
-        static string Data(string name, [CallerFilePath] string here = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(here), "Data", name);
-        }
-
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         /// <summary>
         /// Imports a file with the Library pane's button: the file dialog gets its name, the link
         /// dialog the bus that link picks (none: Cancel).
@@ -57,18 +46,7 @@ namespace EllaNor.Tests
         /// </summary>
         static void WithLibrary(Action<FormDbcLibrary> test)
         {
-            var form = new FormMain();
-            try
-            {
-                form.Show();
-                Application.DoEvents();
-                test(Globals.FormLibrary);
-            }
-            finally
-            {
-                form.Dispose();
-                Globals.ProjectSaved = true;
-            }
+            WithMainWindow(form => test(Globals.FormLibrary));
         }
 
         static int Icon(TreeNodeAdv node)

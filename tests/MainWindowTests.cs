@@ -1,8 +1,11 @@
 using EllaNor.Forms;
 using EllaNor.Objects;
+using FennoRel.Helpers;
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,6 +20,69 @@ namespace EllaNor.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
+        internal static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// A file of tests/Data.
+        /// </summary>
+        internal static string Data(string name, [CallerFilePath] string here = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(here), "Data", name);
+        }
+
+        /// <summary>
+        /// Runs test on a started main window, then closes it and every form it left open, without
+        /// the question about unsaved changes.
+        /// </summary>
+        internal static void WithMainWindow(Action<FormMain> test)
+        {
+            var form = new FormMain();
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                test(form);
+            }
+            finally
+            {
+                Globals.ProjectSaved = true;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    f.Dispose();
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Saves the project as a configuration XML as File > Save as XML does, then opens that
+        /// file. Opening records it in the user's project list and makes its project folder; both
+        /// are put back.
+        /// </summary>
+        internal static void SaveAndOpen(FormMain main)
+        {
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
+            string xml = Path.Combine(Path.GetTempPath(), "reopened.xml");
+            string bin = "";
+            try
+            {
+                ManageRDXProject.Project = Globals.MainProject;
+                ManageRDXProject.XMLFile = xml;
+                ManageRDXProject.FromProjectToRXD(ref bin);
+                Assert.True(main.DoOpenProject(xml));
+            }
+            finally
+            {
+                File.Delete(xml);
+                File.Delete(bin);
+                File.Delete(Path.ChangeExtension(bin, ".txt"));
+                Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, "reopened"), true);
+                File.WriteAllLines(folders, saved);
+            }
+        }
+
         /// <summary>
         /// Opens file in an open-file dialog as a user types it: its folder first, since the dialog
         /// refuses a file while the folder it shows (the last one used) no longer exists.
@@ -24,7 +90,7 @@ namespace EllaNor.Tests
         internal static void OpenInFileDialog(Form dialog, string file)
         {
             ComboBox name = dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            foreach (string text in new[] { System.IO.Path.GetDirectoryName(file), file })
+            foreach (string text in new[] { Path.GetDirectoryName(file), file })
             {
                 name.Text = text;
                 ((Button)dialog.AcceptButton).PerformClick();

@@ -2,23 +2,22 @@ using EllaNor.Blocks;
 using EllaNor.Busses;
 using EllaNor.Objects;
 using EllaNor.xmlObjects;
+using FennoRel.Helpers;
 using RXD.Base;
 using RXD.Blocks;
 using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 using BlockType = EllaNor.Blocks.BlockType;
+using static EllaNor.Tests.MainWindowTests;
 
 namespace EllaNor.Tests
 {
     public class ProjectFileTests
     {
-        static string Data(string name, [CallerFilePath] string here = "") => Path.Combine(Path.GetDirectoryName(here), "Data", name);
-
         static CANBus Can0 => (CANBus)Globals.MainProject.GetBus(BusType.Can, 0);
 
         static void BuildProject()
@@ -44,6 +43,9 @@ namespace EllaNor.Tests
         [Fact]
         public void ProjectComesBackThroughRpfAndXmlAndExportsToRxc()
         {
+            // Opening a project records it in the user's project list; the test puts the list back.
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
             string dir = Path.Combine(Path.GetTempPath(), "ellanor-project-" + Guid.NewGuid());
             Directory.CreateDirectory(dir);
             var form = new FormMain();
@@ -79,7 +81,7 @@ namespace EllaNor.Tests
 
                 string notAProject = Path.Combine(dir, "notes.xml");
                 File.WriteAllText(notAProject, "not a configuration");
-                string message = MainWindowTests.WithDialog(() => Assert.False(form.DoOpenProject(notAProject)));
+                string message = WithDialog(() => Assert.False(form.DoOpenProject(notAProject)));
                 Assert.Contains("error", message);
                 CheckProject(logged);
             }
@@ -88,6 +90,8 @@ namespace EllaNor.Tests
                 Globals.ProjectSaved = true;
                 form.Dispose();
                 Directory.Delete(dir, true);
+                Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, "truck"), true);
+                File.WriteAllLines(folders, saved);
             }
         }
     }

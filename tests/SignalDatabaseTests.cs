@@ -1,24 +1,17 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using EllaNor.Objects;
 using FennoRel.FileObjects;
 using Xunit;
+using static EllaNor.Tests.MainWindowTests;
 
 namespace EllaNor.Tests
 {
-    public class SignalDatabaseTests
+    public class SignalDatabaseTests : TempFolderTests
     {
-        static string Data(string name, [CallerFilePath] string here = "")
+        string TempFile(string name)
         {
-            return Path.Combine(Path.GetDirectoryName(here), "Data", name);
-        }
-
-        static string TempFile(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "sigdb-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
             return Path.Combine(dir, name);
         }
 

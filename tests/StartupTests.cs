@@ -67,10 +67,9 @@ namespace EllaNor.Tests
             Assert.True(form.IsDisposed);
         }
 
-        static string Label(FormMain form, string name)
+        internal static string Label(FormMain form, string name)
         {
-            var field = typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            return ((ToolStripItem)field.GetValue(form)).Text;
+            return MainWindowTests.Field<ToolStripItem>(form, name).Text;
         }
     }
 }
