@@ -5,19 +5,13 @@ using DbcParserLib.Model;
 namespace DbcParserLib
 {
     /// <summary>
-    /// Builds a Dbc from the parsed lines. What names a node, message or signal the file does not
-    /// define is dropped.
+    /// Builds a Dbc from the parsed lines. What names a message or signal the file does not define
+    /// is dropped.
     /// </summary>
     public class DbcBuilder : IDbcBuilder
     {
-        readonly List<Node> nodes = new List<Node>();
         readonly List<Message> messages = new List<Message>();
         Message current;
-
-        public void AddNode(Node node)
-        {
-            nodes.Add(node);
-        }
 
         public void AddMessage(Message message)
         {
@@ -29,15 +23,7 @@ namespace DbcParserLib
         {
             if (current == null)
                 return;
-            signal.ID = current.ID;
             current.Signals.Add(signal);
-        }
-
-        public void AddNodeComment(string nodeName, string comment)
-        {
-            var node = nodes.FirstOrDefault(n => n.Name == nodeName);
-            if (node != null)
-                node.Comment = comment;
         }
 
         public void AddMessageComment(uint messageId, string comment)
@@ -63,7 +49,7 @@ namespace DbcParserLib
 
         public Dbc Build()
         {
-            return new Dbc(nodes, messages);
+            return new Dbc(messages);
         }
 
         Message FindMessage(uint fileId)

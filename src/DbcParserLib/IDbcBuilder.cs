@@ -9,10 +9,8 @@ namespace DbcParserLib
     /// </summary>
     public interface IDbcBuilder
     {
-        void AddNode(Node node);
         void AddMessage(Message message);
         void AddSignal(Signal signal);
-        void AddNodeComment(string nodeName, string comment);
         void AddMessageComment(uint messageId, string comment);
         void AddSignalComment(uint messageId, string signalName, string comment);
         void AddSignalValueType(uint messageId, string signalName, byte valueType);

@@ -16,7 +16,6 @@ namespace DbcParserLib
     {
         readonly ILineParser[] lineParsers =
         {
-            new NodeLineParser(),
             new MessageLineParser(),
             new SignalLineParser(),
             new CommentLineParser(),

@@ -7,7 +7,6 @@ namespace DbcParserLib.Model
     /// </summary>
     public class Signal
     {
-        public uint ID { get; set; }
         public string Name { get; set; }
         public ushort StartBit { get; set; }
         public ushort Length { get; set; }
@@ -16,10 +15,7 @@ namespace DbcParserLib.Model
         public byte ValueType { get; set; }
         public double Factor { get; set; } = 1;
         public double Offset { get; set; }
-        public double Minimum { get; set; }
-        public double Maximum { get; set; }
         public string Unit { get; set; }
-        public string[] Receiver { get; set; }
         public string Comment { get; set; }
 
         /// <summary>
