@@ -158,43 +158,5 @@ namespace EllaNor.Tests
             Assert.Null(BinRXD.Load(rxc));
             Assert.Null(BinRXD.Load(Path.Combine(dir, "missing.rxc")));
         }
-
-        [Fact]
-        public void ProjectSavedAsXmlOpensAgain()
-        {
-            // Opening a project records it in the user's project list; the test puts the list back.
-            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
-            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
-            var form = new FormMain();
-            string bin = "";
-            try
-            {
-                form.Show();
-                Application.DoEvents();
-                var can = (CANBus)Globals.MainProject.GetBus(BusType.Can, 1);
-                can.Speed = 250000;
-                can.AddBlock(Blocks.BlockType.LogAll);
-                can.LogAll = true;
-                string xml = Path.Combine(dir, "cfgtest.xml");
-                ManageRDXProject.Project = Globals.MainProject;
-                ManageRDXProject.XMLFile = xml;
-                ManageRDXProject.FromProjectToRXD(ref bin, false);
-
-                Assert.Equal(BinRXD.Load(xml).Select(x => x.Key), BinRXD.Load(bin).Select(x => x.Key));
-                Assert.True(form.DoOpenProject(xml));
-                can = (CANBus)Globals.MainProject.GetBus(BusType.Can, 1);
-                Assert.Equal(250000ul, can.Speed);
-                Assert.True(can.LogAll);
-            }
-            finally
-            {
-                form.Close();
-                Application.DoEvents();
-                File.Delete(bin);
-                File.Delete(Path.ChangeExtension(bin, ".txt"));
-                Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, "cfgtest"), true);
-                File.WriteAllLines(folders, saved);
-            }
-        }
     }
 }

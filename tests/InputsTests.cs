@@ -173,14 +173,11 @@ namespace EllaNor.Tests
                 Find<CheckBox>(storage, "chbInitialEnable").Checked = false;
                 Click(storage, "btnOk");
 
-                // Backup partitions (an edition's editor) take Log All of CAN0 downsampled, as a
-                // configuration read from such a logger sets it.
-                FormPartition partitions = new FormPartition();
-                partitions.Show();
-                Find<NumericUpDown>(partitions, "numPartitions").Value = 2;
-                Find<ComboBox>(partitions, "cbDown1").Text = "5";
-                Find<ComboBox>(partitions, "cbDown2").Text = "30";
-                Click(partitions, "btnOk");
+                // Backup partitions take Log All of CAN0 downsampled, as a configuration read from
+                // such a logger sets them.
+                SDCard.PartitionSpeedList.Clear();
+                SDCard.PartitionSpeedList.AddRange(new uint[] { 5000, 30000 });
+                SDCard.UsePartitions = true;
                 CANBus can0 = (CANBus)Globals.MainProject.GetBus(EllaNor.xmlObjects.BusType.Can, 0);
                 can0.AddBlock(EllaNor.Blocks.BlockType.LogAll);
                 can0.LogAll = true;

@@ -1,7 +1,6 @@
 using EllaNor.Objects;
 using FennoRel.FileObjects;
 using FennoRel.Helpers;
-using Oscilloscope.Base;
 using Oscilloscope.Windows;
 using RXD.Base;
 using RXD.Blocks;
@@ -117,7 +116,7 @@ namespace EllaNor.Tests
         }
 
         [Fact]
-        public void LiveDataFromTheTcpLoggerReachesTheTrace()
+        public void LiveDataFromTheTcpLoggerReachesTheTraceAndStartsAgainOnceStopped()
         {
             using (var logger = new DeviceTests.Logger())
             {
@@ -140,16 +139,20 @@ namespace EllaNor.Tests
                     .Concat(third).Concat(new byte[512 - third.Length]).ToArray());
 
                 Globals.UpdateOscilloscopeMethods();
-                var viewer = new FormRXD();
-                viewer.Show();
-                Task running = viewer.trace.StartLiveData();
-                Pump(() => viewer.trace.TraceData.Count >= 3);
-                viewer.Close();
-                Pump(() => running.IsCompleted);
-                File.Delete(viewer.trace.liveRxd.rxdUri);
-                File.Delete(Path.ChangeExtension(viewer.trace.liveRxd.rxdUri, BinRXD.BinExtension));
-                Assert.Equal(new[] { "0.010000,CAN 0,100,,2,A0 0F", "0.015000,CAN 0,101,,1,01", "0.020000,CAN 0,102,,0," },
-                    viewer.trace.TraceData.Take(3).Cast<RecBase>().Select(r => r.asCST));
+                // Closing the viewer stops live data; a second viewer starts it again.
+                for (int run = 0; run < 2; run++)
+                {
+                    var viewer = new FormRXD();
+                    viewer.Show();
+                    Task running = viewer.trace.StartLiveData();
+                    Pump(() => viewer.trace.TraceData.Count >= 3);
+                    viewer.Close();
+                    Pump(() => running.IsCompleted);
+                    File.Delete(viewer.trace.liveRxd.rxdUri);
+                    File.Delete(Path.ChangeExtension(viewer.trace.liveRxd.rxdUri, BinRXD.BinExtension));
+                    Assert.Equal(new[] { "0.010000,CAN 0,100,,2,A0 0F", "0.015000,CAN 0,101,,1,01", "0.020000,CAN 0,102,,0," },
+                        viewer.trace.TraceData.Take(3).Cast<RecBase>().Select(r => r.asCST));
+                }
             }
         }
 
@@ -177,13 +180,6 @@ namespace EllaNor.Tests
                     form.Dispose();
                 }
             }
-        }
-
-        [Fact]
-        public async Task LiveDataCanStartAgainOnceStopped()
-        {
-            await OscilloscopeSetup.StopLiveData();
-            Assert.False(OscilloscopeSetup.ctsLiveData.IsCancellationRequested);
         }
 
         [Fact]
