@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using FennoRel.FileObjects;
 using FennoRel.Helpers;
+using Syncfusion.Windows.Forms;
 
 namespace Oscilloscope.Windows
 {
@@ -15,7 +16,7 @@ namespace Oscilloscope.Windows
     /// TargetChanels (null = every channel) and rules (null = no resampling) are passed through
     /// as set by the caller.
     /// </summary>
-    public class FormExportOptions : Form
+    public partial class FormExportOptions : MetroForm
     {
         /// <summary>
         /// False when InputFiles is the log open in the viewer, true when the files come from disk.
@@ -36,47 +37,9 @@ namespace Oscilloscope.Windows
 
         public string TargetPath { get; private set; } = "";
 
-        readonly ComboBox cbType = new ComboBox();
-        readonly TextBox tbPath = new TextBox();
-        readonly Button btnBrowse = new Button();
-        readonly CheckBox chbFullDateTime = new CheckBox();
-        readonly Button btnOk = new Button();
-        readonly Button btnCancel = new Button();
-
         public FormExportOptions()
         {
-            Text = "Export options";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(480, 150);
-
-            var lblType = new Label { Text = "File type", Left = 12, Top = 15, Width = 80 };
-            cbType.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbType.SetBounds(100, 12, 368, 21);
-            cbType.SelectedIndexChanged += (s, e) => UpdatePathExtension();
-
-            var lblPath = new Label { Text = "Output file", Left = 12, Top = 48, Width = 80 };
-            tbPath.SetBounds(100, 45, 330, 21);
-            btnBrowse.Text = "...";
-            btnBrowse.SetBounds(436, 44, 32, 23);
-            btnBrowse.Click += btnBrowse_Click;
-
-            chbFullDateTime.Text = "Full date and time in time stamps";
-            chbFullDateTime.SetBounds(100, 76, 368, 21);
-
-            btnOk.Text = "OK";
-            btnOk.SetBounds(312, 112, 75, 25);
-            btnOk.Click += btnOk_Click;
-            btnCancel.Text = "Cancel";
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.SetBounds(393, 112, 75, 25);
-
-            Controls.AddRange(new Control[] { lblType, cbType, lblPath, tbPath, btnBrowse, chbFullDateTime, btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            InitializeComponent();
         }
 
         string SelectedFilter
@@ -90,9 +53,8 @@ namespace Oscilloscope.Windows
             return parts.Length > 1 ? parts[1].Split(';')[0].TrimStart('*') : "";
         }
 
-        protected override void OnLoad(EventArgs e)
+        void FormExportOptions_Load(object sender, EventArgs e)
         {
-            base.OnLoad(e);
             cbType.Items.Clear();
             foreach (string filter in OutputFileTypes)
             {
@@ -109,7 +71,7 @@ namespace Oscilloscope.Windows
             }
         }
 
-        void UpdatePathExtension()
+        void cbType_SelectedIndexChanged(object sender, EventArgs e)
         {
             string ext = FilterExtension(SelectedFilter);
             if (tbPath.Text.Trim() != "" && ext != "")
