@@ -6,7 +6,6 @@ using FennoRel.Helpers;
 using Oscilloscope.Base;
 using OxyPlot;
 using OxyPlot.Axes;
-using OxyPlot.WindowsForms;
 using RXD.Base;
 using Syncfusion.Windows.Forms;
 
@@ -16,7 +15,7 @@ namespace Oscilloscope.Windows
     /// The chart tab of a log viewer: the decoded channels of the log (Channels), one band each
     /// over a common time axis, with a list to show or hide them.
     /// </summary>
-    public class FormScope : MetroForm
+    public partial class FormScope : MetroForm
     {
         internal readonly FormRXD rxdMain = null;
 
@@ -24,9 +23,7 @@ namespace Oscilloscope.Windows
 
         readonly PlotModel model = new PlotModel();
         readonly LinearAxis timeAxis = new LinearAxis { Key = "time", Position = AxisPosition.Bottom, Title = "Time [s]" };
-        readonly PlotView view = new PlotView { Dock = DockStyle.Fill };
         bool zoomed;
-        readonly CheckedListBox channelList = new CheckedListBox { Dock = DockStyle.Left, Width = 220, CheckOnClick = true, IntegralHeight = false };
 
         /// <summary>
         /// True when the chart holds decoded channels.
@@ -39,21 +36,29 @@ namespace Oscilloscope.Windows
         public FormScope(FormRXD ParentForm)
         {
             rxdMain = ParentForm;
+            InitializeComponent();
             Tag = ParentForm;
-            Text = "Chart";
-            BackColor = System.Drawing.Color.White;
             model.Axes.Add(timeAxis);
             view.Model = model;
-            timeAxis.AxisChanged += (s, e) =>
-            {
-                zoomed = e.ChangeType != AxisChangeTypes.Reset;
-                ReducePoints();
-            };
-            view.SizeChanged += (s, e) => ReducePoints();
-            channelList.ItemCheck += (s, e) => Channels[e.Index].Visible = e.NewValue == CheckState.Checked;
-            Controls.Add(view);
-            Controls.Add(channelList);
+            timeAxis.AxisChanged += timeAxis_AxisChanged;
+            Disposed += FormScope_Disposed;
             OscilloscopeSetup.OnFormInit?.Invoke(this);
+        }
+
+        void timeAxis_AxisChanged(object sender, AxisChangedEventArgs e)
+        {
+            zoomed = e.ChangeType != AxisChangeTypes.Reset;
+            ReducePoints();
+        }
+
+        void view_SizeChanged(object sender, EventArgs e)
+        {
+            ReducePoints();
+        }
+
+        void channelList_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            Channels[e.Index].Visible = e.NewValue == CheckState.Checked;
         }
 
         /// <summary>
@@ -149,13 +154,9 @@ namespace Oscilloscope.Windows
             view.InvalidatePlot(true);
         }
 
-        protected override void Dispose(bool disposing)
+        void FormScope_Disposed(object sender, EventArgs e)
         {
-            if (disposing)
-            {
-                Channels?.Dispose();
-            }
-            base.Dispose(disposing);
+            Channels?.Dispose();
         }
     }
 }
