@@ -19,7 +19,7 @@ namespace Oscilloscope.Windows
     /// The trace tab of a log viewer: the log's frames in time order (TraceData), or those of a
     /// live recording (liveRxd).
     /// </summary>
-    public class FormTrace : MetroForm
+    public partial class FormTrace : MetroForm
     {
         internal readonly FormRXD rxdMain = null;
 
@@ -36,33 +36,14 @@ namespace Oscilloscope.Windows
         /// </summary>
         internal const int LiveBlockSize = 512;
 
-        readonly DataGridView grid = new DataGridView
-        {
-            Dock = DockStyle.Fill, VirtualMode = true, ReadOnly = true, AllowUserToAddRows = false, AllowUserToResizeRows = false,
-            RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, BackgroundColor = System.Drawing.Color.White
-        };
         CancellationTokenSource live;
-        readonly Label status = new Label { Dock = DockStyle.Bottom, Height = 20, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
 
         public FormTrace(FormRXD ParentForm)
         {
             rxdMain = ParentForm;
+            InitializeComponent();
             Tag = ParentForm;
-            Text = "Trace";
-            BackColor = System.Drawing.Color.White;
-            foreach (string column in new[] { "Time [s]", "Bus", "ID", "Flags", "DLC", "Data" })
-                grid.Columns.Add(column, column);
-            grid.Columns[5].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            grid.CellValueNeeded += (s, e) =>
-            {
-                var row = TraceData[e.RowIndex] as IRecordGridItem;
-                e.Value = row == null ? "" : e.ColumnIndex switch
-                {
-                    0 => row.strTimestamp, 1 => row.strBusChannel, 2 => row.strCanID, 3 => row.strFlags, 4 => row.strDLC, _ => row.strData
-                };
-            };
-            Controls.Add(grid);
-            Controls.Add(status);
+            Disposed += FormTrace_Disposed;
             if (rxdMain?.rxd != null)
             {
                 var frames = new List<RecBase>();
@@ -78,6 +59,15 @@ namespace Oscilloscope.Windows
                 ShowRows(status.Text);
             }
             OscilloscopeSetup.OnFormInit?.Invoke(this);
+        }
+
+        void grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var row = TraceData[e.RowIndex] as IRecordGridItem;
+            e.Value = row == null ? "" : e.ColumnIndex switch
+            {
+                0 => row.strTimestamp, 1 => row.strBusChannel, 2 => row.strCanID, 3 => row.strFlags, 4 => row.strDLC, _ => row.strData
+            };
         }
 
         void ShowRows(string error = "")
@@ -181,13 +171,9 @@ namespace Oscilloscope.Windows
             }
         }
 
-        protected override void Dispose(bool disposing)
+        void FormTrace_Disposed(object sender, EventArgs e)
         {
-            if (disposing)
-            {
-                live?.Cancel();
-            }
-            base.Dispose(disposing);
+            live?.Cancel();
         }
     }
 }
