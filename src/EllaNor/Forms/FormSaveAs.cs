@@ -1,4 +1,5 @@
-using System.Drawing;
+using Syncfusion.Windows.Forms;
+using System;
 using System.Windows.Forms;
 
 namespace EllaNor.Forms
@@ -6,29 +7,23 @@ namespace EllaNor.Forms
     /// <summary>
     /// Asks how the project is saved: as a project file (.rpf) or as a configuration XML.
     /// </summary>
-    public class FormSaveAs : Form
+    public partial class FormSaveAs : MetroForm
     {
         private SaveAs Choice = SaveAs.None;
 
         public FormSaveAs()
         {
-            Text = "Save As";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = false;
-            ClientSize = new Size(300, 130);
-            AddChoice("Project (.rpf)", SaveAs.Project, 10);
-            AddChoice("Configuration XML (.xml)", SaveAs.XML, 50);
-            Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(10, 90, 280, 30) };
-            Controls.Add(btnCancel);
-            CancelButton = btnCancel;
+            InitializeComponent();
         }
 
-        private void AddChoice(string text, SaveAs choice, int top)
+        private void btnProject_Click(object sender, EventArgs e)
         {
-            Button button = new Button { Text = text, DialogResult = DialogResult.OK, Bounds = new Rectangle(10, top, 280, 30) };
-            button.Click += (s, e) => Choice = choice;
-            Controls.Add(button);
+            Choice = SaveAs.Project;
+        }
+
+        private void btnXml_Click(object sender, EventArgs e)
+        {
+            Choice = SaveAs.XML;
         }
 
         /// <summary>
