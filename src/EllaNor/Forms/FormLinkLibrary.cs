@@ -1,5 +1,4 @@
-using System.Drawing;
-using System.Windows.Forms;
+using Syncfusion.Windows.Forms;
 
 namespace EllaNor.Forms
 {
@@ -7,34 +6,11 @@ namespace EllaNor.Forms
     /// Chooses the buses a signal database is linked to: CAN0 to CAN3, or the one LIN bus, or the
     /// XCP link of an A2L file.
     /// </summary>
-    public class FormLinkLibrary : Form
+    public partial class FormLinkLibrary : MetroForm
     {
-        public CheckBox chbCAN0, chbCAN1, chbCAN2, chbCAN3;
-
         public FormLinkLibrary()
         {
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = false;
-            ClientSize = new Size(260, 120);
-            Controls.Add(new Label { Text = "Link to:", Bounds = new Rectangle(10, 10, 240, 20) });
-            chbCAN0 = AddBus("CAN0", 10);
-            chbCAN1 = AddBus("CAN1", 70);
-            chbCAN2 = AddBus("CAN2", 130);
-            chbCAN3 = AddBus("CAN3", 190);
-            Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(90, 80, 75, 28) };
-            Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(175, 80, 75, 28) };
-            Controls.Add(btnOk);
-            Controls.Add(btnCancel);
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
-        }
-
-        private CheckBox AddBus(string text, int left)
-        {
-            CheckBox box = new CheckBox { Text = text, Bounds = new Rectangle(left, 40, 60, 24) };
-            Controls.Add(box);
-            return box;
+            InitializeComponent();
         }
 
         /// <summary>
