@@ -1,6 +1,7 @@
 using EllaNor.Objects;
 using EllaNor.RexSocket;
-using System.Drawing;
+using Syncfusion.Windows.Forms;
+using System;
 using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -11,30 +12,17 @@ namespace EllaNor.Forms
     /// Connects to a logger over TCP/IP: the address typed in or picked (the last one used) becomes
     /// the active interface and is remembered in the settings.
     /// </summary>
-    public class FormRexConnect : Form
+    public partial class FormRexConnect : MetroForm
     {
-        private readonly ComboBox tbIp;
-
         public FormRexConnect()
         {
-            Text = "Connect over TCP/IP";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = false;
-            ClientSize = new Size(280, 90);
-            Controls.Add(new Label { Text = "Logger IP address:", Bounds = new Rectangle(10, 14, 110, 20) });
-            tbIp = new ComboBox { Text = Globals.AppSettings.ReXgenIp, Bounds = new Rectangle(125, 10, 145, 22) };
+            InitializeComponent();
+            tbIp.Text = Globals.AppSettings.ReXgenIp;
             if (!string.IsNullOrEmpty(Globals.AppSettings.ReXgenIp))
                 tbIp.Items.Add(Globals.AppSettings.ReXgenIp);
-            Button btnConnect = new Button { Text = "Connect", Bounds = new Rectangle(110, 52, 75, 28) };
-            Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(195, 52, 75, 28) };
-            btnConnect.Click += BtnConnect_Click;
-            Controls.AddRange(new Control[] { tbIp, btnConnect, btnCancel });
-            AcceptButton = btnConnect;
-            CancelButton = btnCancel;
         }
 
-        private void BtnConnect_Click(object sender, System.EventArgs e)
+        private void btnConnect_Click(object sender, EventArgs e)
         {
             if (!IPAddress.TryParse(tbIp.Text.Trim(), out IPAddress ip))
             {
