@@ -2,7 +2,6 @@ using FennoRel.Helpers;
 using RXD.Base;
 using Syncfusion.Windows.Forms;
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,12 +12,9 @@ namespace EllaNor.Forms
     /// Internal Storage: the logs on the logger's card, partition by partition, with their dates and
     /// sizes. Chosen logs are downloaded to files; Format clears the card with new partitions.
     /// </summary>
-    public class FormLoggerSD : MetroForm
+    public partial class FormLoggerSD : MetroForm
     {
         public static string[] PartitionName = { "Master", "Partition 1", "Partition 2", "Partition 3" };
-
-        internal readonly ComboBox cbPartition;
-        internal readonly ListView lvLogs;
 
         /// <summary>
         /// One log of the list: its file name, where it lies on the card and its size.
@@ -31,31 +27,23 @@ namespace EllaNor.Forms
 
         public FormLoggerSD()
         {
-            Text = "Internal Storage";
-            ClientSize = new Size(400, 500);
-            var bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
-            cbPartition = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
-            cbPartition.SelectedIndexChanged += (s, e) => LoadLogs();
-            bar.Controls.Add(cbPartition);
-            AddButton(bar, "Refresh", (s, e) => LoadPartitions());
-            AddButton(bar, "Download", (s, e) => Download());
-            AddButton(bar, "Format", (s, e) => Format());
-            lvLogs = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
-            lvLogs.Columns.Add("Name", 120);
-            lvLogs.Columns.Add("Start", 95);
-            lvLogs.Columns.Add("End", 95);
-            lvLogs.Columns.Add("Size", 60, HorizontalAlignment.Right);
-            Controls.Add(lvLogs);
-            Controls.Add(bar);
+            InitializeComponent();
             DalnonoThemeHelper.ThemeUpdate(this);
-            Load += (s, e) => LoadPartitions();
         }
 
-        private static void AddButton(Control bar, string text, EventHandler click)
+        private void FormLoggerSD_Load(object sender, EventArgs e)
         {
-            var button = new Button { Text = text, AutoSize = true };
-            button.Click += click;
-            bar.Controls.Add(button);
+            LoadPartitions();
+        }
+
+        private void btnRefresh_Click(object sender, EventArgs e)
+        {
+            LoadPartitions();
+        }
+
+        private void cbPartition_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            LoadLogs();
         }
 
         /// <summary>
@@ -91,7 +79,7 @@ namespace EllaNor.Forms
             return DateTimeOffset.FromUnixTimeSeconds(unixTime).LocalDateTime.ToString("g");
         }
 
-        private void Download()
+        private void btnDownload_Click(object sender, EventArgs e)
         {
             if (lvLogs.SelectedItems.Count == 0)
                 return;
@@ -130,7 +118,7 @@ namespace EllaNor.Forms
         /// <summary>
         /// Clears the card with the partitions chosen in FormPartitions.
         /// </summary>
-        private void Format()
+        private void btnFormat_Click(object sender, EventArgs e)
         {
             using (var frm = new FormPartitions())
             {
