@@ -2,8 +2,8 @@ using EllaNor.Busses;
 using EllaNor.Objects;
 using FennoRel.FileObjects;
 using Syncfusion.Windows.Forms;
+using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace EllaNor.Forms
@@ -13,72 +13,75 @@ namespace EllaNor.Forms
     /// made. The requests sent once go first, then the ones sent in a loop; each waits for the
     /// answer on its response ID. Each grid row is one message; an edited cell is written to it.
     /// </summary>
-    public class FormEventMessage : MetroForm
+    public partial class FormEventMessage : MetroForm
     {
-        private readonly DataGridView gridSingle;
-        private readonly DataGridView gridRepeat;
+        // The bus's messages shown in gridSingle and gridRepeat.
+        private readonly List<OutputMessage> singleMsgs, repeatMsgs;
 
         public FormEventMessage()
         {
+            InitializeComponent();
             CANBus bus = Globals.CurrentBus as CANBus;
             Text = "Event Messages " + bus.Name;
-            Size = new Size(620, 360);
-            // Docked last, so it fills what the top grid leaves.
-            gridRepeat = AddGrid("Sent in a loop", bus.RepeatEventMsgs, DockStyle.Fill);
-            gridSingle = AddGrid("Sent once", bus.SingleEventMsgs, DockStyle.Top);
-        }
-
-        /// <summary>
-        /// A grid of the messages, under its caption and the buttons that add and delete messages.
-        /// </summary>
-        private DataGridView AddGrid(string caption, List<OutputMessage> messages, DockStyle dock)
-        {
-            DataGridView grid = new DataGridView
-            {
-                Dock = DockStyle.Fill,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-                AllowUserToAddRows = false,
-                EditMode = DataGridViewEditMode.EditOnEnter,
-                RowHeadersWidth = 24
-            };
-            grid.Columns.Add("ID", "ID");
-            grid.Columns.Add("RxID", "Response ID");
-            DataGridViewComboBoxColumn type = new DataGridViewComboBoxColumn { HeaderText = "Type" };
+            singleMsgs = bus.SingleEventMsgs;
+            repeatMsgs = bus.RepeatEventMsgs;
             for (DBCMessageType t = DBCMessageType.Standard; t <= DBCMessageType.CanFDExtended; t++)
             {
-                type.Items.Add(DbcHelper.ToDisplayName(t));
+                colSingleType.Items.Add(DbcHelper.ToDisplayName(t));
+                colRepeatType.Items.Add(DbcHelper.ToDisplayName(t));
             }
-            grid.Columns.Add(type);
-            grid.Columns.Add("DLC", "DLC");
-            grid.Columns.Add("Data", "Data");
-            grid.Columns["Data"].FillWeight = 250;
-            grid.Columns.Add("Delay", "Delay (ms)");
-            grid.CellValidating += (s, e) => SetValue(messages[e.RowIndex], e.ColumnIndex, e.FormattedValue?.ToString() ?? "");
-            grid.CellEndEdit += (s, e) => ShowRow(grid, e.RowIndex, messages[e.RowIndex]);
+            ShowRows(gridRepeat, repeatMsgs);
+            ShowRows(gridSingle, singleMsgs);
+        }
 
-            Button btnAdd = new Button { Text = "Add" };
-            btnAdd.Click += (s, e) =>
-            {
-                messages.Add(new OutputMessage());
-                ShowRows(grid, messages);
-                Globals.ShowSummary();
-            };
-            Button btnDelete = new Button { Text = "Delete" };
-            btnDelete.Click += (s, e) =>
-            {
-                if (grid.CurrentRow != null)
-                    messages.RemoveAt(grid.CurrentRow.Index);
-                ShowRows(grid, messages);
-                Globals.ShowSummary();
-            };
-            FlowLayoutPanel top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
-            top.Controls.AddRange(new Control[] { new Label { Text = caption, Width = 120, TextAlign = ContentAlignment.MiddleLeft }, btnAdd, btnDelete });
-            Panel panel = new Panel { Dock = dock, Height = 160 };
-            panel.Controls.Add(grid);
-            panel.Controls.Add(top);
-            Controls.Add(panel);
+        private List<OutputMessage> Messages(object grid)
+        {
+            return grid == gridSingle ? singleMsgs : repeatMsgs;
+        }
+
+        private void grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            SetValue(Messages(sender)[e.RowIndex], e.ColumnIndex, e.FormattedValue?.ToString() ?? "");
+        }
+
+        private void grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            ShowRow((DataGridView)sender, e.RowIndex, Messages(sender)[e.RowIndex]);
+        }
+
+        private void btnAddSingle_Click(object sender, EventArgs e)
+        {
+            AddMessage(gridSingle, singleMsgs);
+        }
+
+        private void btnDeleteSingle_Click(object sender, EventArgs e)
+        {
+            DeleteMessage(gridSingle, singleMsgs);
+        }
+
+        private void btnAddRepeat_Click(object sender, EventArgs e)
+        {
+            AddMessage(gridRepeat, repeatMsgs);
+        }
+
+        private void btnDeleteRepeat_Click(object sender, EventArgs e)
+        {
+            DeleteMessage(gridRepeat, repeatMsgs);
+        }
+
+        private static void AddMessage(DataGridView grid, List<OutputMessage> messages)
+        {
+            messages.Add(new OutputMessage());
             ShowRows(grid, messages);
-            return grid;
+            Globals.ShowSummary();
+        }
+
+        private static void DeleteMessage(DataGridView grid, List<OutputMessage> messages)
+        {
+            if (grid.CurrentRow != null)
+                messages.RemoveAt(grid.CurrentRow.Index);
+            ShowRows(grid, messages);
+            Globals.ShowSummary();
         }
 
         private static void ShowRows(DataGridView grid, List<OutputMessage> messages)
