@@ -5,7 +5,6 @@ using RXD.Blocks;
 using Syncfusion.Windows.Forms;
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -15,40 +14,19 @@ namespace EllaNor.PopupForms
     /// Triggers: the project's triggers, each starting or stopping the logging when its condition
     /// is met: a CAN ID is seen, a DBC signal of the library compares with a value, the DM1 counter
     /// changes or a digital input changes. A new trigger watches Globals.CurrentBus when it is a
-    /// CAN bus. OK keeps the shown trigger's settings.
+    /// CAN bus. OK keeps the shown trigger's settings. The trigger block places the form beside
+    /// itself.
     /// </summary>
-    public class FormTrigger : MetroForm
+    public partial class FormTrigger : MetroForm
     {
-        private readonly ListBox lbTriggers = new ListBox { Dock = DockStyle.Fill, DisplayMember = "Name" };
-        private readonly TableLayoutPanel pnlEdit = new TableLayoutPanel { Dock = DockStyle.Right, Width = 330, ColumnCount = 2, AutoScroll = true };
-        private readonly TextBox tbName = new TextBox();
-        private readonly ComboBox cbAction = NewCombo("Start logging", "Stop logging");
-        // In TriggerType order.
-        private readonly ComboBox cbType = NewCombo("DBC signal", "CAN ID", "DM1 counter", "Digital input");
-        private readonly ComboBox cbBus = NewCombo();
-        private readonly TextBox tbCanId = new TextBox();
-        private readonly ComboBox cbSignal = NewCombo();
-        private readonly ComboBox cbCondition = NewCombo(Enum.GetNames(typeof(ConditionType)));
-        private readonly TextBox tbValue = new TextBox();
-        private readonly TextBox tbSourceAddress = new TextBox();
-        private readonly NumericUpDown numDigital = new NumericUpDown { Maximum = 255 };
-        private readonly NumericUpDown numLogTime = new NumericUpDown { Maximum = uint.MaxValue };
-        private readonly NumericUpDown numPreTrigger = new NumericUpDown { Maximum = uint.MaxValue };
-        private readonly NumericUpDown numTimeout = new NumericUpDown { Maximum = uint.MaxValue };
-        private readonly CheckBox chbAfterLastEvent = new CheckBox { Text = "Log time after last event", AutoSize = true };
-        private readonly CheckBox chbNewFile = new CheckBox { Text = "Create new file", AutoSize = true };
-        private readonly CheckBox chbLed = new CheckBox { Text = "Use LED", AutoSize = true };
         // The signals of the library's DBC files, in cbSignal order.
         private readonly List<Tuple<DBC, DbcMessage, DbcItem>> signals = new List<Tuple<DBC, DbcMessage, DbcItem>>();
         private Trigger shown;
 
         public FormTrigger()
         {
-            Text = "Triggers";
-            Size = new Size(520, 470);
-            // The trigger block places the form beside itself.
-            StartPosition = FormStartPosition.Manual;
-            cbBus.DisplayMember = "Name";
+            InitializeComponent();
+            cbCondition.Items.AddRange(Enum.GetNames(typeof(ConditionType)));
             cbBus.Items.AddRange(Globals.MainProject.Busses.OfType<CANBus>().ToArray());
             foreach (DBC dbc in Globals.MainProject.Library.DBCFiles)
             {
@@ -61,55 +39,21 @@ namespace EllaNor.PopupForms
                     }
                 }
             }
-            AddRow("Name", tbName);
-            AddRow("Action", cbAction);
-            AddRow("Condition", cbType);
-            AddRow("Bus", cbBus);
-            AddRow("CAN ID", tbCanId);
-            AddRow("Signal", cbSignal);
-            AddRow("Operator", cbCondition);
-            AddRow("Value", tbValue);
-            AddRow("DM1 source address", tbSourceAddress);
-            AddRow("Digital input", numDigital);
-            AddRow("Log time", numLogTime);
-            AddRow("Pre-trigger time", numPreTrigger);
-            AddRow("Do not activate timeout", numTimeout);
-            AddRow("", chbAfterLastEvent);
-            AddRow("", chbNewFile);
-            AddRow("", chbLed);
-            Button btnOk = new Button { Text = "OK" };
-            btnOk.Click += btnOk_Click;
-            AddRow("", btnOk);
-            cbType.SelectedIndexChanged += (s, e) => EnableConditionFields();
-
-            FlowLayoutPanel pnlButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
-            Button btnAdd = new Button { Text = "Add" };
-            btnAdd.Click += btnAdd_Click;
-            Button btnDelete = new Button { Text = "Delete" };
-            btnDelete.Click += btnDelete_Click;
-            pnlButtons.Controls.AddRange(new Control[] { btnAdd, btnDelete });
-            Controls.Add(lbTriggers);
-            Controls.Add(pnlButtons);
-            Controls.Add(pnlEdit);
             lbTriggers.Items.AddRange(Globals.MainProject.Triggers.ToArray());
-            lbTriggers.SelectedIndexChanged += (s, e) => ShowTrigger(lbTriggers.SelectedItem as Trigger);
             if (lbTriggers.Items.Count > 0)
                 lbTriggers.SelectedIndex = 0;
             else
                 ShowTrigger(null);
         }
 
-        private static ComboBox NewCombo(params string[] items)
+        private void cbType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 180 };
-            combo.Items.AddRange(items);
-            return combo;
+            EnableConditionFields();
         }
 
-        private void AddRow(string label, Control control)
+        private void lbTriggers_SelectedIndexChanged(object sender, EventArgs e)
         {
-            pnlEdit.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left });
-            pnlEdit.Controls.Add(control);
+            ShowTrigger(lbTriggers.SelectedItem as Trigger);
         }
 
         /// <summary>
@@ -117,6 +61,7 @@ namespace EllaNor.PopupForms
         /// </summary>
         private void EnableConditionFields()
         {
+            // cbType's items are in TriggerType order.
             TriggerType type = (TriggerType)cbType.SelectedIndex;
             cbBus.Enabled = type != TriggerType.ByDigital;
             tbCanId.Enabled = type == TriggerType.ByCANId;
