@@ -20,12 +20,14 @@ namespace EllaNor.Forms
     /// reads one from a key file, Export writes the selected one to a file, Delete removes it and
     /// Set Active marks it and copies it into ContainerName.
     /// </summary>
-    public class FormEncryption : Form
+    public class FormEncryption : Syncfusion.Windows.Forms.MetroForm
     {
         /// <summary>
         /// The file name of the key list in PathHelper.IniFilesPath.
         /// </summary>
         public const string KeyListFileName = "strings";
+
+        private System.ComponentModel.IContainer components = null;
 
         public FormEncryption(string containerName)
         {
@@ -181,8 +183,30 @@ namespace EllaNor.Forms
             }
         }
 
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
+            components = new System.ComponentModel.Container();
+            keys = new BindingSource(components);
             gridKeys = new DataGridView();
             colLabel = new DataGridViewTextBoxColumn();
             colActive = new DataGridViewCheckBoxColumn();
@@ -196,6 +220,7 @@ namespace EllaNor.Forms
             btnClose = new Button();
             dlgImport = new OpenFileDialog();
             dlgExport = new SaveFileDialog();
+            ((System.ComponentModel.ISupportInitialize)keys).BeginInit();
             ((System.ComponentModel.ISupportInitialize)gridKeys).BeginInit();
             SuspendLayout();
             // 
@@ -213,23 +238,28 @@ namespace EllaNor.Forms
             gridKeys.RowHeadersVisible = false;
             gridKeys.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             gridKeys.Size = new System.Drawing.Size(300, 200);
+            gridKeys.TabIndex = 6;
             // 
             // colLabel
             // 
             colLabel.DataPropertyName = "Label";
             colLabel.HeaderText = "Key";
+            colLabel.Name = "colLabel";
             colLabel.Width = 220;
             // 
             // colActive
             // 
             colActive.DataPropertyName = "Active";
             colActive.HeaderText = "Active";
+            colActive.Name = "colActive";
             colActive.Width = 60;
             // 
             // label1
             // 
             label1.AutoSize = true;
             label1.Location = new System.Drawing.Point(12, 222);
+            label1.Name = "label1";
+            label1.TabIndex = 7;
             label1.Text = "Label of a new or imported key";
             // 
             // tbLabel
@@ -237,49 +267,98 @@ namespace EllaNor.Forms
             tbLabel.Location = new System.Drawing.Point(12, 240);
             tbLabel.Name = "tbLabel";
             tbLabel.Size = new System.Drawing.Size(300, 20);
+            tbLabel.TabIndex = 8;
             // 
-            // buttons
+            // btnNew
             // 
-            AddButton(btnNew, "btnNew", "New", 12, btnNew_Click);
-            AddButton(btnImport, "btnImport", "Import...", 41, btnImport_Click);
-            AddButton(btnExport, "btnExport", "Export...", 70, btnExport_Click);
-            AddButton(btnDelete, "btnDelete", "Delete", 99, btnDelete_Click);
-            AddButton(btnActive, "btnActive", "Set Active", 128, btnActive_Click);
-            AddButton(btnClose, "btnClose", "Close", 237, (s, e) => Close());
+            btnNew.Location = new System.Drawing.Point(324, 12);
+            btnNew.Name = "btnNew";
+            btnNew.Size = new System.Drawing.Size(80, 23);
+            btnNew.TabIndex = 0;
+            btnNew.Text = "New";
+            btnNew.Click += btnNew_Click;
             // 
-            // dlgImport, dlgExport
+            // btnImport
+            // 
+            btnImport.Location = new System.Drawing.Point(324, 41);
+            btnImport.Name = "btnImport";
+            btnImport.Size = new System.Drawing.Size(80, 23);
+            btnImport.TabIndex = 1;
+            btnImport.Text = "Import...";
+            btnImport.Click += btnImport_Click;
+            // 
+            // btnExport
+            // 
+            btnExport.Location = new System.Drawing.Point(324, 70);
+            btnExport.Name = "btnExport";
+            btnExport.Size = new System.Drawing.Size(80, 23);
+            btnExport.TabIndex = 2;
+            btnExport.Text = "Export...";
+            btnExport.Click += btnExport_Click;
+            // 
+            // btnDelete
+            // 
+            btnDelete.Location = new System.Drawing.Point(324, 99);
+            btnDelete.Name = "btnDelete";
+            btnDelete.Size = new System.Drawing.Size(80, 23);
+            btnDelete.TabIndex = 3;
+            btnDelete.Text = "Delete";
+            btnDelete.Click += btnDelete_Click;
+            // 
+            // btnActive
+            // 
+            btnActive.Location = new System.Drawing.Point(324, 128);
+            btnActive.Name = "btnActive";
+            btnActive.Size = new System.Drawing.Size(80, 23);
+            btnActive.TabIndex = 4;
+            btnActive.Text = "Set Active";
+            btnActive.Click += btnActive_Click;
+            // 
+            // btnClose
+            // 
+            btnClose.Location = new System.Drawing.Point(324, 237);
+            btnClose.Name = "btnClose";
+            btnClose.Size = new System.Drawing.Size(80, 23);
+            btnClose.TabIndex = 5;
+            btnClose.Text = "Close";
+            btnClose.Click += btnClose_Click;
+            // 
+            // dlgImport
             // 
             dlgImport.Filter = "Key files|*.*";
+            // 
+            // dlgExport
+            // 
             dlgExport.Filter = "Key files|*.*";
             // 
             // FormEncryption
             // 
             CancelButton = btnClose;
             ClientSize = new System.Drawing.Size(414, 272);
+            Controls.Add(btnNew);
+            Controls.Add(btnImport);
+            Controls.Add(btnExport);
+            Controls.Add(btnDelete);
+            Controls.Add(btnActive);
+            Controls.Add(btnClose);
             Controls.Add(gridKeys);
             Controls.Add(label1);
             Controls.Add(tbLabel);
             MaximizeBox = false;
             MinimizeBox = false;
+            Name = "FormEncryption";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Encryption Manager";
+            ((System.ComponentModel.ISupportInitialize)keys).EndInit();
             ((System.ComponentModel.ISupportInitialize)gridKeys).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }
 
-        private void AddButton(Button button, string name, string text, int top, EventHandler click)
-        {
-            button.Location = new System.Drawing.Point(324, top);
-            button.Name = name;
-            button.Size = new System.Drawing.Size(80, 23);
-            button.Text = text;
-            button.Click += click;
-            Controls.Add(button);
-        }
+        #endregion
 
-        private BindingSource keys = new BindingSource();
+        private BindingSource keys;
         private DataGridView gridKeys;
         private DataGridViewTextBoxColumn colLabel;
         private DataGridViewCheckBoxColumn colActive;
