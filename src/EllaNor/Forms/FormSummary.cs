@@ -2,21 +2,17 @@ using EllaNor.Busses;
 using EllaNor.Objects;
 using Syncfusion.Windows.Forms;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace EllaNor.Forms
 {
     /// <summary>
     /// The summary of the current configuration: what each bus logs or sends, one line a feature.
     /// </summary>
-    public class FormSummary : MetroForm
+    public partial class FormSummary : MetroForm
     {
-        private readonly TextBox tbSummary = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
-
         public FormSummary()
         {
-            Text = "Summary";
-            Controls.Add(tbSummary);
+            InitializeComponent();
             UpdateSummary();
         }
 

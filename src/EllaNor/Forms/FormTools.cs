@@ -1,6 +1,6 @@
-using EllaNor.Blocks;
 using EllaNor.Objects;
 using Syncfusion.Windows.Forms;
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,13 +11,8 @@ namespace EllaNor.Forms
     /// panel, or double-clicked to add its block to the first bus that takes it. Image indexes
     /// are those of FormConfigScheme.imageList24 (blank images here), and Tag is the block type.
     /// </summary>
-    public class FormTools : MetroForm
+    public partial class FormTools : MetroForm
     {
-        public Button btnLogAll, btnError, btnFilter, btnJ1939, btnDigital, btnAnalog, btnGNSS, btnAccelerometer, btnGyro;
-        public Button btnUds, btnDBC, btnTrigger, btnFTP, btnLINMaster, btnLinLogAll, btnParam, btnPeriodic, btnSnapshot, btnXCP;
-
-        private readonly FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
-        private readonly ImageList imageList24 = new ImageList();
         private Point dragStart;
 
         /// <summary>
@@ -33,53 +28,19 @@ namespace EllaNor.Forms
 
         public FormTools()
         {
-            Text = "Tools";
-            Width = 260;
-            imageList24.ImageSize = new Size(24, 24);
+            InitializeComponent();
             for (int i = 0; i < 28; i++)
                 imageList24.Images.Add(new Bitmap(24, 24));
-            pnlButtons.Dock = DockStyle.Fill;
-            pnlButtons.AutoScroll = true;
-            Controls.Add(pnlButtons);
-
-            btnLogAll = AddButton("Log All", 1, BlockType.LogAll);
-            btnError = AddButton("Log Errors", 8, BlockType.LogErrors);
-            btnFilter = AddButton("Filter", 9, BlockType.Filter);
-            btnJ1939 = AddButton("J1939", 12, BlockType.J1939);
-            btnDBC = AddButton("DBC", 2, BlockType.Dbc);
-            btnTrigger = AddButton("Trigger", 11, BlockType.Trigger);
-            btnDigital = AddButton("Digital", 13, BlockType.DigitalInput);
-            btnAnalog = AddButton("Analogue", 14, BlockType.ADC);
-            btnAccelerometer = AddButton("Accelerometer", 15, BlockType.Accelerometer);
-            btnGyro = AddButton("Gyro", 16, BlockType.Gyro);
-            btnGNSS = AddButton("GNSS", 17, BlockType.GNSS);
-            btnPeriodic = AddButton("Periodic", 18, BlockType.Periodic);
-            btnParam = AddButton("Logger Info", 19, BlockType.InternalParam);
-            btnFTP = AddButton("Upload", 21, BlockType.FTP);
-            btnUds = AddButton("UDS", 23, BlockType.PID);
-            btnSnapshot = AddButton("DAQ", 22, BlockType.DAQ);
-            btnLinLogAll = AddButton("LIN Log All", 25, BlockType.LINLogAll);
-            btnLINMaster = AddButton("LIN Master", 26, BlockType.LINMaster);
-            btnXCP = AddButton("XCP", 7, BlockType.XCP);
         }
 
-        private Button AddButton(string text, int imageIndex, BlockType type)
+        private void Button_MouseDown(object sender, MouseEventArgs e)
         {
-            Button button = new ToolButton
-            {
-                Text = text,
-                Size = new Size(110, 56),
-                ImageList = imageList24,
-                ImageIndex = imageIndex,
-                Tag = type,
-                TextImageRelation = TextImageRelation.ImageAboveText,
-                FlatStyle = FlatStyle.Flat
-            };
-            button.MouseDown += (s, e) => dragStart = e.Location;
-            button.MouseMove += Button_MouseMove;
-            button.DoubleClick += (s, e) => Globals.FrmConfig?.AddBlockDblClick((Button)s);
-            pnlButtons.Controls.Add(button);
-            return button;
+            dragStart = e.Location;
+        }
+
+        private void Button_DoubleClick(object sender, EventArgs e)
+        {
+            Globals.FrmConfig?.AddBlockDblClick((Button)sender);
         }
 
         /// <summary>
