@@ -399,6 +399,37 @@ namespace EllaNor.Tests
             }
         }
 
+        [Fact]
+        public void TwoNewFtpProfilesKeepTheirOwnLabels()
+        {
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
+            FormMain main = Start();
+            try
+            {
+                using (var settings = new FormMobileFtp())
+                {
+                    settings.Show();
+                    settings.ShowPage(2);
+                    foreach (string label in new[] { "first " + id, "second " + id })
+                    {
+                        ClickItem(settings, "btnNewFtp");
+                        Find<TextBox>(settings, "tbFtpLabel").Text = label;
+                        Find<TextBox>(settings, "tbServerName").Text = "ftp.example.com";
+                        // Leaving the boxes validates them, as OK does when the user clicks it.
+                        settings.ValidateChildren();
+                        Click(settings, "btnOkFtp");
+                    }
+                }
+                Assert.Equal(new[] { "first " + id, "second " + id }, Globals.FTPs.Select(x => x.Label).Where(x => x.EndsWith(id)));
+            }
+            finally
+            {
+                Stop(main);
+                Globals.FTPs.RemoveAll(x => x.Label.EndsWith(id));
+                Globals.SaveFtpList();
+            }
+        }
+
         static TreeNodeAdv LibraryNode(TreeNodeAdvCollection nodes, string name)
         {
             foreach (TreeNodeAdv node in nodes)

@@ -115,6 +115,8 @@ namespace EllaNor
         {
             // Existing bindings are cleared first, because adding a second binding for the same
             // control property throws. Editing one entry after another reuses these controls.
+            // Callers pass the entry's BindingSource: Mono leaves a cleared binding hooked to the
+            // box's validation, and through the source it writes to the entry now shown.
             tbServerName.DataBindings.Clear();
             cbMode.DataBindings.Clear();
             cbType.DataBindings.Clear();
@@ -207,7 +209,7 @@ namespace EllaNor
             currFtp = new FTP();
             CurrFtpSource.DataSource = currFtp;
 
-            BindControlsFtp(currFtp);
+            BindControlsFtp(CurrFtpSource);
             IsNewFtp = true;
         }
         private void btnDelete_Click(object sender, EventArgs e)
@@ -279,7 +281,7 @@ namespace EllaNor
             // in place, so OK only has to save the list.
             currFtp = Globals.FTPs[lbFtp.SelectedIndex];
             CurrFtpSource.DataSource = currFtp;
-            BindControlsFtp(currFtp);
+            BindControlsFtp(CurrFtpSource);
             // While the editor is open, the list and toolbar are disabled, so the selected index
             // cannot change underneath the entry being edited.
             this.btnNewFtp.Enabled = this.btnEdit.Enabled = this.btnDelete.Enabled = false;
@@ -297,7 +299,7 @@ namespace EllaNor
             currMobile.RealTimeSource = 2;
             currMobile.NtpServer = "pool.ntp.org";
             CurrMobileSource.DataSource = currMobile;
-            BindControlsMobile(currMobile);
+            BindControlsMobile(CurrMobileSource);
             IsNewMobile = true;
         }
 
@@ -310,8 +312,8 @@ namespace EllaNor
             lbMobile.Enabled = false;
             // currMobile now refers to the stored list item, so bound edits change it directly.
             currMobile = Globals.Mobiles[lbMobile.SelectedIndex];
-
-            BindControlsMobile(currMobile);
+            CurrMobileSource.DataSource = currMobile;
+            BindControlsMobile(CurrMobileSource);
             this.btnNewMobile.Enabled = this.btnEditmobile.Enabled = this.btnDelMobile.Enabled = false;
         }
 
@@ -538,11 +540,11 @@ namespace EllaNor
             // A new S3 entry is held outside Globals.S3List until OK, so Cancel discards it.
             currS3 = new S3Settings();
             CurrS3Source.DataSource = currS3;
-            BindControlsS3(currS3);
+            BindControlsS3(CurrS3Source);
             IsNewS3 = true;
         }
 
-        void BindControlsS3(S3Settings source)
+        void BindControlsS3(object source)
         {
             tbBucket.DataBindings.Clear();
             tbEndpoint.DataBindings.Clear();
@@ -565,7 +567,8 @@ namespace EllaNor
             pnlS3.Visible = true;
             lbS3.Enabled = false;
             currS3 = Globals.S3List[lbS3.SelectedIndex];
-            BindControlsS3(currS3);
+            CurrS3Source.DataSource = currS3;
+            BindControlsS3(CurrS3Source);
             // The combo index is the enum value, so the item order ("AWS", "COMPATIBLE") must
             // match the enum.
             this.cbS3Type.SelectedIndex = (byte)currS3.Type;
@@ -810,7 +813,7 @@ namespace EllaNor
             CurrWifi.RealTimeSource = 2;
             CurrWifi.NtpServer = "pool.ntp.org";
             BsCurrWifi.DataSource = CurrWifi;
-            BindControlsWifi(CurrWifi);
+            BindControlsWifi(BsCurrWifi);
             IsNewWifi = true;
         }
 
@@ -864,8 +867,8 @@ namespace EllaNor
             lbWifi.Enabled = false;
             // CurrWifi now refers to the stored list item, so bound edits change it in place.
             CurrWifi = Globals.WifiList[lbWifi.SelectedIndex];
-
-            BindControlsWifi(CurrWifi);
+            BsCurrWifi.DataSource = CurrWifi;
+            BindControlsWifi(BsCurrWifi);
             this.btnNewWifi.Enabled = this.btnEditWifi.Enabled = this.btnDelWifi.Enabled = false;
         }
 
