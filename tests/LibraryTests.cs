@@ -189,6 +189,43 @@ namespace EllaNor.Tests
         }
 
         [Fact]
+        public void A2lFileComesBackWithTheSavedProjectAndADeletedDbcDoesNot()
+        {
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
+            string rpf = Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N") + ".rpf");
+            string[] copies = new string[0];
+            WithLibrary(library =>
+            {
+                try
+                {
+                    Import(library, Data("sample.dbc"), null);
+                    Import(library, Data("sample.a2l"), null);
+                    copies = new[] { Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized, Globals.MainProject.Library.A2LFiles.Single().FileNameSerialized };
+                    Field<SaveFileDialog>(Globals.FormMain, "dlgSaveProject").FileName = rpf;
+                    Globals.FormMain.SaveAsProject(rpf);
+                    Assert.True(Globals.FormMain.DoOpenProject(rpf));
+                    Assert.Equal(copies, new[] { Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized, Globals.MainProject.Library.A2LFiles.Single().FileNameSerialized });
+
+                    library.treeLib.SelectedNode = library.treeLib.Nodes.Single(n => n.TagObject is DBC);
+                    Click(library, "btnRemoveDBC_Click");
+                    Globals.FormMain.SaveAsProject(rpf);
+                    Assert.True(Globals.FormMain.DoOpenProject(rpf));
+                    Assert.Empty(Globals.MainProject.Library.DBCFiles);
+                    Assert.Equal(copies[1], Globals.MainProject.Library.A2LFiles.Single().FileNameSerialized);
+                }
+                finally
+                {
+                    File.Delete(rpf);
+                    foreach (string copy in copies)
+                        File.Delete(Path.Combine(PathHelper.ProjectFilesPath, copy));
+                    Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, Path.GetFileNameWithoutExtension(rpf)), true);
+                    File.WriteAllLines(folders, saved);
+                }
+            });
+        }
+
+        [Fact]
         public void EmbeddedLibraryShowsMessagesOnceItsHostIsShownAndFollowsTheLibrary()
         {
             Globals.MainProject = new Project();

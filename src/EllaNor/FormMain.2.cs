@@ -436,6 +436,12 @@ namespace EllaNor
                     ObjectWriter.Write(f);
             }
 
+            foreach (var f in Globals.MainProject.Library.A2LFiles)
+            {
+                if (!existingFiles.Contains(f.FileNameSerialized))
+                    ObjectWriter.Write(f);
+            }
+
             // Every file whose extension contains "xml" is removed, so leftover config and module
             // XML does not end up in the archive. Module files come back through the restore
             // below.
@@ -445,6 +451,12 @@ namespace EllaNor
                     File.Delete(f);
 
             }
+
+            // The copy of a file deleted from the library, extracted when the project was opened,
+            // is removed too, so it does not come back with the archive.
+            var libraryFiles = Globals.MainProject.Library.DBCFiles.Concat<SignalDatabaseFile>(Globals.MainProject.Library.LDFFiles).Concat(Globals.MainProject.Library.A2LFiles).Select(l => l.FileNameSerialized).ToList();
+            foreach (var f in existingFiles.Where(x => Path.GetExtension(x).ToLower() == ".isf" && !libraryFiles.Contains(Path.GetFileName(x))))
+                File.Delete(f);
 
             RestoreModuleXmlFiles(Globals.MainProject.ProjectDir);
 
