@@ -23,11 +23,11 @@ namespace EllaNor.Tests
     {
         /// <summary>
         /// Imports a file with the Library pane's button: the file dialog gets its name, the link
-        /// dialog the bus that link picks (none: Cancel).
+        /// dialog the bus that link picks (none: Cancel); a message is closed, and its text returned.
         /// </summary>
-        static void Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
+        static string Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
         {
-            WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
+            return WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
             {
                 if (dialog is FormLinkLibrary links)
                 {
@@ -37,7 +37,10 @@ namespace EllaNor.Tests
                     ((Button)(box == null ? links.CancelButton : links.AcceptButton)).PerformClick();
                     return;
                 }
-                OpenInFileDialog(dialog, file);
+                if (dialog.Controls.OfType<ComboBox>().Any())
+                    OpenInFileDialog(dialog, file);
+                else
+                    dialog.Close();
             });
         }
 
@@ -128,6 +131,33 @@ namespace EllaNor.Tests
                 Assert.Equal(("sample", (int)LibraryItemImage.a2l_linked), (nodes[typeof(A2lParserLib.A2lParser)].Text, Icon(nodes[typeof(A2lParserLib.A2lParser)])));
                 TreeNodeAdv lockState = nodes[typeof(LDF)].Nodes[0].Nodes[1];
                 Assert.Equal(("LockState", "8"), (lockState.Text, lockState.SubItems[(int)LibraryColumnIndex.StartBit].Text));
+            });
+        }
+
+        [Fact]
+        public void UnreadableLdfAndArxmlLeaveTheLibraryAsItWas()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string ldf = Path.Combine(dir, "broken.ldf"), arxml = Path.Combine(dir, "broken.arxml");
+            File.WriteAllText(ldf, File.ReadAllText(Data("sample.ldf")).Replace("WindowPos: 8,", "WindowPos: eight,"));
+            File.WriteAllText(arxml, "not XML");
+            WithLibrary(library =>
+            {
+                try
+                {
+                    Import(library, Data("sample.dbc"), null);
+                    Import(library, ldf, null);
+                    Assert.Contains("Not found CAN frames in this file.", Import(library, arxml, null));
+
+                    Assert.Equal("sample", Assert.Single(library.treeLib.Nodes).Text);
+                    Assert.Single(Globals.MainProject.Library.DBCFiles);
+                    Assert.Empty(Globals.MainProject.Library.LDFFiles);
+                }
+                finally
+                {
+                    Directory.Delete(dir, true);
+                }
             });
         }
 

@@ -283,7 +283,8 @@ namespace EllaNor.Forms
         {
             LDF ldf = Globals.MainProject.Library.OpenLDFFile(fileName);
 
-            if (showLinkDialog)
+            // A file that can't be read is not in the library: nothing to link.
+            if (ldf != null && showLinkDialog)
             {
                 FormLinkLibrary dlg = new FormLinkLibrary();
                 dlg.SetAsLIN();

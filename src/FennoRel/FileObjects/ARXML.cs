@@ -32,7 +32,16 @@ namespace FennoRel.FileObjects
         /// </summary>
         public void LoadFromFile(string fileName)
         {
-            var doc = XDocument.Load(fileName);
+            XDocument doc;
+            try
+            {
+                doc = XDocument.Load(fileName);
+            }
+            catch (System.Xml.XmlException)
+            {
+                // A file that is not XML has no CAN frames.
+                doc = new XDocument();
+            }
             FileName = fileName;
             CanFrames.Clear();
             byPath = new Dictionary<string, XElement>();

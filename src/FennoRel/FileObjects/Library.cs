@@ -70,7 +70,8 @@ namespace FennoRel.FileObjects
         }
 
         /// <summary>
-        /// Adds an LDF file to the library, as OpenDBCFile does.
+        /// Adds an LDF file to the library, as OpenDBCFile does; null, and nothing added, for a file
+        /// that can't be read.
         /// </summary>
         public LDF OpenLDFFile(string fileName)
         {
@@ -82,6 +83,8 @@ namespace FennoRel.FileObjects
             else
             {
                 ldf = ParseLdfFile(fileName);
+                if (ldf == null)
+                    return null;
                 ldf.FileName = fileName;
                 ldf.FileNameSerialized = SerializedFileName(fileName);
             }
@@ -213,9 +216,19 @@ namespace FennoRel.FileObjects
             return DbcParserLib.Dalnono.DbcToDalnonoObj.FromDBC(new DbcParserLib.Parser().ParseFromPath(fileName));
         }
 
+        /// <summary>
+        /// The LDF of the file, or null when LdfReader can't read it (a word where a number goes).
+        /// </summary>
         static LDF ParseLdfFile(string fileName)
         {
-            return LdfReader.Read(fileName);
+            try
+            {
+                return LdfReader.Read(fileName);
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
         }
 
         static A2lParserLib.A2lParser ParseA2lFile(string fileName)
