@@ -342,7 +342,17 @@ namespace EllaNor
         {
             string path = Path.Combine(Globals.ApplicationDir, "Help", name);
             if (File.Exists(path) || Directory.Exists(path))
-                System.Diagnostics.Process.Start(path);
+            {
+                // Under Mono, Process.Start throws when no program opens the document.
+                try
+                {
+                    System.Diagnostics.Process.Start(path);
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    MessageBox.Show((name == "" ? "The help files" : name) + " could not be opened: " + ex.Message, "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
             else
                 MessageBox.Show((name == "" ? "The help files are" : name + " is") + " not installed.", "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
