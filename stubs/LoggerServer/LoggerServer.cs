@@ -3,7 +3,7 @@
 // 5053, live data on 5054. The simulated logger behind it is the USB stand-in's (stubs/USBDll/USBDllComm.cs, compiled
 // in), so it keeps its state in a folder the same way (see the top of that file).
 //
-// START:  mono stubs/LoggerServer/bin/Debug/net48/LoggerServer.exe <state folder>
+// START:  mono stubs/LoggerServer/bin/Debug/net48/LoggerServer.exe <state folder (created if missing)>
 //         It prints "Listening on 127.0.0.1:5053" when ready; the program connects through Interface > TCP/IP.
 //
 // Frames as SocketInterface sends them: int16 tx_len, int16 rx_len, uint16 command, then the parameters: tx_len-2
@@ -43,7 +43,7 @@ namespace LoggerServer
                 Console.Error.WriteLine("usage: LoggerServer <state folder>");
                 return 2;
             }
-            Environment.SetEnvironmentVariable(USBDllComm.SettingName, Path.GetFullPath(args[0]));
+            Environment.SetEnvironmentVariable(USBDllComm.SettingName, Directory.CreateDirectory(args[0]).FullName);
             Transfer = Path.Combine(USBDllComm.Folder, "transfer.bin");
             // The listeners reuse the address (a restarted logger finds its port in TIME_WAIT), and under Mono that
             // also lets a second listener share the port: refuse to start beside another logger.

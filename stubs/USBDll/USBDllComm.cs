@@ -7,7 +7,8 @@
 // SETTING: environment variable ELLANOR_USB_LOGGER.
 //   Unset or empty -> no logger: Connected is false, byte methods return 6 (RexCmds.USB_COMMUNICATION_ERROR),
 //   bool methods false, IsDeviceLocked -1, Reconfigure Fail, GetFirmware "", DeviceIsReady 0.
-//   Set to a folder -> a SIMULATED logger keeps its state in that folder (created if missing):
+//   Set to a folder -> a SIMULATED logger keeps its state in that folder; while the folder doesn't exist no logger
+//   is attached (removing it unplugs the logger):
 //     state.txt     key=value lines (missing keys take defaults): firmware=2.0.0 RC, microtype=1, serial=1234567,
 //                   serialtext=REXGEN 1234567 (DPGetSerialNumber, 128 bytes NUL-padded), partitions=0,
 //                   partsizes=, locked=0, lockkey= (the public key the logger is locked with: the Base64 modulus
@@ -50,15 +51,14 @@ namespace USBDll
         static readonly object Sync = new object();
 
         // ---- state folder -------------------------------------------------------------------------------------
-        /// <summary>The state folder, created if missing; null when no logger is attached.</summary>
+        /// <summary>The state folder; null when no logger is attached (no setting, or no such folder).</summary>
         internal static string Folder
         {
             get
             {
                 string dir = Environment.GetEnvironmentVariable(SettingName);
                 if (string.IsNullOrWhiteSpace(dir)) return null;
-                try { Directory.CreateDirectory(dir); return dir; }
-                catch { return null; }
+                return Directory.Exists(dir) ? dir : null;
             }
         }
 
