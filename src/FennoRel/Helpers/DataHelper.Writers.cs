@@ -102,7 +102,7 @@ namespace FennoRel.Helpers
         }
 
         /// <summary>
-        /// InfluxDB line protocol: a line per sample, the channel as measurement, its unit as tag,
+        /// DalnonoDB line protocol: a line per sample, the channel as measurement, its unit as tag,
         /// the value as field "value" and the time in nanoseconds since 1970-01-01 UTC.
         /// </summary>
         static void WriteLineProtocol(ExportData data, string path)
