@@ -23,11 +23,11 @@ namespace EllaNor.Tests
     {
         /// <summary>
         /// Imports a file with the Library pane's button: the file dialog gets its name, the link
-        /// dialog the bus that link picks (none: Cancel).
+        /// dialog the bus that link picks (none: Cancel); a message is closed, and its text returned.
         /// </summary>
-        static void Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
+        static string Import(FormDbcLibrary library, string file, Func<FormLinkLibrary, CheckBox> link)
         {
-            WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
+            return WithDialog(() => Click(library, "btnImportDBC_Click"), dialog =>
             {
                 if (dialog is FormLinkLibrary links)
                 {
@@ -37,7 +37,10 @@ namespace EllaNor.Tests
                     ((Button)(box == null ? links.CancelButton : links.AcceptButton)).PerformClick();
                     return;
                 }
-                OpenInFileDialog(dialog, file);
+                if (dialog.Controls.OfType<ComboBox>().Any())
+                    OpenInFileDialog(dialog, file);
+                else
+                    dialog.Close();
             });
         }
 
@@ -132,6 +135,33 @@ namespace EllaNor.Tests
         }
 
         [Fact]
+        public void UnreadableLdfAndArxmlLeaveTheLibraryAsItWas()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string ldf = Path.Combine(dir, "broken.ldf"), arxml = Path.Combine(dir, "broken.arxml");
+            File.WriteAllText(ldf, File.ReadAllText(Data("sample.ldf")).Replace("WindowPos: 8,", "WindowPos: eight,"));
+            File.WriteAllText(arxml, "not XML");
+            WithLibrary(library =>
+            {
+                try
+                {
+                    Import(library, Data("sample.dbc"), null);
+                    Import(library, ldf, null);
+                    Assert.Contains("Not found CAN frames in this file.", Import(library, arxml, null));
+
+                    Assert.Equal("sample", Assert.Single(library.treeLib.Nodes).Text);
+                    Assert.Single(Globals.MainProject.Library.DBCFiles);
+                    Assert.Empty(Globals.MainProject.Library.LDFFiles);
+                }
+                finally
+                {
+                    Directory.Delete(dir, true);
+                }
+            });
+        }
+
+        [Fact]
         public void FindKeepsMatchingSignalsWithTheirParentsAndUncheckingBringsAllBack()
         {
             WithLibrary(library =>
@@ -183,6 +213,43 @@ namespace EllaNor.Tests
                     string dir = Path.Combine(PathHelper.ProjectFilesPath, Path.GetFileNameWithoutExtension(rpf));
                     if (Directory.Exists(dir))
                         Directory.Delete(dir, true);
+                    File.WriteAllLines(folders, saved);
+                }
+            });
+        }
+
+        [Fact]
+        public void A2lFileComesBackWithTheSavedProjectAndADeletedDbcDoesNot()
+        {
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
+            string rpf = Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N") + ".rpf");
+            string[] copies = new string[0];
+            WithLibrary(library =>
+            {
+                try
+                {
+                    Import(library, Data("sample.dbc"), null);
+                    Import(library, Data("sample.a2l"), null);
+                    copies = new[] { Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized, Globals.MainProject.Library.A2LFiles.Single().FileNameSerialized };
+                    Field<SaveFileDialog>(Globals.FormMain, "dlgSaveProject").FileName = rpf;
+                    Globals.FormMain.SaveAsProject(rpf);
+                    Assert.True(Globals.FormMain.DoOpenProject(rpf));
+                    Assert.Equal(copies, new[] { Globals.MainProject.Library.DBCFiles.Single().FileNameSerialized, Globals.MainProject.Library.A2LFiles.Single().FileNameSerialized });
+
+                    library.treeLib.SelectedNode = library.treeLib.Nodes.Single(n => n.TagObject is DBC);
+                    Click(library, "btnRemoveDBC_Click");
+                    Globals.FormMain.SaveAsProject(rpf);
+                    Assert.True(Globals.FormMain.DoOpenProject(rpf));
+                    Assert.Empty(Globals.MainProject.Library.DBCFiles);
+                    Assert.Equal(copies[1], Globals.MainProject.Library.A2LFiles.Single().FileNameSerialized);
+                }
+                finally
+                {
+                    File.Delete(rpf);
+                    foreach (string copy in copies)
+                        File.Delete(Path.Combine(PathHelper.ProjectFilesPath, copy));
+                    Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, Path.GetFileNameWithoutExtension(rpf)), true);
                     File.WriteAllLines(folders, saved);
                 }
             });
