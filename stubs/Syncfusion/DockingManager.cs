@@ -4,7 +4,7 @@
 // controls docked with Fill into an already docked control share its panel as tabs; it floats a
 // control in a small tool window, shows and hides docked controls and raises the events the
 // program subscribes to. SaveDockState/LoadDockState keep each control's side, size, float
-// rectangle and visibility, by its dock label. Dragging windows between docks is not provided;
+// rectangle, visibility and tab group, by its dock label. Dragging windows between docks is not provided;
 // the appearance-only properties are plain properties.
 using System;
 using System.Collections.Generic;
@@ -429,7 +429,7 @@ namespace Syncfusion.Windows.Forms.Tools
                     size = style == DockingStyle.Bottom ? ctrl.Height : ctrl.Width;
 
                 DockPanel group = new DockPanel(this, style, size);
-                group.Attach(container);
+                group.Attach(container, hostInfo?.Group);
                 group.Add(info);
             }
 
@@ -502,12 +502,13 @@ namespace Syncfusion.Windows.Forms.Tools
 
         /// <summary>
         /// Puts each managed control's dock label, side, size, float rectangle and visibility in
-        /// the serializer, in docking order.
+        /// the serializer, in docking order: innermost dock first, a dock's tabs in their order,
+        /// each tab after the first naming the first as its host.
         /// </summary>
         public void SaveDockState(AppStateSerializer serializer)
         {
             serializer.Document.Root.RemoveNodes();
-            foreach (DockInfo info in infos)
+            foreach (DockInfo info in infos.OrderBy(i => i.Group == null ? int.MaxValue : i.Group.Parent.Controls.GetChildIndex(i.Group)).ThenBy(i => i.Group?.members.IndexOf(i)))
             {
                 Rectangle bounds = info.FloatWindow != null ? info.FloatWindow.Bounds : Rectangle.Empty;
                 DockStyle dock = info.Group != null ? info.Group.Dock : DockStyle.None;
@@ -517,12 +518,14 @@ namespace Syncfusion.Windows.Forms.Tools
                     new XAttribute("Visible", info.Visible),
                     new XAttribute("Dock", dock),
                     new XAttribute("Size", size),
-                    new XAttribute("Float", info.FloatWindow != null ? string.Join(",", bounds.X, bounds.Y, bounds.Width, bounds.Height) : "")));
+                    new XAttribute("Float", info.FloatWindow != null ? string.Join(",", bounds.X, bounds.Y, bounds.Width, bounds.Height) : ""),
+                    info.Group != null && info.Group.members[0] != info ? new XAttribute("Host", info.Group.members[0].Label) : null));
             }
         }
 
         /// <summary>
-        /// Docks or floats each managed control as the serializer holds it, matched by dock label;
+        /// Docks or floats each managed control as the serializer holds it, matched by dock label,
+        /// in the saved order (each dock outside the ones before it, a tab into its host's dock);
         /// false when the serializer holds no state.
         /// </summary>
         public bool LoadDockState(AppStateSerializer serializer)
@@ -540,6 +543,8 @@ namespace Syncfusion.Windows.Forms.Tools
                     int[] b = bounds.Select(int.Parse).ToArray();
                     FloatControl(info.Control, new Rectangle(b[0], b[1], b[2], b[3]));
                 }
+                else if (infos.FirstOrDefault(i => i.Label == (string)element.Attribute("Host")) is DockInfo host && host.Group != null)
+                    DockControl(info.Control, host.Control, DockingStyle.Fill, 0);
                 // The saved DockStyle names the DockingStyle it was docked with (None: not docked).
                 else if (Enum.TryParse((string)element.Attribute("Dock"), out DockingStyle style))
                     DockControl(info.Control, HostControl, style, (int)element.Attribute("Size"));
@@ -697,7 +702,7 @@ namespace Syncfusion.Windows.Forms.Tools
         internal class DockPanel : Panel
         {
             readonly DockingManager manager;
-            readonly List<DockInfo> members = new List<DockInfo>();
+            internal readonly List<DockInfo> members = new List<DockInfo>();
             readonly Panel caption;
             readonly Label captionLabel;
             readonly Button closeButton;
@@ -769,10 +774,12 @@ namespace Syncfusion.Windows.Forms.Tools
             }
 
             /// <summary>
-            /// Adds the dock to the container, inside the docks already there, with a Splitter on
-            /// its inner side; controls that fill the container stay last in the docking order.
+            /// Adds the dock to the container with a Splitter on its inner side: along the whole side,
+            /// outside the docks already there (the container's own bars stay outside it), or, beside
+            /// another dock, just inside that one. Controls that fill the container stay last in the
+            /// docking order.
             /// </summary>
-            public void Attach(Control container)
+            public void Attach(Control container, DockPanel beside)
             {
                 container.SuspendLayout();
                 container.Controls.Add(this);
@@ -782,6 +789,14 @@ namespace Syncfusion.Windows.Forms.Tools
                     splitter = new Splitter { Dock = Dock };
                     container.Controls.Add(splitter);
                     splitter.BringToFront();
+
+                    // The docking order runs from the back (outermost) to the front.
+                    List<Control> order = container.Controls.Cast<Control>().Skip(2).ToList();
+                    DockPanel outermost = order.OfType<DockPanel>().LastOrDefault(d => d.splitter != null);
+                    int index = beside?.splitter != null ? order.IndexOf(beside.splitter) : outermost == null ? 0 : order.IndexOf(outermost) + 1;
+                    order.InsertRange(index, new Control[] { splitter, this });
+                    for (int i = 0; i < order.Count; i++)
+                        container.Controls.SetChildIndex(order[i], i);
 
                     foreach (Control fill in container.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill).ToList())
                         fill.BringToFront();
