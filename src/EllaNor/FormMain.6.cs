@@ -175,7 +175,7 @@ namespace EllaNor
 
         /// <summary>
         /// Docks the Projects, Tools, Configuration and Library panels where they start, building
-        /// again those that were closed.
+        /// again those that were closed; an open Export Settings goes back beside the Configuration.
         /// </summary>
         private void resetWindowsToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -196,6 +196,9 @@ namespace EllaNor
                 CreateLibraryForm();
             else
                 dockingManager1.DockControl(Globals.FormLibrary, this, DockingStyle.Right, 350);
+            Control exportSettings = dockingManager1.ControlsArray.FirstOrDefault(c => c is Oscilloscope.Windows.FormDbcToBus && !c.IsDisposed);
+            if (exportSettings != null)
+                dockingManager1.DockControl(exportSettings, Globals.FrmConfig, DockingStyle.Fill, 600);
             foreach (Control panel in new Control[] { Globals.FormProjects, Globals.FrmTools, Globals.FrmConfig, Globals.FormLibrary })
                 dockingManager1.SetDockVisibility(panel, true);
         }
@@ -426,8 +429,14 @@ namespace EllaNor
         {
         }
 
+        /// <summary>
+        /// A DBC view closed with its close button is disposed once the click is handled, so its
+        /// block opens a new one.
+        /// </summary>
         private void dockingManager1_DockVisibilityChanged(object sender, DockVisibilityChangedEventArgs arg)
         {
+            if (arg.Control is FormImportDBC && !arg.Control.Visible)
+                BeginInvoke((Action)arg.Control.Dispose);
         }
 
         private void dockingManager1_DockControlActivating(object sender, DockControlActivatingEventArgs arg)
@@ -598,8 +607,9 @@ namespace EllaNor
             {
                 var library = (FormDbcLibrary)FormDbcLibrary.InitInstance(parent, LibraryColumns.Tree, LibraryTreeLevel.Signal, false, out tree);
                 // The library form starts the drags of its tree; Mono drags only from a window on
-                // screen, so the form sits unseen (1x1) behind its tree.
+                // screen, so the form sits unseen (1x1, no border) behind its tree.
                 library.TopLevel = false;
+                library.FormBorderStyle = FormBorderStyle.None;
                 library.Bounds = new System.Drawing.Rectangle(0, 0, 1, 1);
                 parent.Controls.Add(library);
                 library.SendToBack();
