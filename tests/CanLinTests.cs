@@ -22,7 +22,7 @@ namespace EllaNor.Tests
 
         static void Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
 
-        static T Open<T>() where T : Form
+        internal static T Open<T>() where T : Form
         {
             Application.DoEvents();
             return Application.OpenForms.OfType<T>().Concat(Globals.DockManager.ControlsArray.OfType<T>()).Last(f => !f.IsDisposed);
@@ -32,13 +32,13 @@ namespace EllaNor.Tests
 
         static SectionBusPanel Panel(Bus bus) => Field<List<SectionMainPanel>>(Globals.FrmConfig, "MainPanels").SelectMany(m => m.BusPanels).Single(p => p.Bus == bus);
 
-        static ConfigButton Block(Bus bus, BlockType type) => Panel(bus).LayoutPanel.Controls.OfType<ConfigButton>().Single(b => b.Block?.Type == type);
+        internal static ConfigButton Block(Bus bus, BlockType type) => Panel(bus).LayoutPanel.Controls.OfType<ConfigButton>().Single(b => b.Block?.Type == type);
 
         /// <summary>
         /// Drops a toolbox button on the bus's panel, as the mouse does; a file dialog that opens is
         /// given the file.
         /// </summary>
-        static void Drop(Button tool, Bus bus, string file = null)
+        internal static void Drop(Button tool, Bus bus, string file = null)
         {
             Globals.LastDraggedControl = tool;
             Action drop = () => Call(Globals.FrmConfig, "flCAN_DragDropToBus", Panel(bus).LayoutPanel, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));

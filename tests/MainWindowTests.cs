@@ -1,7 +1,11 @@
+using EllaNor.Blocks;
+using EllaNor.Busses;
 using EllaNor.Forms;
 using EllaNor.Objects;
+using EllaNor.xmlObjects;
 using FennoRel.Helpers;
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -166,6 +170,55 @@ namespace EllaNor.Tests
             {
                 form.Dispose();
             }
+        }
+
+        [Fact]
+        public void SummaryDocksAlongTheBottomAndStaysWhenASavedProjectOpens()
+        {
+            string folders = Globals.IniFilesDir + "ProjectFolders.txt";
+            string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
+            string rpf = Path.Combine(Path.GetTempPath(), "summary.rpf");
+            WithMainWindow(main =>
+            {
+                try
+                {
+                    // The side panels leave 3 pixels between them, as in the window the issue was seen in.
+                    main.Width -= Globals.FormLibrary.Parent.Parent.Left - new Form[] { Globals.FormProjects, Globals.FrmTools, Globals.FrmConfig }.Max(f => f.Parent.Parent.Right) - 9;
+                    Click(main, "viewSummaryToolStripMenuItem_Click");
+                    Application.DoEvents();
+                    Rectangle summary = main.RectangleToClient(Globals.FrmSummary.RectangleToScreen(Globals.FrmSummary.ClientRectangle));
+                    Assert.Equal(new[] { 0, main.ClientSize.Width, Field<StatusStrip>(main, "statusStrip1").Top }, new[] { summary.Left, summary.Width, summary.Bottom });
+                    Assert.True(summary.Height > 150);
+
+                    Globals.ProjectName = rpf;
+                    main.SaveProject(rpf);
+                    Assert.True(main.DoOpenProject(rpf));
+                    Application.DoEvents();
+                    Assert.False(main.IsDisposed);
+                    Assert.All(new Form[] { Globals.FrmSummary, Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Width > 0));
+                }
+                finally
+                {
+                    File.Delete(rpf);
+                    Directory.Delete(Path.Combine(PathHelper.ProjectFilesPath, "summary"), true);
+                    File.WriteAllLines(folders, saved);
+                }
+            });
+        }
+
+        [Fact]
+        public void DbcViewOpensAgainAfterItWasClosed()
+        {
+            WithMainWindow(main =>
+            {
+                Bus can0 = Globals.MainProject.GetBus(BusType.Can, 0);
+                CanLinTests.Drop(Globals.FrmTools.btnDBC, can0, Data("sample.dbc"));
+                ((Form)CanLinTests.Open<FormImportDBC>().Parent).Close();
+                Application.DoEvents();
+
+                CanLinTests.Block(can0, BlockType.Dbc).PerformClick();
+                Assert.True(CanLinTests.Open<FormImportDBC>().Visible);
+            });
         }
     }
 }
