@@ -173,7 +173,7 @@ namespace EllaNor.Tests
         }
 
         [Fact]
-        public void SummaryDocksAlongTheBottomAndStaysWhenASavedProjectOpens()
+        public void SummaryDocksAlongTheBottomAndStaysWhenASavedProjectOpensOrWindowsReset()
         {
             string folders = Globals.IniFilesDir + "ProjectFolders.txt";
             string[] saved = File.Exists(folders) ? File.ReadAllLines(folders) : new string[0];
@@ -184,11 +184,15 @@ namespace EllaNor.Tests
                 {
                     // The side panels leave 3 pixels between them, as in the window the issue was seen in.
                     main.Width -= Globals.FormLibrary.Parent.Parent.Left - new Form[] { Globals.FormProjects, Globals.FrmTools, Globals.FrmConfig }.Max(f => f.Parent.Parent.Right) - 9;
+                    void AlongTheBottom()
+                    {
+                        Application.DoEvents();
+                        Rectangle summary = main.RectangleToClient(Globals.FrmSummary.RectangleToScreen(Globals.FrmSummary.ClientRectangle));
+                        Assert.Equal(new[] { 0, main.ClientSize.Width, Field<StatusStrip>(main, "statusStrip1").Top }, new[] { summary.Left, summary.Width, summary.Bottom });
+                        Assert.True(summary.Height > 150);
+                    }
                     Click(main, "viewSummaryToolStripMenuItem_Click");
-                    Application.DoEvents();
-                    Rectangle summary = main.RectangleToClient(Globals.FrmSummary.RectangleToScreen(Globals.FrmSummary.ClientRectangle));
-                    Assert.Equal(new[] { 0, main.ClientSize.Width, Field<StatusStrip>(main, "statusStrip1").Top }, new[] { summary.Left, summary.Width, summary.Bottom });
-                    Assert.True(summary.Height > 150);
+                    AlongTheBottom();
 
                     Globals.ProjectName = rpf;
                     main.SaveProject(rpf);
@@ -196,6 +200,10 @@ namespace EllaNor.Tests
                     Application.DoEvents();
                     Assert.False(main.IsDisposed);
                     Assert.All(new Form[] { Globals.FrmSummary, Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Width > 0));
+
+                    // Reset Windows docks the side panels again, and the Summary back under them.
+                    Click(main, "resetWindowsToolStripMenuItem_Click");
+                    AlongTheBottom();
                 }
                 finally
                 {
