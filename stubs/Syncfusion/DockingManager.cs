@@ -13,6 +13,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Syncfusion.Drawing;
@@ -191,6 +192,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
     public class DockingManager : Component, ISupportInitialize
     {
+        static readonly MethodInfo updateZOrder = typeof(Control).GetMethod("UpdateZOrder", BindingFlags.Instance | BindingFlags.NonPublic);
         readonly List<DockInfo> infos = new List<DockInfo>();
         Control activeControl;
 
@@ -657,6 +659,21 @@ namespace Syncfusion.Windows.Forms.Tools
             }
         }
 
+        /// <summary>
+        /// Stacks the windows under parent in their z-order again. Under Mono a form moved into a
+        /// panel that has its window already gets new windows, stacked in the order they were made
+        /// (a caption's picture box, made after its label, then hides the label); a new tab page or
+        /// floating window makes the form's windows afresh, in their z-order.
+        /// </summary>
+        static void Restack(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                updateZOrder.Invoke(child, null);
+                Restack(child);
+            }
+        }
+
         static void PrepareChild(Control ctrl)
         {
             // A form is shown inside a dock only as a child window, under the dock's caption
@@ -889,7 +906,10 @@ namespace Syncfusion.Windows.Forms.Tools
                         tabs.Visible = false;
                         single.Control.Dock = DockStyle.Fill;
                         if (single.Control.Parent != body)
+                        {
                             body.Controls.Add(single.Control);
+                            Restack(single.Control);
+                        }
                         single.Control.BringToFront();
                     }
                     else if (visible.Count > 1)
