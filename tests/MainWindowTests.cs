@@ -191,19 +191,28 @@ namespace EllaNor.Tests
                         Assert.Equal(new[] { 0, main.ClientSize.Width, Field<StatusStrip>(main, "statusStrip1").Top }, new[] { summary.Left, summary.Width, summary.Bottom });
                         Assert.True(summary.Height > 150);
                     }
+                    // The project is saved before the Summary is shown, so its layout does not name it.
+                    Globals.ProjectName = rpf;
+                    main.SaveProject(rpf);
                     Click(main, "viewSummaryToolStripMenuItem_Click");
                     AlongTheBottom();
 
-                    Globals.ProjectName = rpf;
-                    main.SaveProject(rpf);
                     Assert.True(main.DoOpenProject(rpf));
-                    Application.DoEvents();
-                    Assert.False(main.IsDisposed);
+                    AlongTheBottom();
                     Assert.All(new Form[] { Globals.FrmSummary, Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Width > 0));
 
                     // Reset Windows docks the side panels again, and the Summary back under them.
                     Click(main, "resetWindowsToolStripMenuItem_Click");
                     AlongTheBottom();
+
+                    // Bottom panels taller together than the window leave the side panels room.
+                    Globals.CurrentBus = Globals.MainProject.GetBus(BusType.Can, 0);
+                    main.ShowPeriodicMsgForm();
+                    main.ShowEventMsgForm();
+                    main.ShowSnapshotsForm();
+                    Click(main, "resetWindowsToolStripMenuItem_Click");
+                    Application.DoEvents();
+                    Assert.All(new Form[] { Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Height > 0 && main.ClientRectangle.Contains(main.RectangleToClient(f.RectangleToScreen(f.ClientRectangle)))));
                 }
                 finally
                 {

@@ -199,10 +199,15 @@ namespace EllaNor
             Control exportSettings = dockingManager1.ControlsArray.FirstOrDefault(c => c is Oscilloscope.Windows.FormDbcToBus && !c.IsDisposed);
             if (exportSettings != null)
                 dockingManager1.DockControl(exportSettings, Globals.FrmConfig, DockingStyle.Fill, 600);
-            // The panels shown along the bottom go back across the window, under the side panels.
-            foreach (var (panel, height) in new (Control, int)[] { (Globals.FrmSummary, 200), (Globals.FrmMessages, 300), (HasFormOfType<FormEventMessage>(), 300) })
-                if (panel != null && !panel.IsDisposed && panel.Visible && dockingManager1.ControlsArray.Contains(panel))
+            // The panels docked along the bottom go back across the window, under the side panels;
+            // a closed one stays closed.
+            foreach (var (panel, height) in new (Control, int)[] { (Globals.FrmSummary, 200), (Globals.FrmMessages, 300), (HasFormOfType<FormEventMessage>(), 300), (Globals.FrmSnapshots, 400) })
+                if (panel != null && !panel.IsDisposed && dockingManager1.ControlsArray.Contains(panel))
+                {
+                    bool shown = panel.Visible;
                     dockingManager1.DockControl(panel, this, DockingStyle.Bottom, height);
+                    dockingManager1.SetDockVisibility(panel, shown);
+                }
             foreach (Control panel in new Control[] { Globals.FormProjects, Globals.FrmTools, Globals.FrmConfig, Globals.FormLibrary })
                 dockingManager1.SetDockVisibility(panel, true);
         }

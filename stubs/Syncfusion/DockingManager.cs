@@ -195,6 +195,7 @@ namespace Syncfusion.Windows.Forms.Tools
         static readonly MethodInfo updateZOrder = typeof(Control).GetMethod("UpdateZOrder", BindingFlags.Instance | BindingFlags.NonPublic);
         readonly List<DockInfo> infos = new List<DockInfo>();
         Control activeControl;
+        Control hostControl;
 
         public DockingManager()
         {
@@ -293,9 +294,18 @@ namespace Syncfusion.Windows.Forms.Tools
         #endregion
 
         /// <summary>
-        /// The form whose client area the docked controls share.
+        /// The form whose client area the docked controls share. Its docks are fitted to its size
+        /// when it is shown.
         /// </summary>
-        public Control HostControl { get; set; }
+        public Control HostControl
+        {
+            get { return hostControl; }
+            set
+            {
+                hostControl = value;
+                value.VisibleChanged += (s, e) => infos.Select(i => i.Group).Where(g => g != null).Distinct().ToList().ForEach(g => g.Fit());
+            }
+        }
 
         /// <summary>
         /// Height of the caption above a docked control.
@@ -510,31 +520,39 @@ namespace Syncfusion.Windows.Forms.Tools
         public void SaveDockState(AppStateSerializer serializer)
         {
             serializer.Document.Root.RemoveNodes();
+            serializer.Document.Root.Add(DockState());
+        }
+
+        IEnumerable<XElement> DockState()
+        {
             foreach (DockInfo info in infos.OrderBy(i => i.Group == null ? int.MaxValue : i.Group.Parent.Controls.GetChildIndex(i.Group)).ThenBy(i => i.Group?.members.IndexOf(i)))
             {
                 Rectangle bounds = info.FloatWindow != null ? info.FloatWindow.Bounds : Rectangle.Empty;
                 DockStyle dock = info.Group != null ? info.Group.Dock : DockStyle.None;
                 int size = info.Group == null ? 0 : dock == DockStyle.Bottom ? info.Group.Height : info.Group.Width;
-                serializer.Document.Root.Add(new XElement("Control",
+                yield return new XElement("Control",
                     new XAttribute("Label", info.Label ?? ""),
                     new XAttribute("Visible", info.Visible),
                     new XAttribute("Dock", dock),
                     new XAttribute("Size", size),
                     new XAttribute("Float", info.FloatWindow != null ? string.Join(",", bounds.X, bounds.Y, bounds.Width, bounds.Height) : ""),
-                    info.Group != null && info.Group.members[0] != info ? new XAttribute("Host", info.Group.members[0].Label) : null));
+                    info.Group != null && info.Group.members[0] != info ? new XAttribute("Host", info.Group.members[0].Label) : null);
             }
         }
 
         /// <summary>
         /// Docks or floats each managed control as the serializer holds it, matched by dock label,
         /// in the saved order (each dock outside the ones before it, a tab into its host's dock);
-        /// false when the serializer holds no state.
+        /// false when the serializer holds no state. Docked controls that the state does not name
+        /// are docked again after it as they are, so they keep their place outside or beside it.
         /// </summary>
         public bool LoadDockState(AppStateSerializer serializer)
         {
             if (!serializer.Document.Root.HasElements)
                 return false;
-            foreach (XElement element in serializer.Document.Root.Elements("Control"))
+            IEnumerable<XElement> elements = serializer.Document.Root.Elements("Control");
+            List<XElement> kept = DockState().Where(e => (string)e.Attribute("Dock") != "None" && !elements.Any(n => (string)n.Attribute("Label") == (string)e.Attribute("Label"))).ToList();
+            foreach (XElement element in elements.Concat(kept))
             {
                 DockInfo info = infos.FirstOrDefault(i => i.Label == (string)element.Attribute("Label"));
                 if (info == null)
@@ -817,8 +835,31 @@ namespace Syncfusion.Windows.Forms.Tools
 
                     foreach (Control fill in container.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill).ToList())
                         fill.BringToFront();
+                    Fit();
                 }
                 container.ResumeLayout(true);
+            }
+
+            /// <summary>
+            /// Gives a dock that is docked or shown again no more than the room its container has
+            /// left beside the bars and docks on the same axis; along the bottom at most half of it,
+            /// so the side docks above keep a usable height. It is called before the dock is laid
+            /// out, since Mono fails on windows that were laid out with no room. Before the container
+            /// is shown its size is not known yet.
+            /// </summary>
+            public void Fit()
+            {
+                bool bottom = Dock == DockStyle.Bottom;
+                if (Parent == null || !Parent.Visible || Dock == DockStyle.Fill)
+                    return;
+                int room = bottom ? Parent.DisplayRectangle.Height : Parent.DisplayRectangle.Width;
+                foreach (Control other in Parent.Controls)
+                    if (other != this && (other.Visible || other == splitter) && (bottom ? other.Dock == DockStyle.Top || other.Dock == DockStyle.Bottom : other.Dock == DockStyle.Left || other.Dock == DockStyle.Right))
+                        room -= bottom ? other.Height : other.Width;
+                if (bottom)
+                    Height = Math.Min(Height, room / 2);
+                else
+                    Width = Math.Min(Width, room);
             }
 
             DockInfo ActiveMember
@@ -942,9 +983,11 @@ namespace Syncfusion.Windows.Forms.Tools
 
                     DockInfo active = ActiveMember;
                     captionLabel.Text = active == null ? "" : active.Label;
+                    if (visible.Count > 0 && !Visible)
+                        Fit();
                     Visible = visible.Count > 0;
                     if (splitter != null)
-                        splitter.Visible = Visible;
+                        splitter.Visible = visible.Count > 0;
                 }
                 finally
                 {
