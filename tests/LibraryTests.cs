@@ -256,6 +256,29 @@ namespace EllaNor.Tests
         }
 
         [Fact]
+        public void DbcLinkedWhileExportSettingsIsBehindTheConfigurationIsListedUnderItsBus()
+        {
+            WithMainWindow(main =>
+            {
+                Click(main, "btnDbcConfiguration_Click");
+                Oscilloscope.Windows.FormDbcToBus exportSettings = Application.OpenForms.OfType<Oscilloscope.Windows.FormDbcToBus>().Single(f => f.rxdMain == null);
+                Globals.DockManager.ActivateControl(Globals.FrmConfig);
+                Application.DoEvents();
+                Import(Globals.FormLibrary, Data("sample.dbc"), l => l.chbCAN0);
+
+                Globals.DockManager.ActivateControl(exportSettings);
+                Application.DoEvents();
+                TreeNodeAdv can0 = Field<MultiColumnTreeView>(exportSettings, "busTree").Nodes[0];
+                Assert.Equal(("CAN 0", "sample"), (can0.Text, Assert.Single(can0.Nodes).Text));
+
+                // Save takes the links from the Export Settings' bus tree.
+                int links = Globals.MainProject.BusChannelsConfig.Count;
+                exportSettings.UpdateConfiguration(Globals.MainProject.BusChannelsConfig);
+                Assert.Equal(links, Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>().Count(r => r.BusChannelIndex == 0));
+            });
+        }
+
+        [Fact]
         public void EmbeddedLibraryShowsMessagesOnceItsHostIsShownAndFollowsTheLibrary()
         {
             Globals.MainProject = new Project();

@@ -243,9 +243,8 @@ namespace EllaNor.Forms
                     if (dlg.chbCAN3.Checked) { Dbc.AddToReferenceCollection(Globals.MainProject.BusChannelsConfig, 3); UpdateIcon(Dbc.FileNameSerialized, (int)LibraryItemImage.dbc_linked); }
 
                     // Refresh export configuration if exist
-                    FormDbcToBus rxdChild = Application.OpenForms.OfType<FormDbcToBus>().FirstOrDefault(f => f.rxdMain == null);
-                    if (rxdChild != null)
-                        rxdChild.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
+
+                    RefreshExportConfiguration();
                 }
             }
             return Dbc;
@@ -273,10 +272,24 @@ namespace EllaNor.Forms
                 if (dlg.chbCAN3.Checked) { dbc.AddToReferenceCollection(Globals.MainProject.BusChannelsConfig, 3); UpdateIcon(dbc.FileNameSerialized, (int)LibraryItemImage.dbc_linked); }
 
                 // Refresh export configuration if exist
-                FormDbcToBus rxdChild = Application.OpenForms.OfType<FormDbcToBus>().FirstOrDefault(f => f.rxdMain == null);
-                if (rxdChild != null)
-                    rxdChild.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
+
+                RefreshExportConfiguration();
             }
+        }
+
+        /// <summary>
+        /// Shows the project's links in an open Export Settings. Its library tree follows the
+        /// library only while it is shown, so behind another tab it is brought up to date first:
+        /// the links are looked up among its nodes.
+        /// </summary>
+        static void RefreshExportConfiguration()
+        {
+            FormDbcToBus rxdChild = Application.OpenForms.OfType<FormDbcToBus>().FirstOrDefault(f => f.rxdMain == null);
+            if (rxdChild == null)
+                return;
+            foreach (FormDbcLibrary library in Application.OpenForms.OfType<FormDbcLibrary>().Where(rxdChild.Contains).ToList())
+                library.LoadLibrary();
+            rxdChild.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
         }
 
         public LDF LoadLdfFile(string fileName, bool showLinkDialog)
@@ -296,9 +309,8 @@ namespace EllaNor.Forms
                     if (dlg.chbCAN0.Checked) { ldf.AddToReferenceCollection(Globals.MainProject.BusChannelsConfig, 0); UpdateIcon(ldf.FileNameSerialized, (int)LibraryItemImage.ldf_linked); }
 
                     // Refresh export configuration if exist
-                    FormDbcToBus rxdChild = Application.OpenForms.OfType<FormDbcToBus>().FirstOrDefault(f => f.rxdMain == null);
-                    if (rxdChild != null)
-                        rxdChild.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
+
+                    RefreshExportConfiguration();
                 }
             }
 
@@ -320,9 +332,8 @@ namespace EllaNor.Forms
                     if (dlg.chbCAN0.Checked) { UpdateIcon(a2l.FileNameSerialized, (int)LibraryItemImage.a2l_linked); }
 
                     // Refresh export configuration if exist
-                    FormDbcToBus rxdChild = Application.OpenForms.OfType<FormDbcToBus>().FirstOrDefault(f => f.rxdMain == null);
-                    if (rxdChild != null)
-                        rxdChild.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
+
+                    RefreshExportConfiguration();
                 }
             }
             return a2l;
