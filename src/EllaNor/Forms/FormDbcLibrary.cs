@@ -243,7 +243,6 @@ namespace EllaNor.Forms
                     if (dlg.chbCAN3.Checked) { Dbc.AddToReferenceCollection(Globals.MainProject.BusChannelsConfig, 3); UpdateIcon(Dbc.FileNameSerialized, (int)LibraryItemImage.dbc_linked); }
 
                     // Refresh export configuration if exist
-
                     RefreshExportConfiguration();
                 }
             }
@@ -272,7 +271,6 @@ namespace EllaNor.Forms
                 if (dlg.chbCAN3.Checked) { dbc.AddToReferenceCollection(Globals.MainProject.BusChannelsConfig, 3); UpdateIcon(dbc.FileNameSerialized, (int)LibraryItemImage.dbc_linked); }
 
                 // Refresh export configuration if exist
-
                 RefreshExportConfiguration();
             }
         }
@@ -309,7 +307,6 @@ namespace EllaNor.Forms
                     if (dlg.chbCAN0.Checked) { ldf.AddToReferenceCollection(Globals.MainProject.BusChannelsConfig, 0); UpdateIcon(ldf.FileNameSerialized, (int)LibraryItemImage.ldf_linked); }
 
                     // Refresh export configuration if exist
-
                     RefreshExportConfiguration();
                 }
             }
@@ -332,7 +329,6 @@ namespace EllaNor.Forms
                     if (dlg.chbCAN0.Checked) { UpdateIcon(a2l.FileNameSerialized, (int)LibraryItemImage.a2l_linked); }
 
                     // Refresh export configuration if exist
-
                     RefreshExportConfiguration();
                 }
             }
