@@ -205,6 +205,11 @@ namespace EllaNor.Tests
                     Click(main, "resetWindowsToolStripMenuItem_Click");
                     AlongTheBottom();
 
+                    // A layout that names the Summary docks it there too.
+                    main.SaveProject(rpf);
+                    Assert.True(main.DoOpenProject(rpf));
+                    AlongTheBottom();
+
                     // Bottom panels taller together than the window leave the side panels room.
                     Globals.CurrentBus = Globals.MainProject.GetBus(BusType.Can, 0);
                     main.ShowPeriodicMsgForm();
