@@ -201,12 +201,27 @@ namespace EllaNor.Tests
                     AlongTheBottom();
                     Assert.All(new Form[] { Globals.FrmSummary, Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Width > 0));
 
-                    // Reset Windows docks the side panels again, and the Summary back under them.
+                    // Reset Windows docks the side panels again, and the Summary back under them; an open
+                    // Export Settings goes back as a tab beside the Configuration, with no gap left.
+                    Click(main, "btnDbcConfiguration_Click");
+                    Control exportSettings = Field<Syncfusion.Windows.Forms.Tools.DockingManager>(main, "dockingManager1").ControlsArray.OfType<Oscilloscope.Windows.FormDbcToBus>().Single();
+                    void ConfigurationGroupBesideToolsWithNoGap()
+                    {
+                        Rectangle Screen(Control c) => c.RectangleToScreen(c.ClientRectangle);
+                        Assert.InRange(Screen(Globals.FrmTools).Left - Screen(exportSettings).Right, 0, 10);
+                        Assert.InRange(Screen(Globals.FormLibrary).Left - Screen(Globals.FormProjects).Right, 0, 10);
+                        Assert.True(exportSettings.Width > 300);
+                    }
                     Click(main, "resetWindowsToolStripMenuItem_Click");
                     AlongTheBottom();
+                    ConfigurationGroupBesideToolsWithNoGap();
 
-                    // A layout that names the Summary docks it there too.
+                    // A layout that names the Summary and Export Settings docks them there too, as Window >
+                    // Layout does and as the project's own layout does when it is opened.
                     main.SaveProject(rpf);
+                    main.GetType().GetMethod("LoadLayoutScreen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Path.Combine(Globals.MainProject.ProjectDir, "Screen", "layout.xml") });
+                    AlongTheBottom();
+                    ConfigurationGroupBesideToolsWithNoGap();
                     Assert.True(main.DoOpenProject(rpf));
                     AlongTheBottom();
 

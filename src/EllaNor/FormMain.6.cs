@@ -185,6 +185,11 @@ namespace EllaNor
                 dockingManager1.DockControl(Globals.FormProjects, this, DockingStyle.Left, Globals.AppSettings.ProjectWindowWidth);
             if (Globals.FrmTools != null && !Globals.FrmTools.IsDisposed)
                 dockingManager1.DockControl(Globals.FrmTools, this, DockingStyle.Left, 260);
+            // An open Export Settings is hidden while the Configuration, whose tab it is, is docked
+            // again, so that the dock it would hold alone takes no room from the Configuration.
+            Control exportSettings = dockingManager1.ControlsArray.FirstOrDefault(c => c is Oscilloscope.Windows.FormDbcToBus && !c.IsDisposed);
+            if (exportSettings != null)
+                dockingManager1.SetDockVisibility(exportSettings, false);
             if (Globals.FrmConfig == null || Globals.FrmConfig.IsDisposed)
             {
                 CreateConfigManager(false);
@@ -196,7 +201,6 @@ namespace EllaNor
                 CreateLibraryForm();
             else
                 dockingManager1.DockControl(Globals.FormLibrary, this, DockingStyle.Right, 350);
-            Control exportSettings = dockingManager1.ControlsArray.FirstOrDefault(c => c is Oscilloscope.Windows.FormDbcToBus && !c.IsDisposed);
             if (exportSettings != null)
                 dockingManager1.DockControl(exportSettings, Globals.FrmConfig, DockingStyle.Fill, 600);
             // The panels docked along the bottom go back across the window, under the side panels;

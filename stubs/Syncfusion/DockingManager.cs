@@ -552,6 +552,10 @@ namespace Syncfusion.Windows.Forms.Tools
                 return false;
             IEnumerable<XElement> elements = serializer.Document.Root.Elements("Control");
             List<XElement> kept = DockState().Where(e => (string)e.Attribute("Dock") != "None" && !elements.Any(n => (string)n.Attribute("Label") == (string)e.Attribute("Label"))).ToList();
+            // The tabs the state names leave their docks first, so that a dock a tab would hold alone
+            // takes no room from its host when the host is docked again.
+            foreach (DockInfo tab in infos.Where(i => elements.Any(e => e.Attribute("Host") != null && (string)e.Attribute("Label") == i.Label)).ToList())
+                Detach(tab);
             foreach (XElement element in elements.Concat(kept))
             {
                 DockInfo info = infos.FirstOrDefault(i => i.Label == (string)element.Attribute("Label"));
@@ -926,10 +930,12 @@ namespace Syncfusion.Windows.Forms.Tools
                     List<DockInfo> visible = members.Where(m => m.Visible).ToList();
                     tabs.ImageList = manager.ImageList;
 
+                    // A hidden control leaves its page before the page goes: under Mono a selected last
+                    // page that still holds the focus cannot be removed.
                     foreach (DockInfo hidden in members.Where(m => !m.Visible && m.Page != null))
                     {
-                        tabs.TabPages.Remove(hidden.Page);
                         hidden.Page.Controls.Remove(hidden.Control);
+                        tabs.TabPages.Remove(hidden.Page);
                         hidden.Page.Dispose();
                         hidden.Page = null;
                     }
