@@ -271,10 +271,24 @@ namespace EllaNor.Tests
                 TreeNodeAdv can0 = Field<MultiColumnTreeView>(exportSettings, "busTree").Nodes[0];
                 Assert.Equal(("CAN 0", "sample"), (can0.Text, Assert.Single(can0.Nodes).Text));
 
+                // Another file is linked while Export Settings' own library is filtered, leaving out
+                // most of the linked signals: it is listed under its bus and the links kept.
+                FormDbcLibrary exportLibrary = Application.OpenForms.OfType<FormDbcLibrary>().Single(exportSettings.Contains);
+                Field<ToolStripTextBox>(exportLibrary, "tbFindText").Text = "speed";
+                exportLibrary.GetType().GetMethod("tbFindText_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(exportLibrary, new object[] { null, new KeyEventArgs(Keys.Return) });
+                Globals.DockManager.ActivateControl(Globals.FrmConfig);
+                Import(Globals.FormLibrary, Data("sample.arxml"), l => l.chbCAN2);
+                Globals.DockManager.ActivateControl(exportSettings);
+                TreeNodeAdv can2 = Field<MultiColumnTreeView>(exportSettings, "busTree").Nodes[2];
+                Assert.Equal(("CAN 0", "sample", 2), (can0.Text, Assert.Single(can0.Nodes).Text, can0.Nodes[0].Nodes.Count));
+                Assert.Equal(("CAN 2", "sample"), (can2.Text, Assert.Single(can2.Nodes).Text));
+
                 // Save takes the links from the Export Settings' bus tree.
                 int links = Globals.MainProject.BusChannelsConfig.Count;
                 exportSettings.UpdateConfiguration(Globals.MainProject.BusChannelsConfig);
-                Assert.Equal(links, Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>().Count(r => r.BusChannelIndex == 0));
+                Assert.Equal(links, Globals.MainProject.BusChannelsConfig.Count);
+                Assert.Contains(Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>(), r => r.BusChannelIndex == 0);
+                Assert.Contains(Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>(), r => r.BusChannelIndex == 2);
             });
         }
 

@@ -277,8 +277,9 @@ namespace EllaNor.Forms
 
         /// <summary>
         /// Shows the project's links in an open Export Settings. Its library tree follows the
-        /// library only while it is shown, so behind another tab it is brought up to date first:
-        /// the links are looked up among its nodes.
+        /// library only while it is shown, so behind another tab it is brought up to date first,
+        /// and a filter on it is turned off, as a click on the filter button does: the links are
+        /// looked up among all its nodes.
         /// </summary>
         static void RefreshExportConfiguration()
         {
@@ -286,7 +287,11 @@ namespace EllaNor.Forms
             if (rxdChild == null)
                 return;
             foreach (FormDbcLibrary library in Application.OpenForms.OfType<FormDbcLibrary>().Where(rxdChild.Contains).ToList())
+            {
                 library.LoadLibrary();
+                if (library.btnFindText.Checked)
+                    library.btnFindText.PerformClick();
+            }
             rxdChild.RestoreConfiguration(Globals.MainProject.BusChannelsConfig);
         }
 
