@@ -12,7 +12,6 @@ using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static EllaNor.Tests.MainWindowTests;
@@ -169,7 +168,7 @@ namespace EllaNor.Tests
                 Import(library, Data("sample.dbc"), null);
                 Import(library, Data("sample.a2l"), null);
                 Field<ToolStripTextBox>(library, "tbFindText").Text = " Coolant";
-                library.GetType().GetMethod("tbFindText_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(library, new object[] { library, new KeyEventArgs(Keys.Return) });
+                CanLinTests.Call(library, "tbFindText_KeyUp", library, new KeyEventArgs(Keys.Return));
 
                 TreeNodeAdv file = Assert.Single(library.treeLib.Nodes);
                 Assert.Equal("CoolantTemp", Assert.Single(Assert.Single(file.Nodes).Nodes).Text);
@@ -275,7 +274,7 @@ namespace EllaNor.Tests
                 // most of the linked signals: it is listed under its bus and the links kept.
                 FormDbcLibrary exportLibrary = Application.OpenForms.OfType<FormDbcLibrary>().Single(exportSettings.Contains);
                 Field<ToolStripTextBox>(exportLibrary, "tbFindText").Text = "speed";
-                exportLibrary.GetType().GetMethod("tbFindText_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(exportLibrary, new object[] { null, new KeyEventArgs(Keys.Return) });
+                CanLinTests.Call(exportLibrary, "tbFindText_KeyUp", exportLibrary, new KeyEventArgs(Keys.Return));
                 Globals.DockManager.ActivateControl(Globals.FrmConfig);
                 Import(Globals.FormLibrary, Data("sample.arxml"), l => l.chbCAN2);
                 Globals.DockManager.ActivateControl(exportSettings);

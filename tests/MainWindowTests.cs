@@ -219,7 +219,7 @@ namespace EllaNor.Tests
                     // A layout that names the Summary and Export Settings docks them there too, as Window >
                     // Layout does and as the project's own layout does when it is opened.
                     main.SaveProject(rpf);
-                    main.GetType().GetMethod("LoadLayoutScreen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Path.Combine(Globals.MainProject.ProjectDir, "Screen", "layout.xml") });
+                    CanLinTests.Call(main, "LoadLayoutScreen", Path.Combine(Globals.MainProject.ProjectDir, "Screen", "layout.xml"));
                     AlongTheBottom();
                     ConfigurationGroupBesideToolsWithNoGap();
                     Assert.True(main.DoOpenProject(rpf));
