@@ -225,14 +225,16 @@ namespace EllaNor.Tests
                     Assert.True(main.DoOpenProject(rpf));
                     AlongTheBottom();
 
-                    // Bottom panels taller together than the window leave the side panels room.
+                    // Bottom panels taller together than the window leave the side panels room, and side
+                    // panels wider together than a narrow window share its width.
                     Globals.CurrentBus = Globals.MainProject.GetBus(BusType.Can, 0);
                     main.ShowPeriodicMsgForm();
                     main.ShowEventMsgForm();
                     main.ShowSnapshotsForm();
+                    main.Width = 1100;
                     Click(main, "resetWindowsToolStripMenuItem_Click");
                     Application.DoEvents();
-                    Assert.All(new Form[] { Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Height > 0 && main.ClientRectangle.Contains(main.RectangleToClient(f.RectangleToScreen(f.ClientRectangle)))));
+                    Assert.All(new Form[] { Globals.FrmConfig, Globals.FrmTools, Globals.FormProjects, Globals.FormLibrary }, f => Assert.True(f.Visible && f.Height > 0 && f.Width > 0 && main.ClientRectangle.Contains(main.RectangleToClient(f.RectangleToScreen(f.ClientRectangle)))));
                 }
                 finally
                 {

@@ -862,6 +862,13 @@ namespace Syncfusion.Windows.Forms.Tools
                         room -= bottom ? other.Height : other.Width;
                 if (bottom)
                     Height = Math.Min(Height, room / 2);
+                else if (Width / 2 > room)
+                {
+                    // Where not even half its width is left, the side docks share the room there is, each by its width.
+                    List<Control> sides = Parent.Controls.OfType<DockPanel>().Where(d => (d.Visible || d == this) && (d.Dock == DockStyle.Left || d.Dock == DockStyle.Right)).ToList<Control>();
+                    int space = room + sides.Where(d => d != this).Sum(d => d.Width), total = sides.Sum(d => d.Width);
+                    sides.ForEach(d => d.Width = d.Width * space / total);
+                }
                 else
                     Width = Math.Min(Width, room);
             }
