@@ -282,6 +282,15 @@ namespace EllaNor.Tests
                 Assert.Equal(("CAN 0", "sample", 2), (can0.Text, Assert.Single(can0.Nodes).Text, can0.Nodes[0].Nodes.Count));
                 Assert.Equal(("CAN 2", "sample"), (can2.Text, Assert.Single(can2.Nodes).Text));
 
+                // A filter cleared with Enter shows every node again too, so the next link finds them.
+                CanLinTests.Call(exportLibrary, "tbFindText_KeyUp", exportLibrary, new KeyEventArgs(Keys.Return));
+                Field<ToolStripTextBox>(exportLibrary, "tbFindText").Text = "";
+                CanLinTests.Call(exportLibrary, "tbFindText_KeyUp", exportLibrary, new KeyEventArgs(Keys.Return));
+                Import(Globals.FormLibrary, Data("sample.ldf"), l => l.chbCAN0);
+                TreeNodeAdv lin = Field<MultiColumnTreeView>(exportSettings, "busTree").Nodes[4];
+                Assert.Equal(("CAN 0", "sample", 2), (can0.Text, Assert.Single(can0.Nodes).Text, can0.Nodes[0].Nodes.Count));
+                Assert.Equal(("LIN", "sample"), (lin.Text, Assert.Single(lin.Nodes).Text));
+
                 // Save takes the links from the Export Settings' bus tree.
                 int links = Globals.MainProject.BusChannelsConfig.Count;
                 exportSettings.UpdateConfiguration(Globals.MainProject.BusChannelsConfig);

@@ -840,7 +840,9 @@ namespace EllaNor.Forms
                 string fstring = tbFindText.Text.Trim().ToLower();
                 if (fstring == "")
                 {
-                    btnFindText.Checked = false;
+                    // Cleared: the filter goes off as a click on its button takes it off, every node back.
+                    if (btnFindText.Checked)
+                        btnFindText.PerformClick();
                     return;
                 }
 
