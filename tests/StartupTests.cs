@@ -40,6 +40,9 @@ namespace EllaNor.Tests
         [Fact]
         public void MainWindowOpensWithItsPanels()
         {
+            // A recent-files list left in the program's folder beside the one in use stays there.
+            File.WriteAllText(Globals.ApplicationDir + "RecentFiles.txt", "");
+            File.AppendAllText(Globals.IniFilesDir + "RecentFiles.txt", "");
             var form = new FormMain();
             try
             {
@@ -57,6 +60,7 @@ namespace EllaNor.Tests
             }
             finally
             {
+                File.Delete(Globals.ApplicationDir + "RecentFiles.txt");
                 form.Close();
                 for (int i = 0; i < 200 && !form.IsDisposed; i++)
                 {

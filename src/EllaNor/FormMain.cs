@@ -218,8 +218,8 @@ namespace EllaNor
 
             tsmiRecentFiles.DropDownItems.Clear();
             // A recent-files list left in the application directory is moved to the ini-files
-            // directory, so only the latter is read below.
-            if(File.Exists(Globals.ApplicationDir+"RecentFiles.txt"))
+            // directory unless one is already there, so only the latter is read below.
+            if(File.Exists(Globals.ApplicationDir+"RecentFiles.txt") && !File.Exists(Globals.IniFilesDir+"RecentFiles.txt"))
             {
                 File.Move(Globals.ApplicationDir+"RecentFiles.txt",Globals.IniFilesDir+"RecentFiles.txt");
             }
@@ -244,13 +244,18 @@ namespace EllaNor
         private static void DeleteTempFiles()
         {
             // Only files directly in the temp path are deleted. Subdirectories and their contents
-            // are left in place, and a file that cannot be deleted makes Delete throw.
+            // are left in place, and a file that cannot be deleted is skipped.
             DirectoryInfo tempDirectoryInfo = new DirectoryInfo(PathHelper.TempPath);
             var tempFiles = tempDirectoryInfo.EnumerateFiles();
 
             foreach (var file in tempFiles)
             {
-                 file.Delete();
+                 try
+                 {
+                     file.Delete();
+                 }
+                 catch (IOException) { }
+                 catch (UnauthorizedAccessException) { }
 
             }
         }
