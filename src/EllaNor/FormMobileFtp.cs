@@ -448,8 +448,10 @@ namespace EllaNor
                 ErrorMsg.ShowError("Please enter SSID", tbSsid, 3000);
                 return false;
             }
-            // The static IP, mask, DNS and gateway fields are all checked, whatever the state of
-            // the DHCP box, and each must pass IsIP.
+            // The static IP, mask, DNS and gateway fields are checked only when the DHCP box is
+            // unticked, and each must pass IsIP.
+            if (chbDhcp.Checked)
+                return true;
             if (!IsIP(tbWifiIp.Text))
             {
                 ErrorMsg.ShowError("Not a valid IP address", tbWifiIp, 3000);
