@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using EllaNor.Objects;
 using FennoRel.FileObjects;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
@@ -235,12 +236,17 @@ namespace EllaNor.Forms
         {
             if (gridJ1939.RowCount > 0)
             {
+                List<J1939Filter> selectedFilters = new List<J1939Filter>();
                 foreach (DataGridViewRow dgvRow in gridJ1939.SelectedRows)
                 {
-                    (Globals.CurrentBus as Busses.CANBus).J1939Filters.Remove(dgvRow.DataBoundItem as J1939Filter);
-                    // Each removal reloads the grid while SelectedRows is being enumerated.
-                    LoadJ1939Filters();
+                    selectedFilters.Add(dgvRow.DataBoundItem as J1939Filter);
                 }
+                foreach (J1939Filter selectedFilter in selectedFilters)
+                {
+                    (Globals.CurrentBus as Busses.CANBus).J1939Filters.Remove(selectedFilter);
+                }
+                // The grid is reloaded once, after all selected filters are removed.
+                LoadJ1939Filters();
             }
             Globals.ShowSummary();
         }
