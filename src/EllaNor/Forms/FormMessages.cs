@@ -536,7 +536,7 @@ namespace EllaNor.Forms
             CommitState();
             FennoRel.FileObjects.OutputMessage m = new FennoRel.FileObjects.OutputMessage()
             {
-                UID = (ushort)(Messages.Count + 1),
+                UID = (ushort)(Messages.Count == 0 ? 1 : Messages.Max(x => (int)x.UID) + 1),
             };
             
             Messages.Add(m);
@@ -566,6 +566,12 @@ namespace EllaNor.Forms
                 if (Messages[row.Index].NextOutputID > 0 && Messages.Count > row.Index )
                 {
                     UnlinkMsg(row.Index+1);  
+                }
+                // A deleted child's parent no longer points to it.
+                if (Messages[row.Index].IsChild && row.Index > 0)
+                {
+                    Messages[row.Index - 1].NextOutputID = 0;
+                    Messages[row.Index - 1].Linked = false;
                 }
                 // Messages and grid rows are removed at the same index, which keeps them in step.
                 Messages.RemoveAt(row.Index);
@@ -605,6 +611,10 @@ namespace EllaNor.Forms
                 FennoRel.FileObjects.OutputMessage m = Messages[idxToMove];
                 Messages.RemoveAt(idxToMove);
                 Messages.Insert(startingPoint, m);
+                if (m.IsChild)
+                {
+                    RelinkRows(startingPoint - 1, startingPoint + 1);
+                }
 
                 gridMessages.ClearSelection();
 
@@ -634,11 +644,12 @@ namespace EllaNor.Forms
 
                 int startingPoint = idxToMove + 1;
 
-                // A stand-alone message moves down to the end of the next chain, at the first
-                // child whose NextOutputID is 0, or else to the last position.
+                // A stand-alone message moves one row down past a stand-alone one, or to the end
+                // of the next chain, at the first child whose NextOutputID is 0, or else to the
+                // last position.
                 if (Messages[idxToMove].IsChild == false && Messages[idxToMove].Linked == false)
                 {
-                    for (int i = idxToMove + 2; i < Messages.Count; i++)
+                    for (int i = idxToMove + 2; i < Messages.Count && Messages[idxToMove + 1].Linked; i++)
                     {
                         if (Messages[i].IsChild == true && Messages[i].NextOutputID == 0)
                         {
@@ -652,6 +663,10 @@ namespace EllaNor.Forms
                 FennoRel.FileObjects.OutputMessage m = Messages[idxToMove];
                 Messages.RemoveAt(idxToMove);
                 Messages.Insert(startingPoint, m);
+                if (m.IsChild)
+                {
+                    RelinkRows(startingPoint - 2, startingPoint);
+                }
 
                 LoadData();
 
@@ -793,6 +808,19 @@ namespace EllaNor.Forms
                 EnableDisableButtons(idx);
             }
 
+        }
+
+        /// <summary>
+        /// Sets the next ID and linked flag of rows from..to to match the row order.
+        /// </summary>
+        private void RelinkRows(int from, int to)
+        {
+            for (int i = Math.Max(from, 0); i <= to && i < Messages.Count; i++)
+            {
+                bool hasChild = i + 1 < Messages.Count && Messages[i + 1].IsChild;
+                Messages[i].NextOutputID = hasChild ? Messages[i + 1].UID : (ushort)0;
+                Messages[i].Linked = hasChild;
+            }
         }
         #endregion
 
