@@ -77,8 +77,12 @@ namespace EllaNor.Forms
                 // nothing to the total.
                 if (int.TryParse((string)gridPartitions.Rows[i].Cells[1].Value, out int n))
                 {
-                    // The cast keeps only the low byte, so a value above 255 wraps before the
-                    // total is checked.
+                    // Values outside 0..100 are refused so the cast to byte keeps the value whole.
+                    if (n < 0 || n > 100)
+                    {
+                        MessageBox.Show("Partition size must be between 0 and 100%!");
+                        return;
+                    }
                     PartitionSizes[i] = (byte)n;
                 }
             }
