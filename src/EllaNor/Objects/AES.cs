@@ -93,7 +93,7 @@ namespace EllaNor.Objects
                 // Create StreamWriter and write data to a stream
                 using (StreamWriter sw = new StreamWriter(cs))
                     sw.Write(text);
-                return ms.ToString();
+                return Convert.ToBase64String(ms.ToArray());
             }
         }
 
