@@ -20,6 +20,7 @@ namespace EllaNor.Objects
         {
             MsgLabel = new Label();
             ErrorImage = new PictureBox();
+            ErrorImage.Size = new Size(16, 16);
             MsgLabel.ForeColor = Color.Crimson;
             MsgLabel.Font = new Font(MsgLabel.Font.Name, 9.0F);
             MsgLabel.AutoSize = true;
