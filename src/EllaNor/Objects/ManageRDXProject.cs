@@ -667,10 +667,10 @@ namespace EllaNor.Objects
                             }
                             for (int e = 0; e < hwFilterList.Count; e++)
                             {
-                                // ID2 is always written as uint.MaxValue; only IDLow is taken from
-                                // the filter.
+                                // ID2 holds IDHigh for a range filter and uint.MaxValue for a
+                                // single-ID filter.
                                 canInterface[BinCanInterface.BinProp.ID1][e] = hwFilterList[e].IDLow;
-                                canInterface[BinCanInterface.BinProp.ID2][e] = uint.MaxValue;
+                                canInterface[BinCanInterface.BinProp.ID2][e] = (hwFilterList[e].IDLow == hwFilterList[e].IDHigh ? uint.MaxValue : hwFilterList[e].IDHigh);
                                 canInterface[BinCanInterface.BinProp.Accept][e] = !hwFilterList[e].Stop;
                                 // Any IDLow above 0x0FFF is marked extended whatever the filter
                                 // says. At or below it, the filter's own flag is used.
@@ -941,11 +941,10 @@ namespace EllaNor.Objects
             {
                 if (Project.Logger.UseWiFi)
                 {
+                    // Set before the Wi-Fi block is exported, so this block carries FTP storage.
+                    Project.Logger.WiFiSettings.StorageType = RemoteStorageType.FTP;
                     if (Project.Logger.UseFtp)
                         Project.Logger.WiFiSettings.AddToRXD(rxd, rxd.NewUID);
-                    // Set after the Wi-Fi block has been exported, so it affects the project
-                    // object, not this block.
-                    Project.Logger.WiFiSettings.StorageType = RemoteStorageType.FTP;
                 }
             }
             if (Project.Logger.S3Settings != null)
