@@ -30,7 +30,7 @@ namespace EllaNor.Objects
             rxd.Add(digital);
 
             digital[BinDigitalIn.BinProp.ActiveState] = State;
-            digital[BinDigitalIn.BinProp.DigitalType] = DigitalType.DIGITAL;
+            digital[BinDigitalIn.BinProp.DigitalType] = Type;
             digital[BinDigitalIn.BinProp.PhysicalNumber] = PhysicalNumber;
             digital[BinDigitalIn.BinProp.SamplingRate] = SamplingRate;
             return digital;
