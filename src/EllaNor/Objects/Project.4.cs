@@ -113,6 +113,7 @@ namespace EllaNor.Objects
 				mbase = new OutputMessage();
 				OutputMessageHelper.FromRXD(mbase, msg, rxd);
 				mbase.Linked = mbase.NextOutputID > 0;
+				OutputMessage root = mbase;
 
 				custbus.CanMessages.Add(mbase);
 
@@ -152,16 +153,15 @@ namespace EllaNor.Objects
 					{
 						InternalParam param = new InternalParam();
 						param.ReadFromRXD(linked as BinInternalParameter, block, block[BinCanSignal.BinProp.Name], 0, 0, 0);
-						// Parameters and the TX log flag go to mbase, which after the chain walk
-						// is the last follow-up added, not the root.
-						mbase.LinkedParameters.Add(param);
+						// Parameters go to the root message, whose UID their signal holds.
+						root.LinkedParameters.Add(param);
 					}
 				}
 
 				// A sent message that is logged has an SD message taking it as input.
 				if (rxd.Where(x=> x.Value is BinSDMessage && msg.Includes(x.Value)).Any())
 				{
-					mbase.LogTx = true;
+					root.LogTx = true;
 				}
 			}
 
