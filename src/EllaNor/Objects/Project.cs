@@ -203,8 +203,9 @@ namespace EllaNor.Objects
                     string newProjectName = PathHelper.ProjectFilesPath + "\\" + newName;
 
                     // An existing folder with the target name is deleted with all its contents so
-                    // the move can take its place.
-                    if (Directory.Exists(newProjectName))
+                    // the move can take its place, unless it is the project's own folder, which a
+                    // case-insensitive disk finds under a name that differs only in case.
+                    if (Directory.Exists(newProjectName) && !string.Equals(newName, Name, StringComparison.OrdinalIgnoreCase))
                         Directory.Delete(newProjectName, true);
                     Directory.Move(ProjectDir, newProjectName );
                     Name = newName;
