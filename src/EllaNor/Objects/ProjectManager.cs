@@ -98,7 +98,9 @@ namespace EllaNor.Objects
             msg[BinLinMessage.BinProp.MessageIdentEnd] = IdentEnd;
             msg[BinLinMessage.BinProp.Respond] = Respond;
             msg[BinLinMessage.BinProp.DLC] = DLC;
-            Data = new byte[DLC];
+            var data = Data;
+            Array.Resize(ref data, DLC);
+            Data = data;
             msg[BinLinMessage.BinProp.DefaultHex] = Data;
             msg[BinLinMessage.BinProp.Delay] = Delay;
             msg[BinLinMessage.BinProp.ScheduleTablePosition] = ScheduleTablePos;
