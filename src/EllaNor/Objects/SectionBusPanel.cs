@@ -15,7 +15,19 @@ namespace EllaNor.Objects
     {
         public Bus Bus;
         public PictureBox SettingsImage { get; set; }
-        public ConfigButton BusButton { get; set; }
+        private ConfigButton busButton;
+        public ConfigButton BusButton
+        {
+            get { return busButton; }
+            set
+            {
+                if (busButton != null)
+                    busButton.MouseClick -= BusButton_MouseClick;
+                busButton = value;
+                if (busButton != null)
+                    busButton.MouseClick += BusButton_MouseClick;
+            }
+        }
 
         public BusDoubleClick DblClickDelegate;
         public BusClick BusButtonClickDelegate;
