@@ -17,12 +17,13 @@ namespace EllaNor.Objects
 		private IPAddress _DNS { get; set; } = new IPAddress(0);
 		public string DNS { get => _DNS.ToString(); set => _DNS = StringToIp(value); }
 		/// <summary>
-		/// Unparsable text leaves the address null, and the string getter then throws on ToString.
+		/// Unparsable text gives the zero address, the same as the initial value.
 		/// </summary>
 		private IPAddress StringToIp(string value)
         {
 			IPAddress ip;
-			IPAddress.TryParse(value, out ip);
+			if (!IPAddress.TryParse(value, out ip))
+				ip = new IPAddress(0);
 			return ip;
         }
 		public byte Security { get; set; }
