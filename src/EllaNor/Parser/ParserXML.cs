@@ -255,7 +255,7 @@ namespace EllaNor.Parser
                         if ((byte)file.FileType == (byte)FileType.None)
                             continue;
                         // Any type other than DBC is written as a FIBEX element. Load reads back
-                        // only DBC elements from an interface.
+                        // both DBC and FIBEX elements from an interface.
                         string fileNode = file.FileType == FileType.DBC ? "DBC" : "FIBEX";
                         commonNode = AddNode(ndBus, fileNode, file.Name, false);
                         AddAttr(commonNode, "id", Convert.ToString(file.ID));
@@ -326,7 +326,7 @@ namespace EllaNor.Parser
                         {
                             AddAttr(ndMessage, "file-uid", message.UIDFile);
                         }
-                        // A message gets at most one attr value. Load does not read attr back.
+                        // A message gets at most one attr value. Load reads attr back.
                         if (message.MessageType==MessageType.CanFD)
                             AddAttr(ndMessage, "attr", "CANFD");
                         if (message.MessageType == MessageType.CanFDBRS)
@@ -610,6 +610,11 @@ namespace EllaNor.Parser
                             fileUID = Convert.ToUInt32(ndChild.Attributes["id"].Value);
                             bus.AddFile(fileUID, FileType.DBC).Name = ndChild.InnerText;
                         }
+                        if (ndChild.Name == "FIBEX")
+                        {
+                            fileUID = Convert.ToUInt32(ndChild.Attributes["id"].Value);
+                            bus.AddFile(fileUID, FileType.Fibex).Name = ndChild.InnerText;
+                        }
                     }
 
                     foreach (XmlNode ndChild in nd.SelectNodes("BIT-TIMING"))
@@ -656,6 +661,13 @@ namespace EllaNor.Parser
                         message = bus.AddMessage(usUID);
                         message.UIDFile = fileUID;
                         message.UIDBus = busUID;
+                        if (nd.Attributes["attr"] != null)
+                        {
+                            if (nd.Attributes["attr"].Value == "CANFD")
+                                message.MessageType = MessageType.CanFD;
+                            if (nd.Attributes["attr"].Value == "CANFD,BRS")
+                                message.MessageType = MessageType.CanFDBRS;
+                        }
                         if (nd.SelectSingleNode("NAME") != null)
                         {
                             message.Name = nd.SelectSingleNode("NAME").InnerText;
