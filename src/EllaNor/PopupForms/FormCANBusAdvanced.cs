@@ -296,7 +296,7 @@ namespace EllaNor.PopupForms
 			FbitTiming.BitRate = bitRate;
 			SetCANSpeedComboBox(FcomboSpeed);
 			
-			btnOk.Enabled =	cbCurrCANSpeed.Items.Count > 0 && cbCurrFDSpeed.Items.Count >0; 
+			btnOk.Enabled =	cbCurrCANSpeed.Items.Count > 0 && (!cbCurrFDSpeed.Enabled || cbCurrFDSpeed.Items.Count >0); 
 		}
 		
 		
@@ -454,6 +454,7 @@ namespace EllaNor.PopupForms
 		{
 			if (e.KeyData == Keys.Escape)
             {
+				FormLostFocus = false;
 				Root.formAdvancedFlag = false;
 				Close();
             }
