@@ -397,6 +397,39 @@ namespace EllaNor.Tests
         }
 
         [Fact]
+        public void TurningFtpOnTakesTheProfilesItShowsAsNotUsedOff()
+        {
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
+            var wifi = new WiFi { Name = "wifi " + id, SSID = "cafe" };
+            var mobile = new Mobile { Label = "mobile " + id };
+            Globals.FTPs.Add(new FTP { Label = "ftp " + id });
+            Globals.Mobiles.Add(mobile);
+            Globals.WifiList.Add(wifi);
+            FormMain main = Start();
+            try
+            {
+                LoggerSettings logger = Globals.MainProject.Logger;
+                logger.MobileSettings = mobile;
+                logger.WiFiSettings = wifi;
+                Click(Globals.FrmConfig, "btnFTP");
+                var popup = Application.OpenForms.OfType<FormFTPPopup>().Last();
+                Find<CheckBox>(popup, "chbEnableFtp").Checked = true;
+                Assert.False(logger.UseMobile || logger.UseWiFi);
+                SaveAndOpen(main);
+            }
+            finally
+            {
+                Stop(main);
+                Globals.FTPs.RemoveAll(x => x.Label == "ftp " + id);
+                Globals.Mobiles.Remove(mobile);
+                Globals.WifiList.Remove(wifi);
+                Globals.SaveFtpList();
+                Globals.SaveMobileList();
+                Globals.SaveWifiList();
+            }
+        }
+
+        [Fact]
         public void TwoNewFtpProfilesKeepTheirOwnLabels()
         {
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -136,7 +136,8 @@ namespace EllaNor.PopupForms
             // load from resetting the selections and settings.
             if (Visible)
             {
-                cbFtp.SelectedIndex = 0;
+                if (cbFtp.Items.Count > 0)
+                    cbFtp.SelectedIndex = 0;
                 cbMobile.SelectedIndex = 0;
                 cbWifi.SelectedIndex = 0;
 
@@ -144,16 +145,25 @@ namespace EllaNor.PopupForms
 
                 if (chbEnableFtp.Checked)
                 {
-                    Globals.MainProject.Logger.FtpSettings = Globals.FTPs[cbFtp.SelectedIndex];
-                    BindControls(Globals.MainProject.Logger.FtpSettings);
+                    if (cbFtp.SelectedIndex >= 0)
+                    {
+                        Globals.MainProject.Logger.FtpSettings = Globals.FTPs[cbFtp.SelectedIndex];
+                        BindControls(Globals.MainProject.Logger.FtpSettings);
+                    }
 
                     if (cbMobile.SelectedIndex == 0)
+                    {
                         Globals.MainProject.Logger.MobileSettings = new Mobile();
+                        Globals.MainProject.Logger.UseMobile = false;
+                    }
                     else
                         Globals.MainProject.Logger.MobileSettings = Globals.Mobiles[cbMobile.SelectedIndex - 1];
 
                     if (cbWifi.SelectedIndex == 0)
+                    {
                         Globals.MainProject.Logger.WiFiSettings = new WiFi();
+                        Globals.MainProject.Logger.UseWiFi = false;
+                    }
                     else
                         Globals.MainProject.Logger.WiFiSettings = Globals.WifiList[cbWifi.SelectedIndex - 1];
                 }
@@ -207,7 +217,7 @@ namespace EllaNor.PopupForms
             FormMobileFtp FrmMobFtp = new FormMobileFtp();
 
             if (cbMobile.SelectedIndex == 0)
-                FrmMobFtp.lbMobile.SelectedIndex = 0;
+                FrmMobFtp.lbMobile.SelectedIndex = -1;
             else
                 FrmMobFtp.lbMobile.SelectedIndex = cbMobile.SelectedIndex - 1;
 
@@ -252,6 +262,7 @@ namespace EllaNor.PopupForms
             if (FrmMobFtp.lbFtp.SelectedIndex >= 0)
             {
                 Globals.MainProject.Logger.FtpSettings = Globals.FTPs[FrmMobFtp.lbFtp.SelectedIndex];
+                frmFtpPop.BindControls(Globals.MainProject.Logger.FtpSettings);
             }
 
             frmFtpPop.tbFtp.Text = frmFtpPop.cbFtp.Text;
@@ -264,7 +275,7 @@ namespace EllaNor.PopupForms
             FormMobileFtp FrmMobFtp = new FormMobileFtp();
 
             if (cbWifi.SelectedIndex == 0)
-                FrmMobFtp.lbWifi.SelectedIndex = 0;
+                FrmMobFtp.lbWifi.SelectedIndex = -1;
             else
                 FrmMobFtp.lbWifi.SelectedIndex = cbWifi.SelectedIndex - 1;
 
