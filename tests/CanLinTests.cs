@@ -74,6 +74,15 @@ namespace EllaNor.Tests
                 Field<TextBox>(filters, "tbToID").Text = "0x2FF";
                 Field<Button>(filters, "btnAdd").PerformClick();
                 Field<Button>(filters, "btnOk").PerformClick();
+                CANBus can2 = (CANBus)Bus(BusType.Can, 2);
+                Drop(tools.btnFilter, can2);
+                filters = Open<FormFilters>();
+                Field<RadioButton>(filters, "rbHwFilters").Checked = true;
+                Call(filters, "btnNext_Click", null, EventArgs.Empty);
+                Field<TextBox>(filters, "tbFromID").Text = "0x123";
+                Field<Button>(filters, "btnAdd").PerformClick();
+                Field<Button>(filters, "btnOk").PerformClick();
+                Assert.Equal(0x123u, can2.FilterList.Single().IDLow);
 
                 Call(Globals.FrmConfig, "BusButton_MouseClick", Panel(can0).BusButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 var busForm = Open<FormCANBus>();

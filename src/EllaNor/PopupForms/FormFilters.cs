@@ -45,8 +45,8 @@ namespace EllaNor.PopupForms {
         /// renumbered to its row position, 0 to n-1.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e) {
-            var filters = (Globals.CurrentBus as CANBus).FilterList;
-            filters.Clear();
+            var busFilters = (Globals.CurrentBus as CANBus).FilterList;
+            var filters = new List<CANFilter>();
             if (rbHwFilters.Checked) {
                 foreach (DataGridViewRow row in gridHwFilters.Rows) {
                     // Cell positions follow the hardware grid's column order: 1 is Accept, 2 is
@@ -54,8 +54,8 @@ namespace EllaNor.PopupForms {
                     if (row.Cells[1].Value != null) {
                         filters.Add(new CANFilter() {
                             Active = true,
-                            IDLow = Globals.HexToIntDef(row.Cells[3].Value.ToString(), 0u),
-                            IDHigh = Globals.HexToIntDef(row.Cells[3].Value.ToString(), 0u),
+                            IDLow = row.Cells[3].Value is string ? Globals.HexToIntDef(row.Cells[3].Value.ToString(), 0u) : Convert.ToUInt32(row.Cells[3].Value),
+                            IDHigh = row.Cells[3].Value is string ? Globals.HexToIntDef(row.Cells[3].Value.ToString(), 0u) : Convert.ToUInt32(row.Cells[3].Value),
                             Index = (uint) row.Index,
                             Stop = false,
                             Accept = (bool)row.Cells[1].Value,
@@ -77,6 +77,8 @@ namespace EllaNor.PopupForms {
                     }
                 }
             }
+            busFilters.Clear();
+            foreach (var filter in filters) busFilters.Add(filter);
             Close();
         }
 
@@ -87,8 +89,8 @@ namespace EllaNor.PopupForms {
 
         private void button2_Click(object sender, EventArgs e) {
             if (GridFilters.RowCount > 0) {
-                foreach (DataGridViewRow row in GridFilters.SelectedRows) {
-                    (Globals.CurrentBus as CANBus).FilterList.Remove((row.DataBoundItem as CANFilter));
+                foreach (CANFilter filter in GridFilters.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem as CANFilter).ToList()) {
+                    (Globals.CurrentBus as CANBus).FilterList.Remove(filter);
                     LoadFilters();
                 }
             }
