@@ -36,7 +36,13 @@ namespace EllaNor.PopupForms
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            Gyro.SamplingRate = Convert.ToUInt16(tbRate.Text);
+            if (!UInt16.TryParse(tbRate.Text, out ushort rate))
+            {
+                tbRate.Focus();
+                tbRate.SelectAll();
+                return;
+            }
+            Gyro.SamplingRate = rate;
 
             // These indices follow the order of cbRange items in the designer. Reordering the
             // items changes which range is stored. An index outside 0–4 leaves the range
