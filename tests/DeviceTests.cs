@@ -168,6 +168,34 @@ namespace EllaNor.Tests
         }
 
         [Fact]
+        public void DownloadEndsWhenTheLoggerGoesAwayEarly()
+        {
+            var device = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 5053);
+            device.Start();
+            string file = Path.GetTempFileName();
+            try
+            {
+                Task.Run(() =>
+                {
+                    using (var client = device.AcceptTcpClient())
+                    {
+                        client.GetStream().Read(new byte[14], 0, 14);
+                        // One of the four sectors asked for, then the logger closes.
+                        client.GetStream().Write(new byte[512], 0, 512);
+                    }
+                });
+                var rex = new RexSocket.RexSocket(IPAddress.Loopback);
+                Assert.False(Within(() => rex.SendCmd(RexCmds.START_SEND_DATA.ToBytes(0u, 3u), 4, file).Result));
+                Assert.Equal(512, new FileInfo(file).Length);
+            }
+            finally
+            {
+                device.Stop();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void FormatClearsTheCardIntoPartitions()
         {
             using (var logger = new Logger())

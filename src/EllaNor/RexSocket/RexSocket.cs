@@ -144,6 +144,9 @@ namespace EllaNor.RexSocket
                     // consecutive empty or timed-out reply, an empty array is returned instead of
                     // retrying.
                     timeoutCounter++;
+                    // The old socket is closed so its pending receive cannot write into the
+                    // shared buffer later.
+                    objCmd.socket.Close();
                     await Connect(objCmd, true);
 
                     if (timeoutCounter > 3)
@@ -206,10 +209,10 @@ namespace EllaNor.RexSocket
                     stream.Write(cmd, 0, cmd.Length);
                     using (FileStream fs = new FileStream(DestFileName, FileMode.Create, FileAccess.Write))
                     {
-                        // The loop ends once at least TargetSize bytes are written, or on
-                        // CancelData. It polls DataAvailable without a delay or timeout, so it
-                        // spins until data arrives. Up to one buffer's worth beyond TargetSize can
-                        // be written.
+                        // The loop ends once at least TargetSize bytes are written, on CancelData,
+                        // when the device closes the connection, or after 5 s without data. It
+                        // polls DataAvailable without a delay, so it spins while waiting. Up to one
+                        // buffer's worth beyond TargetSize can be written.
                         while (TargetSize > totalRecd)
                         {
                             if (stream.DataAvailable)
@@ -222,6 +225,8 @@ namespace EllaNor.RexSocket
                                 if (CancelData)
                                     break;
                             }
+                            else if (CancelData || (tcpClient.Client.Poll(0, SelectMode.SelectRead) && tcpClient.Client.Available == 0) || (DateTime.Now - lastSend).TotalMilliseconds > 5000)
+                                break;
                         }
                     }
                 }
@@ -238,7 +243,7 @@ namespace EllaNor.RexSocket
                 CancelData = false;
             }
 
-            return true;
+            return totalRecd >= TargetSize;
         }
 
         public int ReadLiveStream(byte Channel, IntPtr liveBuffer, bool TryReconnect = true)
@@ -254,9 +259,8 @@ namespace EllaNor.RexSocket
                 if (recd <= 0 && TryReconnect)
                 {
                     Connect(objLive, true).GetAwaiter().GetResult();
-                    // The retry's result is discarded, so the returned count still reflects the
-                    // first, failed read.
-                    ReadLiveStream(Channel, liveBuffer, false);
+                    // The retry's result becomes the returned count.
+                    recd = ReadLiveStream(Channel, liveBuffer, false);
                 }
                 else if (recd > 0)
                 {
@@ -268,12 +272,12 @@ namespace EllaNor.RexSocket
             }
             catch (Exception e)
             {
-                // An exception during the receive leaves recd at -1, so this path always
-                // reconnects once.
-                if (recd <= 0)
+                // An exception during the receive leaves recd at -1, so this path reconnects
+                // once when TryReconnect is set.
+                if (recd <= 0 && TryReconnect)
                 {
                     Connect(objLive, true).GetAwaiter().GetResult();
-                    ReadLiveStream(Channel, liveBuffer, false);
+                    recd = ReadLiveStream(Channel, liveBuffer, false);
                 }
             }
 
@@ -287,8 +291,8 @@ namespace EllaNor.RexSocket
         /// <returns>number of bytes read or -1 if timeout</returns>
         private static async Task<int> ReceiveWithTimeout(Socket socket, byte[] buffer, int timeoutMs)
         {
-            // On timeout the receive is left pending on the shared buffer and may still write into
-            // it later.
+            // On timeout the socket is closed so the pending receive cannot write into the shared
+            // buffer later.
             var receiveTask = socket.ReceiveAsync(new ArraySegment<byte>(buffer), SocketFlags.None);
             var timeoutTask = Task.Delay(timeoutMs);
 
@@ -298,6 +302,7 @@ namespace EllaNor.RexSocket
             }
             else
             {
+                socket.Close();
                 return -1;
             }
         }
