@@ -1129,7 +1129,7 @@ namespace EllaNor.xmlObjects
         }
         /// <summary>
         /// DefaultHex is cleared first. Each pair of characters becomes one byte, a trailing odd
-        /// character is ignored, and a pair that does not parse as hex becomes 0.
+        /// character and pairs past DLC are ignored, and a pair that does not parse as hex becomes 0.
         /// </summary>
         public void TryParseHex()
         {
@@ -1141,7 +1141,7 @@ namespace EllaNor.xmlObjects
             len = 0;
             if (DefaultHexStr != null)
             {
-                len = DefaultHexStr.Length / 2;
+                len = Math.Min(DefaultHexStr.Length / 2, DefaultHex.Length);
             }
             
             for (int i = 0; i < len; i++)
