@@ -144,7 +144,7 @@ namespace EllaNor.xmlObjects
                     else
                         DecVal = 0;
 
-                    DecVal = (Int64)DecVal ^ Mask;
+                    DecVal = (Int64)DecVal | Mask;
                     PhysVal = (double)DecVal * this.CoeffA + this.CoeffB;
                     break;
                 case enValueType.vtUnsigned:
@@ -172,12 +172,12 @@ namespace EllaNor.xmlObjects
         public override bool MakeBinBlock(ref byte[] buff, ref int Size)
         {
             // Intel start bits pass through unchanged. Motorola example: StartBit 7, BitCount 8
-            // gives st 7, en 0, cnt 1, so the result is 56.
+            // gives st 0, en 0, cnt 1, so the result is 0.
             UInt16 CalcStartBit()
             {
                 if (this.ByteOrder == EndianType.Motorola)
                 {
-                    UInt16 st = (UInt16)(this.StartBit % 8);
+                    UInt16 st = (UInt16)(this.StartBit / 8);
                     UInt16 en = (UInt16)((65 - this.BitCount + this.StartBit) % 8);
                     UInt16 cnt = (UInt16)((this.BitCount + en) / 8);
                     if ((this.BitCount + en) % 8 > 0) cnt++;
