@@ -36,13 +36,13 @@ namespace EllaNor.Objects
                     for (int i = 0; i < rxdInt[BinCanInterface.BinProp.FilterCount]; i++)
                     {
                         (Busses[phys] as EllaNor.Busses.CANBus).UseHwFilters = true;
-                        // Each hardware entry covers a single ID, so IDLow and IDHigh both take
-                        // ID1; Stop is the inverse of Accept.
+                        // A RANGE entry runs from ID1 to ID2; any other covers ID1 alone. Stop is
+                        // the inverse of Accept.
                         CANFilter fil = new CANFilter()
                         {
                             Index = (uint)(Busses[phys] as EllaNor.Busses.CANBus).FilterList.Count,
                             IDLow = rxdInt[BinCanInterface.BinProp.ID1][i],
-                            IDHigh = rxdInt[BinCanInterface.BinProp.ID1][i],
+                            IDHigh = rxdInt[BinCanInterface.BinProp.FilterType][i] == FilterType.RANGE ? rxdInt[BinCanInterface.BinProp.ID2][i] : rxdInt[BinCanInterface.BinProp.ID1][i],
                             Stop = !rxdInt[BinCanInterface.BinProp.Accept][i],
                             Active = true,
                             Accept = rxdInt[BinCanInterface.BinProp.Accept][i],
