@@ -555,9 +555,9 @@ namespace EllaNor.PopupForms
         {
             if (gridHwFilters.RowCount > 0)
             {
-                foreach (DataGridViewRow row in gridHwFilters.SelectedRows)
+                foreach (CANFilter filter in gridHwFilters.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem as CANFilter).ToList())
                 {
-                    (Globals.CurrentBus as CANBus).FilterList.Remove(row.DataBoundItem as CANFilter);
+                    (Globals.CurrentBus as CANBus).FilterList.Remove(filter);
                     LoadFilters();
                 }
             }

@@ -72,8 +72,8 @@ namespace EllaNor.PopupForms
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row in gridSlots.SelectedRows)
-                table.Slots.Remove((LdfSlot)row.DataBoundItem);
+            foreach (LdfSlot slot in gridSlots.SelectedRows.Cast<DataGridViewRow>().Select(r => (LdfSlot)r.DataBoundItem).ToList())
+                table.Slots.Remove(slot);
             ((BindingSource)gridSlots.DataSource).ResetBindings(false);
         }
 
