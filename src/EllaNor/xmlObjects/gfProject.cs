@@ -97,12 +97,13 @@ namespace EllaNor.xmlObjects
         }
 
         /// <summary>
-        /// On an unknown name, this returns the default FileType value (0) without error.
+        /// The name matches whatever its case, so the "FIBEX" that the XML project file writes
+        /// gives Fibex. On an unknown name, this returns the default FileType value (0) without error.
         /// </summary>
         public FileType GetFIleTypeFromName(string TypeStr)
         {
             FileType result;
-            Enum.TryParse<FileType>(TypeStr, out result);
+            Enum.TryParse<FileType>(TypeStr, true, out result);
             return result;
         }
 
