@@ -247,11 +247,11 @@ namespace EllaNor.PopupForms
         private void btnShowMobile_Click(object sender, EventArgs e)
         {
             FormMobileFtp form = new FormMobileFtp();
-            // Index 0 ("Not Used") and index 1 both select the first list entry in the editor.
-            // Higher indexes drop the "Not Used" offset, e.g. combo 3 gives list 2.
+            // Index 0 ("Not Used") leaves the editor without a selection. Higher indexes drop the
+            // "Not Used" offset, e.g. combo 3 gives list 2.
             if (cbMobile.SelectedIndex == 0)
             {
-                form.lbMobile.SelectedIndex = 0;
+                form.lbMobile.SelectedIndex = -1;
             }
             else
             {
@@ -291,6 +291,7 @@ namespace EllaNor.PopupForms
             if (form.lbS3.SelectedIndex >= 0)
             {
                 Globals.MainProject.Logger.S3Settings = Globals.S3List[form.lbS3.SelectedIndex];
+                frm.bs.DataSource = Globals.MainProject.Logger.S3Settings;
             }
             Globals.MainProject.Logger.S3Settings.Enabled = true;
             frm.tbBucket.Text = frm.cbS3.Text;
@@ -312,7 +313,7 @@ namespace EllaNor.PopupForms
             {
                 if (cbWifi.SelectedIndex == 0)
                 {
-                    form.lbWifi.SelectedIndex = 0;
+                    form.lbWifi.SelectedIndex = -1;
                 }
                 else
                 {
