@@ -574,9 +574,14 @@ namespace EllaNor.Forms
                     Messages[row.Index - 1].Linked = false;
                 }
                 // Messages and grid rows are removed at the same index, which keeps them in step.
-                Messages.RemoveAt(row.Index);
-                gridMessages.Rows.RemoveAt(row.Index);
+                // The grid row goes first: Mono formats and selects the remaining rows as it
+                // removes one, and each must still find its message.
+                int index = row.Index;
+                gridMessages.Rows.RemoveAt(index);
+                Messages.RemoveAt(index);
             }
+            // The buttons follow the row now current, read from the messages that remain.
+            gridMessages_SelectionChanged(gridMessages, EventArgs.Empty);
 
             EllaNor.Objects.Globals.ShowSummary();
         }
