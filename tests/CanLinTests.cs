@@ -284,6 +284,79 @@ namespace EllaNor.Tests
             });
         }
 
+        /// <summary>
+        /// Makes row the grid's current row, as a click does; Mono takes a new current cell only
+        /// once events have run.
+        /// </summary>
+        static void Pick(DataGridView grid, int row)
+        {
+            for (int c = 3; c < 6 && grid.CurrentRow?.Index != row; c++)
+            {
+                grid.CurrentCell = grid[c, row];
+                Application.DoEvents();
+            }
+            Assert.Equal(row, grid.CurrentRow.Index);
+        }
+
+        static (FormMessages, DataGridView, List<OutputMessage>) PeriodicForm(int rows)
+        {
+            Drop(Globals.FrmTools.btnPeriodic, Bus(BusType.Custom));
+            var periodic = Open<FormMessages>();
+            for (int i = 0; i < rows; i++)
+                Click(periodic, "toolStripButton1_Click");
+            return (periodic, Field<DataGridView>(periodic, "gridMessages"), ((CustomBus)Bus(BusType.Custom)).CanMessages);
+        }
+
+        [Fact]
+        public void PeriodicMessagesMoveAndDeleteKeepingTheirChains() => WithMainWindow(form =>
+        {
+            var (periodic, grid, messages) = PeriodicForm(3);
+            OutputMessage a = messages[0], b = messages[1], c = messages[2];
+            Pick(grid, 0);
+            Click(periodic, "toolStripButton5_Click");
+            Assert.Equal(new[] { b, a, c }, messages);
+            Pick(grid, 1);
+            Click(periodic, "btnLink_Click");
+            Pick(grid, 2);
+            Click(periodic, "btnLink_Click");
+            Pick(grid, 2);
+            Click(periodic, "btnMoveUp_Click");
+            Assert.Equal(new[] { c.UID, a.UID, (ushort)0 }, messages.Select(m => m.NextOutputID));
+            Pick(grid, 1);
+            Click(periodic, "toolStripButton5_Click");
+            Assert.Equal(new[] { a.UID, c.UID, (ushort)0 }, messages.Select(m => m.NextOutputID));
+
+            Pick(grid, 1);
+            WithDialog(() => Click(periodic, "toolStripButton2_Click"), d => d.DialogResult = DialogResult.Yes);
+            Assert.Equal(new[] { b, c }, messages);
+            Assert.Equal(new ushort[] { 0, 0 }, messages.Select(m => m.NextOutputID));
+            Click(periodic, "toolStripButton1_Click");
+            Assert.Equal(3, messages.Select(m => m.UID).Distinct().Count());
+        });
+
+        [Fact]
+        public void ChainedPeriodicRootKeepsItsSignalsAndTxLogAfterReopening() => WithMainWindow(form =>
+        {
+            var (periodic, grid, messages) = PeriodicForm(2);
+            messages[0].Can0 = true;
+            Pick(grid, 1);
+            Click(periodic, "btnLink_Click");
+            Pick(grid, 0);
+            Call(periodic, "gridMessages_CellClick", grid, new DataGridViewCellEventArgs(Field<DataGridViewColumn>(periodic, "colAdvanced").Index, 0));
+            var signals = Field<DataGridView>(periodic, "gridSignals");
+            signals.Rows.Add();
+            signals[1, 0].Value = "RTC";
+            signals[2, 0].Value = 32;
+            Click(periodic, "btnOk_Click");
+
+            SaveAndOpen(form);
+
+            messages = ((CustomBus)Bus(BusType.Custom)).CanMessages;
+            Assert.Equal("RTC", ((InternalParam)messages[0].LinkedParameters.Single()).Name);
+            Assert.Empty(messages[1].LinkedParameters);
+            Assert.Equal(new[] { true, false }, messages.Select(m => m.LogTx));
+        });
+
         [Fact]
         public void PeriodicMessagesLoadFromTheCloudStandIn()
         {
