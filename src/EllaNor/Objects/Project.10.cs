@@ -1,6 +1,0 @@
-namespace EllaNor.Objects
-{
-    public partial class Project
-    {
-    }
-}
