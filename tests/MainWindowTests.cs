@@ -182,7 +182,7 @@ namespace EllaNor.Tests
             {
                 try
                 {
-                    // The side panels leave 3 pixels between them, as in the window the issue was seen in.
+                    // The side panels leave 3 pixels between them.
                     main.Width -= Globals.FormLibrary.Parent.Parent.Left - new Form[] { Globals.FormProjects, Globals.FrmTools, Globals.FrmConfig }.Max(f => f.Parent.Parent.Right) - 9;
                     void AlongTheBottom()
                     {
