@@ -1149,7 +1149,7 @@ namespace EllaNor.xmlObjects
             {
                 try
                 {
-                    string strHex = String.Concat((string)(DefaultHexStr[i * 2]).ToString(), (string)(DefaultHexStr[i * 2 + 1]).ToString());
+                    string strHex = String.Concat(DefaultHexStr[i * 2].ToString(), DefaultHexStr[i * 2 + 1].ToString());
                     DefaultHex[i] = Byte.Parse(strHex, System.Globalization.NumberStyles.HexNumber);
                 }
                 catch
