@@ -72,11 +72,11 @@ namespace EllaNor
             // Any of these characters anywhere in the chosen path rejects the save; the check runs
             // on the full FileName, so a match in a folder name rejects it too.
             var regex = new Regex("[!@#$%^&*(){}|]");
-            var hackedFilter = regex.Replace(
+            var strippedName = regex.Replace(
                 xmlSaveFileDialog.FileName, string.Empty);
             // Removing the characters changes the string only if at least one was present, so
             // inequality means the name contains a forbidden character.
-            if (hackedFilter != xmlSaveFileDialog.FileName)
+            if (strippedName != xmlSaveFileDialog.FileName)
             {
                 MessageBox.Show(
                     string.Format(
