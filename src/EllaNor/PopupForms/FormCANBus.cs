@@ -558,8 +558,8 @@ namespace EllaNor.PopupForms
                 foreach (CANFilter filter in gridHwFilters.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem as CANFilter).ToList())
                 {
                     (Globals.CurrentBus as CANBus).FilterList.Remove(filter);
-                    LoadFilters();
                 }
+                LoadFilters();
             }
             if (gridHwFilters.RowCount == 0)
                 canBus.UseHwFilters = false;

@@ -91,8 +91,8 @@ namespace EllaNor.PopupForms {
             if (GridFilters.RowCount > 0) {
                 foreach (CANFilter filter in GridFilters.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem as CANFilter).ToList()) {
                     (Globals.CurrentBus as CANBus).FilterList.Remove(filter);
-                    LoadFilters();
                 }
+                LoadFilters();
             }
             Globals.ShowSummary();
         }
