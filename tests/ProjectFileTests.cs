@@ -84,6 +84,8 @@ namespace EllaNor.Tests
                 string message = WithDialog(() => Assert.False(form.DoOpenProject(notAProject)));
                 Assert.Contains("error", message);
                 CheckProject(logged);
+                // Each new or opened project rebuilds the two sections of the configuration panel.
+                Assert.Equal(2, Field<System.Collections.Generic.List<SectionMainPanel>>(Globals.FrmConfig, "MainPanels").Count);
             }
             finally
             {

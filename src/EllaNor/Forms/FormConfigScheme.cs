@@ -131,6 +131,7 @@ namespace EllaNor.Forms
                 MainPanels[i].BusPanels.Clear();
                 MainPanels[i].Dispose();
             }
+            MainPanels.Clear();
         }
         //CreateProject
         public void NewProject()
@@ -637,7 +638,8 @@ namespace EllaNor.Forms
 
             foreach (Bus project_bus in Globals.MainProject.Busses)
             {
-
+                // A bus without a panel of its own (custom busses 1 to 3) places no blocks.
+                busPanel = null;
                 //select the right flow panel
                 foreach (SectionMainPanel mainPanels in MainPanels)
                 {
