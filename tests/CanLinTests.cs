@@ -288,9 +288,9 @@ namespace EllaNor.Tests
         /// Makes row the grid's current row, as a click does; Mono takes a new current cell only
         /// once events have run.
         /// </summary>
-        static void Pick(DataGridView grid, int row)
+        static void Pick(DataGridView grid, int row, int firstColumn = 3)
         {
-            for (int c = 3; c < 6 && grid.CurrentRow?.Index != row; c++)
+            for (int c = firstColumn; c < firstColumn + 3 && grid.CurrentRow?.Index != row; c++)
             {
                 grid.CurrentCell = grid[c, row];
                 Application.DoEvents();
@@ -355,6 +355,43 @@ namespace EllaNor.Tests
             Assert.Equal("RTC", ((InternalParam)messages[0].LinkedParameters.Single()).Name);
             Assert.Empty(messages[1].LinkedParameters);
             Assert.Equal(new[] { true, false }, messages.Select(m => m.LogTx));
+        });
+
+        /// <summary>
+        /// Edit opens the first of two filters; OK after picking the second row changes the first.
+        /// </summary>
+        static void EditFirstThenPickSecond(Form filters, DataGridView grid, string id)
+        {
+            Pick(grid, 0, 1);
+            Click(filters, "btnEdit_Click");
+            Pick(grid, 1, 1);
+            Field<TextBox>(filters, "tbFromID").Text = id;
+            Field<Button>(filters, "btnAdd").PerformClick();
+        }
+
+        [Fact]
+        public void EditChangesTheFilterItOpenedNotTheRowPickedAfter() => WithMainWindow(form =>
+        {
+            CANBus can3 = (CANBus)Bus(BusType.Can, 3);
+            Drop(Globals.FrmTools.btnFilter, can3);
+            var filters = Open<FormFilters>();
+            Field<RadioButton>(filters, "rbHwFilters").Checked = true;
+            Call(filters, "btnNext_Click", null, EventArgs.Empty);
+            foreach (string id in new[] { "0x100", "0x200" })
+            {
+                Field<TextBox>(filters, "tbFromID").Text = id;
+                Field<Button>(filters, "btnAdd").PerformClick();
+            }
+            EditFirstThenPickSecond(filters, Field<DataGridView>(filters, "gridHwFilters"), "0x150");
+            Field<Button>(filters, "btnOk").PerformClick();
+            Assert.Equal(new uint[] { 0x150, 0x200 }, can3.FilterList.Select(f => f.IDLow));
+
+            Call(Globals.FrmConfig, "BusButton_MouseClick", Panel(can3).BusButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            var busForm = Open<FormCANBus>();
+            Field<TabControl>(busForm, "tabControl1").SelectedIndex = 1;
+            Application.DoEvents();
+            EditFirstThenPickSecond(busForm, Field<DataGridView>(busForm, "gridHwFilters"), "0x120");
+            Assert.Equal(new uint[] { 0x120, 0x200 }, can3.FilterList.Select(f => f.IDLow));
         });
 
         [Fact]

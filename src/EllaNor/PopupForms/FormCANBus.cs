@@ -456,9 +456,9 @@ namespace EllaNor.PopupForms
                 }
                 else
                 {
-                    // In edit mode the grid's bound object is changed in place, so no list insert
-                    // is needed.
-                    filter = gridHwFilters.CurrentRow.DataBoundItem as CANFilter;
+                    // In edit mode the filter opened with Edit, the one validated above, is changed
+                    // in place, so no list insert is needed.
+                    filter = SelectedFilter;
                 }
                 List<CANFilter> FilterList = (Globals.CurrentBus as CANBus).FilterList;
                 filter.Active = true;

@@ -197,9 +197,9 @@ namespace EllaNor.PopupForms {
                 if (btnAdd.Text == "Add") {
                     filter = new CANFilter();
                 } else {
-                    // In edit mode the bound filter object is changed in place instead of being
-                    // replaced.
-                    filter = GridFilters.CurrentRow.DataBoundItem as CANFilter;
+                    // In edit mode the filter opened with Edit, the one validated above, is changed
+                    // in place instead of being replaced.
+                    filter = SelectedFilter;
                 }
                 var filters = (Globals.CurrentBus as CANBus).FilterList;
                 filter.Active = true;
