@@ -357,6 +357,26 @@ namespace EllaNor.Tests
             Assert.Equal(new[] { true, false }, messages.Select(m => m.LogTx));
         });
 
+        [Fact]
+        public void MessagesLinkingTheSameSignalKeepTheirOwnStartBits() => WithMainWindow(form =>
+        {
+            var (periodic, grid, messages) = PeriodicForm(2);
+            int advanced = Field<DataGridViewColumn>(periodic, "colAdvanced").Index;
+            foreach (int row in new[] { 0, 1 })
+            {
+                // A click on the row's Advanced cell makes it current, then opens the signals panel.
+                grid.CurrentCell = grid[advanced, row];
+                Application.DoEvents();
+                Call(periodic, "gridMessages_CellClick", grid, new DataGridViewCellEventArgs(advanced, row));
+                var signals = Field<DataGridView>(periodic, "gridSignals");
+                signals.Rows.Add();
+                signals[1, 0].Value = "RTC";
+                signals[2, 0].Value = row * 16;
+                Click(periodic, "btnOk_Click");
+            }
+            Assert.Equal(new ushort[] { 0, 16 }, messages.Select(m => ((InternalParam)m.LinkedParameters.Single()).Parameters[0].StartBit));
+        });
+
         /// <summary>
         /// Edit opens the first of two filters; OK after picking the second row changes the first.
         /// </summary>

@@ -985,10 +985,12 @@ namespace EllaNor.Forms
                                 throw;
                             }
 
-                            // The shared predefined object is attached, so every message that
-                            // links the same signal holds the same instance and the same start
-                            // bit.
-                            msg.LinkedParameters.Add(param);
+                            // Each message gets its own copy of the predefined signal, so
+                            // messages that link the same signal keep their own start bits.
+                            InternalSignal signal = (param as InternalParam).Parameters[0];
+                            InternalParam linked = new InternalParam((param as InternalParam).Name);
+                            linked.Parameters.Add(new InternalSignal(signal.Name, signal.StartBit, signal.BitCount, signal.ValueType, signal.ParamType));
+                            msg.LinkedParameters.Add(linked);
 
                             // Attaching a signal turns on Tx logging for the message.
                             msg.LogTx = true;
