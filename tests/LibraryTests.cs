@@ -297,6 +297,15 @@ namespace EllaNor.Tests
                 Assert.Equal(links, Globals.MainProject.BusChannelsConfig.Count);
                 Assert.Contains(Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>(), r => r.BusChannelIndex == 0);
                 Assert.Contains(Globals.MainProject.BusChannelsConfig.OfType<ReferenceDbcChannel>(), r => r.BusChannelIndex == 2);
+
+                // A message deleted from the bus comes back with its signals when its file is
+                // dropped on the bus again.
+                Field<MultiColumnTreeView>(exportSettings, "busTree").SelectedNode = can0.Nodes[0].Nodes[1];
+                Click(exportSettings, "popupDelete_Click");
+                TreeNodeAdv file = Field<MultiColumnTreeView>(exportSettings, "sourcelib").Nodes.Cast<TreeNodeAdv>().Single(n => n.TagObject == can0.Nodes[0].TagObject);
+                CanLinTests.Call(exportSettings, "CopyChannel", file, can0);
+                exportSettings.UpdateConfiguration(Globals.MainProject.BusChannelsConfig);
+                Assert.Equal(links, Globals.MainProject.BusChannelsConfig.Count);
             });
         }
 

@@ -171,7 +171,7 @@ namespace Oscilloscope.Windows
                             if (destNode == null)
                             {
 	                             destNode = DbcNode.Clone();
-                                 destNode.TagObject = DbcNode.TagObject;
+                                 CopySubTagObjects(DbcNode, destNode);
 
 	                             destNodes[level + 1].Nodes.Add(destNode);
                             }
