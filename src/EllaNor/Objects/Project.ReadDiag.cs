@@ -22,7 +22,7 @@ namespace EllaNor.Objects
             // messages.
             for (int i = 0; i < 4; i++)
             {
-                var bus = (EllaNor.Busses.CANBus)Busses.Where(x => x.Index == i).FirstOrDefault();
+                var bus = (EllaNor.Busses.CANBus)Busses.Where(x => x.Type == EllaNor.xmlObjects.BusType.Can && x.Index == i).FirstOrDefault();
                 if (bus == null)
                 {
                     bus = new EllaNor.Busses.CANBus();

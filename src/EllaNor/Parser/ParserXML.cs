@@ -820,6 +820,10 @@ namespace EllaNor.Parser
                         trigger.PreTriggerTime = Convert.ToUInt32(nd.SelectSingleNode("PRE-TIME").InnerText);
                     }
                 }
+                // Only a load that went through binds the project to this file, so a later Save
+                // never overwrites a file that failed to load.
+                xmlProject.XmlFileName_ = aFileName;
+                xmlProject.ProjName = Path.GetFileNameWithoutExtension(aFileName);
                 return true;
             }
             catch (Exception)
@@ -829,10 +833,6 @@ namespace EllaNor.Parser
             finally
             {
                 doc = null;
-                // Runs even after a failed load. The project then takes this file name and the
-                // derived project name.
-                xmlProject.XmlFileName_ = aFileName;
-                xmlProject.ProjName = Path.GetFileNameWithoutExtension(aFileName);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using EllaNor.Objects;
 using Syncfusion.Windows.Forms;
@@ -49,13 +50,16 @@ namespace EllaNor.PopupForms
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // A box in use left empty or holding non-digits keeps the window open and the saved
+            // list as it was.
+            if (new[] { cbDown1, cbDown2, cbDown3 }.Take((int)numPartitions.Value).Any(cb => !uint.TryParse(cb.Text, out _)))
+                return;
             // Cleared first so the list ends up holding exactly numPartitions entries, in box
             // order.
             SDCard.PartitionSpeedList.Clear();
             if (numPartitions.Value > 0m)
             {
                 // Combo text is in seconds and is stored times 1000, so "10" becomes 10000.
-                // Non-numeric text makes Convert.ToUInt32 throw.
                 SDCard.PartitionSpeedList.Add(Convert.ToUInt32(cbDown1.Text) * 1000u);
             }
             if (numPartitions.Value > 1m)

@@ -89,6 +89,9 @@ namespace EllaNor.xmlObjects
             node = null;
             if (nodeType == NodeType.Signal)
                 node = predefinedNode;
+            // A signal only takes a given signal node; with none there is nothing to add.
+            if (node == null)
+                return null;
             // Parent and Parent.Parent must be set before adding.
             node.Root = Parent.Parent.Root;
             
